@@ -1,0 +1,5 @@
+namespace NortaBex {
+
+    internal partial class CellDataFormatManager {
+    }
+}

@@ -1,0 +1,296 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace NortaBex
+{
+    public class CreateAttendanceTableFrm : Form
+    {
+        /// <summary>
+        /// Setting SelectedIndex raises the change handler, which empties the weekday list.
+        /// </summary>
+        private void CreateAttendanceTableFrm_Load(object sender, EventArgs e)
+        {
+            this.DaysPerColCbx.Items.Add("列出每一天");
+            this.DaysPerColCbx.Items.Add("选择每星期中的具体天数");
+            this.DaysPerColCbx.SelectedIndex = 0;
+            this.SelectDaysOfWeekClb.Enabled = false;
+        }
+
+        private void DaysPerColCbx_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 lists every day and clears the weekday boxes; index 1 fills seven boxes,
+            // Sunday first, to match the array index in the create handler.
+            switch (this.DaysPerColCbx.SelectedIndex)
+            {
+                case 0:
+                    this.SelectDaysOfWeekClb.Items.Clear();
+                    this.SelectDaysOfWeekClb.Enabled = false;
+                    return;
+
+                case 1:
+                    {
+                        this.SelectDaysOfWeekClb.Enabled = true;
+                        this.SelectDaysOfWeekClb.Items.Clear();
+                        string[] array = new string[]
+                        {
+                            "星期日",
+                            "星期一",
+                            "星期二",
+                            "星期三",
+                            "星期四",
+                            "星期五",
+                            "星期六"
+                        };
+                        for (int i = 0; i < array.Length; i++)
+                        {
+                            this.SelectDaysOfWeekClb.Items.Add(array[i]);
+                        }
+                        return;
+                    }
+            }
+            this.SelectDaysOfWeekClb.Enabled = false;
+        }
+
+        /// <summary>
+        /// In "every day" mode the list is empty, so all seven entries stay 0. In weekday mode each
+        /// entry is 1 if checked and -1 if not, e.g. only Monday checked gives
+        /// {-1,1,-1,-1,-1,-1,-1}.
+        /// </summary>
+        private void CreateAttendanceTableBtn_Click(object sender, EventArgs e)
+        {
+            int[] array = new int[7];
+            for (int i = 0; i < this.SelectDaysOfWeekClb.Items.Count; i++)
+            {
+                if (this.SelectDaysOfWeekClb.GetItemChecked(i))
+                {
+                    array[i] = 1;
+                }
+                else
+                {
+                    array[i] = -1;
+                }
+            }
+            // Convert throws FormatException on non-numeric headcount, row height or column width
+            // text; the values are not checked here, and neither is the start date against the end
+            // date.
+            DrawTables.DrawAttendanceTable(this.TitleTbx.Text.Trim(),
+                this.StartDateDtp.Value, this.EndDateDtp.Value, array,
+                Convert.ToInt32(this.DataRowsCountTbx.Text.Trim()),
+                Convert.ToDouble(this.RowHeightTbx.Text.Trim()),
+                Convert.ToDouble(this.ColumnWidthTbx.Text.Trim()));
+        }
+
+        private System.ComponentModel.IContainer components;
+
+        private GroupBox ParamSettingGbx;
+
+        private TextBox ColumnWidthTbx;
+
+        private Label ColumnWidthLbl;
+
+        private TextBox RowHeightTbx;
+
+        private Label RowHeightLbl;
+
+        private Label DaysPerColLbl;
+
+        private TextBox DataRowsCountTbx;
+
+        private Label DataRowsCountLbl;
+
+        private Label RowsCountLbl;
+
+        private TextBox TitleTbx;
+
+        private Label TitleLbl;
+
+        private DateTimePicker EndDateDtp;
+
+        private Label EndDTLbl;
+
+        private DateTimePicker StartDateDtp;
+
+        private Label StartDTLbl;
+
+        private CheckedListBox SelectDaysOfWeekClb;
+
+        private ComboBox DaysPerColCbx;
+
+        private Button CreateAttendanceTableBtn;
+
+        public CreateAttendanceTableFrm()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.ParamSettingGbx = new GroupBox();
+            this.SelectDaysOfWeekClb = new CheckedListBox();
+            this.DaysPerColCbx = new ComboBox();
+            this.ColumnWidthTbx = new TextBox();
+            this.DaysPerColLbl = new Label();
+            this.ColumnWidthLbl = new Label();
+            this.RowHeightTbx = new TextBox();
+            this.RowHeightLbl = new Label();
+            this.DataRowsCountTbx = new TextBox();
+            this.DataRowsCountLbl = new Label();
+            this.RowsCountLbl = new Label();
+            this.TitleTbx = new TextBox();
+            this.TitleLbl = new Label();
+            this.EndDateDtp = new DateTimePicker();
+            this.EndDTLbl = new Label();
+            this.StartDateDtp = new DateTimePicker();
+            this.StartDTLbl = new Label();
+            this.CreateAttendanceTableBtn = new Button();
+            this.ParamSettingGbx.SuspendLayout();
+            base.SuspendLayout();
+
+            this.ParamSettingGbx.Controls.Add(this.SelectDaysOfWeekClb);
+            this.ParamSettingGbx.Controls.Add(this.DaysPerColCbx);
+            this.ParamSettingGbx.Controls.Add(this.ColumnWidthTbx);
+            this.ParamSettingGbx.Controls.Add(this.DaysPerColLbl);
+            this.ParamSettingGbx.Controls.Add(this.ColumnWidthLbl);
+            this.ParamSettingGbx.Controls.Add(this.RowHeightTbx);
+            this.ParamSettingGbx.Controls.Add(this.RowHeightLbl);
+            this.ParamSettingGbx.Controls.Add(this.DataRowsCountTbx);
+            this.ParamSettingGbx.Controls.Add(this.DataRowsCountLbl);
+            this.ParamSettingGbx.Controls.Add(this.RowsCountLbl);
+            this.ParamSettingGbx.Controls.Add(this.TitleTbx);
+            this.ParamSettingGbx.Controls.Add(this.TitleLbl);
+            this.ParamSettingGbx.Controls.Add(this.EndDateDtp);
+            this.ParamSettingGbx.Controls.Add(this.EndDTLbl);
+            this.ParamSettingGbx.Controls.Add(this.StartDateDtp);
+            this.ParamSettingGbx.Controls.Add(this.StartDTLbl);
+            this.ParamSettingGbx.Dock = DockStyle.Top;
+            this.ParamSettingGbx.Location = new Point(0, 0);
+            this.ParamSettingGbx.Name = "ParamSettingGbx";
+            this.ParamSettingGbx.Size = new Size(0x269, 232);
+            this.ParamSettingGbx.TabIndex = 1;
+            this.ParamSettingGbx.TabStop = false;
+            this.ParamSettingGbx.Text = "设置参数";
+
+            this.SelectDaysOfWeekClb.FormattingEnabled = true;
+            this.SelectDaysOfWeekClb.Location = new Point(6, 0x9a);
+            this.SelectDaysOfWeekClb.MultiColumn = true;
+            this.SelectDaysOfWeekClb.Name = "SelectDaysOfWeekClb";
+            this.SelectDaysOfWeekClb.Size = new Size(0x25a, 0x49);
+            this.SelectDaysOfWeekClb.TabIndex = 16;
+            this.DaysPerColCbx.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.DaysPerColCbx.FormattingEnabled = true;
+            this.DaysPerColCbx.Location = new Point(0x65, 0x57);
+            this.DaysPerColCbx.Name = "DaysPerColCbx";
+            this.DaysPerColCbx.Size = new Size(200, 0x1a);
+            this.DaysPerColCbx.TabIndex = 15;
+            this.DaysPerColCbx.SelectedIndexChanged += new EventHandler(this.DaysPerColCbx_SelectedIndexChanged);
+            this.ColumnWidthTbx.Location = new Point(0x198, 0x76);
+            this.ColumnWidthTbx.Name = "ColumnWidthTbx";
+            this.ColumnWidthTbx.Size = new Size(200, 0x1c);
+            this.ColumnWidthTbx.TabIndex = 14;
+            this.ColumnWidthTbx.Text = "2.25";
+            this.DaysPerColLbl.AutoSize = true;
+            this.DaysPerColLbl.Location = new Point(6, 90);
+            this.DaysPerColLbl.Name = "DaysPerColLbl";
+            this.DaysPerColLbl.Size = new Size(0x59, 0x12);
+            this.DaysPerColLbl.TabIndex = 9;
+            this.DaysPerColLbl.Text = "考勤类型:";
+            this.ColumnWidthLbl.AutoSize = true;
+            this.ColumnWidthLbl.Location = new Point(0x139, 0x7b);
+            this.ColumnWidthLbl.Name = "ColumnWidthLbl";
+            this.ColumnWidthLbl.Size = new Size(0x59, 0x12);
+            this.ColumnWidthLbl.TabIndex = 13;
+            this.ColumnWidthLbl.Text = "设置列宽:";
+            this.RowHeightTbx.Location = new Point(0x65, 120);
+            this.RowHeightTbx.Name = "RowHeightTbx";
+            this.RowHeightTbx.Size = new Size(200, 0x1c);
+            this.RowHeightTbx.TabIndex = 12;
+            this.RowHeightTbx.Text = "20";
+            this.RowHeightLbl.AutoSize = true;
+            this.RowHeightLbl.Location = new Point(6, 0x7c);
+            this.RowHeightLbl.Name = "RowHeightLbl";
+            this.RowHeightLbl.Size = new Size(0x59, 0x12);
+            this.RowHeightLbl.TabIndex = 11;
+            this.RowHeightLbl.Text = "设置行高:";
+            this.DataRowsCountTbx.Location = new Point(0x198, 0x54);
+            this.DataRowsCountTbx.Name = "DataRowsCountTbx";
+            this.DataRowsCountTbx.Size = new Size(200, 0x1c);
+            this.DataRowsCountTbx.TabIndex = 8;
+            this.DataRowsCountTbx.Text = "30";
+            this.DataRowsCountLbl.AutoSize = true;
+            this.DataRowsCountLbl.Location = new Point(0x139, 0x58);
+            this.DataRowsCountLbl.Name = "DataRowsCountLbl";
+            this.DataRowsCountLbl.Size = new Size(0x59, 0x12);
+            this.DataRowsCountLbl.TabIndex = 7;
+            this.DataRowsCountLbl.Text = "考勤人数:";
+            this.RowsCountLbl.AutoSize = true;
+            this.RowsCountLbl.Location = new Point(12, 0x58);
+            this.RowsCountLbl.Name = "RowsCountLbl";
+            this.RowsCountLbl.Size = new Size(0, 0x12);
+            this.RowsCountLbl.TabIndex = 6;
+            this.TitleTbx.Location = new Point(0x65, 0x13);
+            this.TitleTbx.Name = "TitleTbx";
+            this.TitleTbx.Size = new Size(0x1fb, 0x1c);
+            this.TitleTbx.TabIndex = 5;
+            this.TitleTbx.Text = "**村夜校国通语培训终中级（1）班考勤表";
+            this.TitleLbl.AutoSize = true;
+            this.TitleLbl.Location = new Point(6, 0x18);
+            this.TitleLbl.Name = "TitleLbl";
+            this.TitleLbl.Size = new Size(0x59, 0x12);
+            this.TitleLbl.TabIndex = 4;
+            this.TitleLbl.Text = "设置标题:";
+            this.EndDateDtp.Location = new Point(0x198, 0x34);
+            this.EndDateDtp.Name = "EndDateDtp";
+            this.EndDateDtp.Size = new Size(200, 0x1c);
+            this.EndDateDtp.TabIndex = 3;
+            this.EndDateDtp.Value = new DateTime(0x7e9, 3, 0x1f, 0, 0, 0, 0);
+            this.EndDTLbl.AutoSize = true;
+            this.EndDTLbl.Location = new Point(0x139, 0x39);
+            this.EndDTLbl.Name = "EndDTLbl";
+            this.EndDTLbl.Size = new Size(0x59, 0x12);
+            this.EndDTLbl.TabIndex = 2;
+            this.EndDTLbl.Text = "结束日期:";
+            this.StartDateDtp.Location = new Point(0x65, 0x34);
+            this.StartDateDtp.Name = "StartDateDtp";
+            this.StartDateDtp.Size = new Size(200, 0x1c);
+            this.StartDateDtp.TabIndex = 1;
+            this.StartDateDtp.Value = new DateTime(0x7e9, 3, 1, 0, 0, 0, 0);
+            this.StartDTLbl.AutoSize = true;
+            this.StartDTLbl.Location = new Point(6, 0x39);
+            this.StartDTLbl.Name = "StartDTLbl";
+            this.StartDTLbl.Size = new Size(0x59, 0x12);
+            this.StartDTLbl.TabIndex = 0;
+            this.StartDTLbl.Text = "开始日期:";
+            this.CreateAttendanceTableBtn.Location = new Point(0x1c9, 0xe9);
+            this.CreateAttendanceTableBtn.Name = "CreateAttendanceTableBtn";
+            this.CreateAttendanceTableBtn.Size = new Size(0x97, 0x2d);
+            this.CreateAttendanceTableBtn.TabIndex = 2;
+            this.CreateAttendanceTableBtn.Text = "创建考勤表(&C)";
+            this.CreateAttendanceTableBtn.UseVisualStyleBackColor = true;
+            this.CreateAttendanceTableBtn.Click += new EventHandler(this.CreateAttendanceTableBtn_Click);
+
+            base.AutoScaleDimensions = new SizeF(9f, 18f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x269, 0x11d);
+            base.Controls.Add(this.CreateAttendanceTableBtn);
+            base.Controls.Add(this.ParamSettingGbx);
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "CreateAttendanceTableFrm";
+            base.ShowIcon = false;
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "创建考勤表";
+            base.Load += new EventHandler(this.CreateAttendanceTableFrm_Load);
+            this.ParamSettingGbx.ResumeLayout(false);
+            this.ParamSettingGbx.PerformLayout();
+            base.ResumeLayout(false);
+        }
+    }
+}
