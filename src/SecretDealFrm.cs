@@ -123,9 +123,10 @@ namespace NortaBex
                         if (secretMode == 0)
                         {
                             // Ratio mode centres the masked span: a 10-character value at 30%
-                            // masks (int)3 characters, so startIndex is (10 - 3) / 2 = 3.
+                            // masks (int)3 characters, so startIndex is (10 - 3) / 2 = 3 and
+                            // endIndex, the last masked index, is 5.
                             startIndex = (originValue.Length - (int)(originValue.Length * scale)) / 2;
-                            endIndex = startIndex + (int)(originValue.Length * scale);
+                            endIndex = startIndex + (int)(originValue.Length * scale) - 1;
                         }
                         else
                         {
@@ -133,7 +134,7 @@ namespace NortaBex
                             // value's length makes startIndex negative, which the next check
                             // clamps to 0.
                             startIndex = (originValue.Length - number) / 2;
-                            endIndex = startIndex + number;
+                            endIndex = startIndex + number - 1;
                         }
 
                         if (startIndex < 0)

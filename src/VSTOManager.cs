@@ -5,9 +5,6 @@ using Microsoft.Office.Core;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using Excel = Microsoft.Office.Interop.Excel;
-using ETApplication;
-using ETWidget;
-using NortaBex.ETListUI;
 using NortaBex.Properties;
 using System.Text.RegularExpressions;
 
@@ -16,6 +13,55 @@ namespace NortaBex
     public static partial class VSTOManager
     {
         #region worksheet event function
+        /// <summary>
+        /// 注册工作表事件
+        /// </summary>
+        internal static void AddApplicationEvents(Excel.Application app)
+        {
+            app.SheetBeforeRightClick += new Excel.AppEvents_SheetBeforeRightClickEventHandler(Application_SheetBeforeRightClick);
+            app.SheetActivate += new Excel.AppEvents_SheetActivateEventHandler(Application_SheetActivate);
+            app.WorkbookAfterSave += new Excel.AppEvents_WorkbookAfterSaveEventHandler(Application_WorkbookAfterSave);
+        }
+
+        /// <summary>
+        /// 右键菜单：单元格、行表头、列表头各加一个带标记的子菜单
+        /// </summary>
+        private static void SetRightMenu()
+        {
+            AddRightMenu("Cell", "Prirelix_SelectCellGroup_Tag",
+                new KeyValuePair<string, Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler>("保密处理", CommandCellSecretTextBtn_Click),
+                new KeyValuePair<string, Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler>("替换文本", CommandCellReplaceTextBtn_Click));
+            AddRightMenu("Row", "Prirelix_SelectRowGroup_Tag",
+                new KeyValuePair<string, Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler>("设置选中行为行标题", SetTitleRowNobtn_Click));
+            AddRightMenu("Column", "Prirelix_SelectColumnGroup_Tag",
+                new KeyValuePair<string, Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler>("设置选中列为列头", SetTitleColumnNobtn_Click));
+        }
+
+        private static void AddRightMenu(string barName, string tag, params KeyValuePair<string, Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler>[] buttons)
+        {
+            Microsoft.Office.Core.CommandBar bar = Globals.ThisAddIn.Application.CommandBars[barName];
+            foreach (Microsoft.Office.Core.CommandBarControl item in bar.Controls)
+            {
+                if (item.Tag == tag)
+                {
+                    item.Delete(Type.Missing);
+                }
+            }
+            Microsoft.Office.Core.CommandBarPopup popup = (Microsoft.Office.Core.CommandBarPopup)bar.Controls.Add(
+                Microsoft.Office.Core.MsoControlType.msoControlPopup, Type.Missing, Type.Missing, 1, true);
+            popup.Caption = Resources.Caption;
+            popup.Tag = tag;
+            popup.BeginGroup = true;
+            foreach (KeyValuePair<string, Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler> b in buttons)
+            {
+                Microsoft.Office.Core.CommandBarButton button = (Microsoft.Office.Core.CommandBarButton)popup.Controls.Add(
+                    Microsoft.Office.Core.MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
+                button.Caption = b.Key;
+                button.Style = Microsoft.Office.Core.MsoButtonStyle.msoButtonCaption;
+                button.Click += b.Value;
+            }
+        }
+
         private static void Application_SheetBeforeRightClick(object Sh, Excel.Range Target, ref bool Cancel)
         {
             // The custom menus are rebuilt before each right-click so they match the current
@@ -36,7 +82,7 @@ namespace NortaBex
             }
             if (!flag)
             {
-                ETManager EM = new ETApplication.ETManager(wb);
+                ETManager EM = new ETManager(wb);
                 Globals.ThisAddIn.etm.Add(EM);
             }
         }
