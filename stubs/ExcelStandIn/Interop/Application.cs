@@ -34,6 +34,7 @@ namespace Microsoft.Office.Interop.Excel
         public Microsoft.Office.Core.CommandBars CommandBars { get; }
         public bool DisplayAlerts { get; set; } = true;
         public bool ScreenUpdating { get; set; } = true;
+        internal Range Clipboard { get; set; }
 
         public Workbook ActiveWorkbook
         {

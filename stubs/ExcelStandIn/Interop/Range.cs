@@ -160,6 +160,23 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
+        /// <summary>Copies values and formats to Destination, or onto the stand-in's clipboard for PasteSpecial.</summary>
+        public dynamic Copy(object Destination = null)
+        {
+            if (Destination is Range to)
+                Sheet.CopyTo(First, to.Sheet, to.Row, to.Column, true, true);
+            else
+                Application.Clipboard = this;
+            return true;
+        }
+
+        public dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null)
+        {
+            Range from = Application.Clipboard ?? throw new System.Runtime.InteropServices.COMException("Nothing was copied.");
+            from.Sheet.CopyTo(from.First, Sheet, Row, Column, Paste != XlPasteType.xlPasteFormats, Paste != XlPasteType.xlPasteValues);
+            return true;
+        }
+
         public dynamic ClearContents()
         {
             foreach (Area a in Areas) Sheet.ClearValues(a);

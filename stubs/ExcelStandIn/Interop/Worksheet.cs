@@ -286,6 +286,25 @@ namespace Microsoft.Office.Interop.Excel
             return best;
         }
 
+        /// <summary>Copies the values and/or formats of an area to another sheet's area with the given top-left cell.</summary>
+        internal void CopyTo(Area from, Worksheet to, int top, int left, bool values, bool formatting)
+        {
+            string[] keys;
+            lock (Sync) keys = formats.Keys.ToArray();
+            for (int r = from.Top; r <= from.Bottom; r++)
+                for (int c = from.Left; c <= from.Right; c++)
+                {
+                    int tr = top + r - from.Top, tc = left + c - from.Left;
+                    if (values) to.SetValue(tr, tc, GetValue(r, c));
+                    if (!formatting) continue;
+                    foreach (string key in keys)
+                    {
+                        object v = GetFormat(r, c, out string under, key);
+                        if (under != null) to.SetFormat(new[] { new Area(tr, tc, tr, tc) }, key, v);
+                    }
+                }
+        }
+
         internal object GetFormat(int r, int c, string key, object fallback)
         {
             object v = GetFormat(r, c, out string under, key);

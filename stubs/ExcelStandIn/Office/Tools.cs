@@ -41,6 +41,10 @@ namespace Microsoft.Office.Tools.Excel
     /// <summary>Globals.Factory: what the add-in asks the host to make.</summary>
     public class ApplicationFactory
     {
+        private readonly Microsoft.Office.Tools.Ribbon.RibbonFactory ribbonFactory = new Microsoft.Office.Tools.Ribbon.RibbonFactory();
+
         internal ApplicationFactory() { }
+
+        public Microsoft.Office.Tools.Ribbon.RibbonFactory GetRibbonFactory() => ribbonFactory;
     }
 }
