@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using System.Drawing;
-using NortaBex.NumberFormat;
 namespace NortaBex
 {
     public partial class Ribbon1
@@ -192,7 +191,8 @@ namespace NortaBex
         internal void ShowIndicator( Range rg)
         {
            
-            // lastWS is never assigned in this file, so nothing is drawn until other code sets it.
+            // lastWS is the sheet where the indicator was turned on or the selection last changed;
+            // it is null while the indicator is off, and then nothing is drawn.
             if (lastWS == null) 
             {
                 return;
@@ -263,6 +263,85 @@ namespace NortaBex
                 }
             }
         }
+
+        /// <summary>
+        /// 视觉辅助 → 启用: while checked, the indicator follows every selection change; unchecking
+        /// removes the arrows and the cross fill from lastWS.
+        /// </summary>
+        private void PointPosTBtn_Click(object sender, RibbonControlEventArgs e)
+        {
+            if (PointPosTBtn.Checked)
+            {
+                lastWS = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
+                ShowIndicator(Globals.ThisAddIn.Application.Selection as Range);
+                Globals.ThisAddIn.Application.SheetSelectionChange += Indicator_SheetSelectionChange;
+            }
+            else
+            {
+                Globals.ThisAddIn.Application.SheetSelectionChange -= Indicator_SheetSelectionChange;
+                if (lastWS != null)
+                {
+                    foreach (Shape s in lastWS.Shapes)
+                    {
+                        if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
+                        {
+                            s.Delete();
+                        }
+                    }
+                    lastWS.Cells.Interior.ColorIndex = 0;
+                }
+                lastWS = null;
+            }
+        }
+
+        private void Indicator_SheetSelectionChange(object Sh, Range Target)
+        {
+            lastWS = (Worksheet)Sh;
+            ShowIndicator(Target);
+        }
+
+        #region 连续合并、连续取消合并
+        private bool continueMerge = false;
+        private bool continueUnMerge = false;
+
+        private void MergeCellsBtn_Click(object sender, RibbonControlEventArgs e)
+        {
+            SetContinueOperator(!continueMerge, false);
+        }
+
+        private void UnMergeCellsBtn_Click(object sender, RibbonControlEventArgs e)
+        {
+            SetContinueOperator(false, !continueUnMerge);
+        }
+
+        /// <summary>
+        /// Turns the continuous merge or unmerge mode on or off; the two modes exclude each other.
+        /// </summary>
+        private void SetContinueOperator(bool merge, bool unMerge)
+        {
+            Globals.ThisAddIn.Application.SheetSelectionChange -= ContinueOperator_SheetSelectionChange;
+            continueMerge = merge;
+            continueUnMerge = unMerge;
+            MergeCellsBtn.Label = merge ? "关闭连续合并" : "开启连续合并";
+            UnMergeCellsBtn.Label = unMerge ? "关闭连续取消合并" : "开启连续取消合并";
+            if (merge || unMerge)
+            {
+                Globals.ThisAddIn.Application.SheetSelectionChange += ContinueOperator_SheetSelectionChange;
+            }
+        }
+
+        private void ContinueOperator_SheetSelectionChange(object Sh, Range Target)
+        {
+            if (continueMerge)
+            {
+                ETManager.RangeMerge(Target);
+            }
+            else if (continueUnMerge)
+            {
+                ETManager.RangeUnMerge(Target);
+            }
+        }
+        #endregion
 
         private void CellIndicaterSetParamBtn_Click(object sender, RibbonControlEventArgs e)
         {

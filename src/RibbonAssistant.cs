@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using NortaBex.WForm;
 using Microsoft.Office.Tools.Ribbon;
 using System.Diagnostics;
 

@@ -30,8 +30,31 @@ namespace NortaBex
         {
         }
 
+        private static Microsoft.Office.Tools.Excel.ApplicationFactory _factory;
+        private static ThisRibbonCollection _ThisRibbonCollection;
+
         internal static ThisAddIn ThisAddIn { get; set; }
 
-        internal static Microsoft.Office.Tools.Excel.ApplicationFactory Factory { get; set; }
+        internal static Microsoft.Office.Tools.Excel.ApplicationFactory Factory
+        {
+            get { return _factory; }
+            set
+            {
+                _factory = value;
+                _ThisRibbonCollection = null;
+            }
+        }
+
+        internal static ThisRibbonCollection Ribbons
+        {
+            get
+            {
+                if (_ThisRibbonCollection == null)
+                {
+                    _ThisRibbonCollection = new ThisRibbonCollection(_factory.GetRibbonFactory());
+                }
+                return _ThisRibbonCollection;
+            }
+        }
     }
 }

@@ -51,7 +51,8 @@ namespace ExcelStandIn
 
         /// <summary>
         /// Loads an add-in as Excel loads a VSTO add-in: constructs its ThisAddIn with the factory and a service
-        /// provider that hands out the Application, initializes it and raises its Startup.
+        /// provider that hands out the Application, initializes it, asks for its ribbons, raises its Startup and
+        /// shows the ribbons in the window.
         /// </summary>
         public object LoadAddIn(Assembly assembly)
         {
@@ -59,7 +60,7 @@ namespace ExcelStandIn
             var addIn = (AddInBase)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                 null, new object[] { new Microsoft.Office.Tools.Excel.ApplicationFactory(), new Services(Application) }, null);
             addIns.Add(addIn);
-            addIn.Start();
+            Window.ShowRibbons(addIn.Start().OfType<Microsoft.Office.Tools.Ribbon.RibbonBase>());
             return addIn;
         }
 

@@ -1,9 +1,11 @@
 // Stand-in for Excel and its Office libraries: the window standing in for Excel's (workbooks, sheet grid, sheet tabs).
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
+using Microsoft.Office.Tools.Ribbon;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ExcelStandIn
@@ -31,6 +33,9 @@ namespace ExcelStandIn
             RowHeadersWidth = 60,
         };
 
+        /// <summary>The add-ins' visible ribbon tabs, each drawn as a tool strip: groups, buttons, menus and split buttons.</summary>
+        public TabControl Ribbon { get; } = new TabControl { Dock = DockStyle.Top, Height = 60, Visible = false };
+
         internal MainWindow(ExcelHost host)
         {
             this.host = host;
@@ -42,6 +47,7 @@ namespace ExcelStandIn
             Controls.Add(Grid);
             Controls.Add(sheetTabs);
             Controls.Add(bookBar);
+            Controls.Add(Ribbon);
             books.SelectedIndexChanged += (s, e) =>
             {
                 if (!syncing && books.SelectedIndex >= 0) host.Application.Workbooks[books.SelectedIndex + 1].Activate();
@@ -71,6 +77,79 @@ namespace ExcelStandIn
             refresh.Tick += (s, e) => RefreshView();
             refresh.Start();
         }
+
+        #region ribbon
+        private readonly List<KeyValuePair<RibbonControl, ToolStripItem>> ribbonItems =
+            new List<KeyValuePair<RibbonControl, ToolStripItem>>();
+
+        internal void ShowRibbons(IEnumerable<RibbonBase> ribbons)
+        {
+            foreach (RibbonTab tab in ribbons.SelectMany(r => r.Tabs).Where(t => t.Visible))
+            {
+                var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+                foreach (RibbonGroup group in tab.Groups.Where(g => g.Visible))
+                {
+                    if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
+                    strip.Items.Add(new ToolStripLabel(group.Label + ":") { Font = new System.Drawing.Font(strip.Font, FontStyle.Bold) });
+                    foreach (RibbonControl control in group.Items)
+                        AddRibbonItem(strip.Items, control, false);
+                }
+                var page = new TabPage(tab.Label) { Name = tab.Name };
+                page.Controls.Add(strip);
+                Ribbon.TabPages.Add(page);
+            }
+            Ribbon.Visible = Ribbon.TabPages.Count > 0;
+            SyncRibbon();
+        }
+
+        private void AddRibbonItem(ToolStripItemCollection items, RibbonControl control, bool inMenu)
+        {
+            ToolStripItem item;
+            if (control is RibbonSeparator separator)
+            {
+                items.Add(new ToolStripSeparator());
+                if (separator.Title.Length == 0) return;
+                item = new ToolStripLabel(separator.Title) { Enabled = false };
+            }
+            else if (control is RibbonMenu menu)
+            {
+                var dropDown = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+                foreach (RibbonControl child in menu.Items) AddRibbonItem(dropDown.DropDownItems, child, true);
+                item = dropDown;
+            }
+            else if (control is RibbonSplitButton split)
+            {
+                var splitButton = new ToolStripSplitButton();
+                splitButton.ButtonClick += (s, e) => split.PerformClick();
+                foreach (RibbonControl child in split.Items) AddRibbonItem(splitButton.DropDownItems, child, true);
+                item = splitButton;
+            }
+            else
+            {
+                item = inMenu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripButton();
+                if (control is RibbonClickable clickable)
+                    item.Click += (s, e) => { clickable.PerformClick(); SyncRibbon(); };
+            }
+            item.Name = control.Name;
+            item.Image = control.ShowImage ? control.Image : null;
+            items.Add(item);
+            ribbonItems.Add(new KeyValuePair<RibbonControl, ToolStripItem>(control, item));
+        }
+
+        /// <summary>Shows the ribbon controls' current labels, visibility and checked states.</summary>
+        private void SyncRibbon()
+        {
+            foreach (var pair in ribbonItems)
+            {
+                pair.Value.Text = pair.Key.Label;
+                pair.Value.Available = pair.Key.Visible;
+                pair.Value.Enabled = pair.Key.Enabled;
+                bool check = pair.Key is RibbonToggleButton toggle && toggle.Checked;
+                if (pair.Value is ToolStripButton button) button.Checked = check;
+                else if (pair.Value is ToolStripMenuItem menuItem) menuItem.Checked = check;
+            }
+        }
+        #endregion
 
         private void SelectWhole(int row, int column, MouseButtons button)
         {
@@ -116,6 +195,7 @@ namespace ExcelStandIn
         /// <summary>Redraws what changed in the model: workbook list, sheet tabs, grid size, cells and selection.</summary>
         public void RefreshView()
         {
+            SyncRibbon();
             Excel.Application app = host.Application;
             if (app.Changes == seen) return;
             seen = app.Changes;

@@ -1,5 +1,6 @@
 // Stand-in for Excel and its Office libraries: Microsoft.Office.Tools, the base of a VSTO add-in and its factory.
 using System;
+using System.Linq;
 
 namespace Microsoft.Office.Tools
 {
@@ -26,10 +27,22 @@ namespace Microsoft.Office.Tools
         protected virtual void OnStartup() => Startup?.Invoke(this, EventArgs.Empty);
         protected virtual void OnShutdown() => Shutdown?.Invoke(this, EventArgs.Empty);
 
-        internal void Start()
+        /// <summary>The add-in's ribbons; by default every RibbonBase class of the add-in's assembly.</summary>
+        protected virtual Ribbon.IRibbonExtension[] CreateRibbonObjects() =>
+            GetType().Assembly.GetTypes()
+                .Where(t => typeof(Ribbon.RibbonBase).IsAssignableFrom(t) && !t.IsAbstract)
+                .Select(t => (Ribbon.IRibbonExtension)Activator.CreateInstance(t, true))
+                .ToArray();
+
+        /// <summary>What Excel does when it loads the add-in: initializes it, asks for its ribbons, raises Startup, loads the ribbons.</summary>
+        internal Ribbon.IRibbonExtension[] Start()
         {
             Initialize();
+            Ribbon.IRibbonExtension[] ribbons = CreateRibbonObjects();
             FinishInitialization();
+            foreach (Ribbon.RibbonBase ribbon in ribbons.OfType<Ribbon.RibbonBase>())
+                ribbon.OnLoad();
+            return ribbons;
         }
 
         internal void Stop() => OnShutdown();
