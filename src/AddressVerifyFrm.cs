@@ -531,11 +531,9 @@ namespace NortaBex
                         dataReaderCity = CreateAddrCommand(strQuery, m_dbConnection, taskAddrVerify.strSearch).ExecuteReader();
                         while (dataReaderCity.Read())
                         {
-                            // Find searches by node Name, which holds a code, but column 3 is the
-                            // province name. The lookup therefore misses, and a new province node
-                            // is added for each city row. The indexer AddressTvw.Nodes[key] then
-                            // returns the first node with that key.
-                            if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[3].ToString(), false).Count() )
+                            // Find searches by node Name, which holds a code. Column 2 is
+                            // provinceCode, so cities of the same province share one node.
+                            if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[2].ToString(), false).Count() )
                             {
                                 ProvinceNode = new TreeNode();
                                 ProvinceNode.Name = dataReaderCity[@"provinceCode"].ToString();
@@ -545,11 +543,11 @@ namespace NortaBex
                                                                         nProvinceCode = AddressTvw.Nodes.Add(ProvinceNode);
                                                                     })
                                 );
-                            }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[3].ToString(), false).Count() )
+                            }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[2].ToString(), false).Count() )
                             else
                             {
-                                ProvinceNode = AddressTvw.Nodes.Find(dataReaderCity[3].ToString(), false)[0];
-                            }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[3].ToString(), false).Count() )
+                                ProvinceNode = AddressTvw.Nodes.Find(dataReaderCity[2].ToString(), false)[0];
+                            }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[2].ToString(), false).Count() )
 
                             CityNode = new TreeNode();
                             CityNode.Name = dataReaderCity[@"code"].ToString();
