@@ -15,7 +15,7 @@ namespace NortaBex
 
             Excel.Workbook workBook = Globals.ThisAddIn.Application.ActiveWorkbook;
             Excel.Worksheet ws = workBook.Worksheets.Add(System.Type.Missing, Globals.ThisAddIn.Application.ActiveSheet, 1, Excel.XlSheetType.xlWorksheet);
-            ws.Name = "schedule" + System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            ws.Name = "schedule" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
             ws.Rows[1].RowHeight = 45; ws.Rows[2].RowHeight = 14.25; ws.Rows[3].RowHeight = 13.5; ws.Rows[4].RowHeight = 12.75;
             ws.Rows["5:" + (rows + 4).ToString()].RowHeight = cellheight;
@@ -24,14 +24,14 @@ namespace NortaBex
             // Column count of the timeline: one column per span from start to end inclusive, plus
             // the five fixed columns A–E. With start 1 Jan, end 31 Jan and spanDays 5, this is
             // 30/5 + 5 + 1 = 12, so the last column is L.
-            xPos = Convert.ToInt32(ts.TotalDays) / spanDays + 5 + 1;
+            xPos = ts.Days / spanDays + 5 + 1;
             colLast = ETManager.GetColumnNameByNum(xPos); //type="string"名称型索引
             ws.Columns[1].ColumnWidth = 1.88f; ws.Columns[2].ColumnWidth = 20; ws.Columns[3].ColumnWidth = 12.25; ws.Columns[4].ColumnWidth = 12.25; ws.Columns[5].ColumnWidth = 4; ws.Columns["F:" + colLast].ColumnWidth = cellwidth;
 
             ws.get_Range("A2:A4").MergeCells = true;
             ws.get_Range("A2").Value = "序号"; ws.get_Range("A2").HorizontalAlignment = Excel.Constants.xlCenter; ws.get_Range("A2").VerticalAlignment = Excel.Constants.xlCenter;
             ws.get_Range("A2").WrapText = true; ws.get_Range("A2").Font.Size = 10;
-            ws.get_Range("A5:A" + xPos.ToString()).HorizontalAlignment = Excel.Constants.xlCenter;ws.get_Range("A5:A" + xPos.ToString()).Font.Size = 9;
+            ws.get_Range("A5:A" + (rows + 4).ToString()).HorizontalAlignment = Excel.Constants.xlCenter;ws.get_Range("A5:A" + (rows + 4).ToString()).Font.Size = 9;
             for (i = 5; i <= rows + 4; i++)
             {
                 ws.get_Range("A" + i).Value = (i - 4).ToString();
@@ -49,8 +49,8 @@ namespace NortaBex
             ws.get_Range("D2").Value = "结束时间"; ws.get_Range("D2").HorizontalAlignment = Excel.Constants.xlCenter;
             ws.get_Range("D2").VerticalAlignment = Excel.Constants.xlCenter; ws.get_Range("D2").Font.Size = 16;
 
-            ws.get_Range("C5:E" + xPos.ToString()).HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("B5:E" + xPos.ToString()).Font.Size = 10;
+            ws.get_Range("C5:E" + (rows + 4).ToString()).HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("B5:E" + (rows + 4).ToString()).Font.Size = 10;
             ws.get_Range("E2:E4").MergeCells = true;
             ws.get_Range("E2").Value = "持续时间(天)"; ws.get_Range("E2").HorizontalAlignment = Excel.Constants.xlCenter;
             ws.get_Range("E2").VerticalAlignment = Excel.Constants.xlCenter; ws.get_Range("E2").WrapText = true; ws.get_Range("E2").Font.Size = 8;
@@ -93,10 +93,9 @@ namespace NortaBex
                 }
                 else
                 {
-                    // On the first pass pre is one span before StartDT. If that falls in an
-                    // earlier year or month, the merge and label below are written for a span that
-                    // ends before column F.
-                    if (current.Year != pre.Year)
+                    // On the first pass pre is one span before StartDT and no block is open yet, so
+                    // a change of year or month closes a block only once it holds a column.
+                    if (current.Year != pre.Year && nDateAfterCloumn > posY)
                     {
                         startItem = ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2";
                         ws.get_Range(startItem).MergeCells = true;
@@ -106,7 +105,7 @@ namespace NortaBex
                         // day is written just below.
                         posY = nDateAfterCloumn;
                     }
-                    if (current.Month != pre.Month)
+                    if (current.Month != pre.Month && nDateAfterCloumn > posM)
                     {
                         startItem = ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3";
                         ws.get_Range(startItem).MergeCells = true;
@@ -147,8 +146,8 @@ namespace NortaBex
             int posY = nDateAfterCloumn + 1;
             int posM = nDateAfterCloumn + 1;
             // Walks one day at a time, but only days whose weekday entry is above -1 get a column.
-            // pre starts equal to StartDT, so the first written day never closes a year or month
-            // block.
+            // pre starts equal to StartDT; the first written day can be later (StartDT's weekday
+            // not kept), so a year or month block is closed only once it holds a column.
             DateTime current = StartDT.AddDays(-1);
             DateTime pre = StartDT;
             string startItem = string.Empty;
@@ -168,7 +167,7 @@ namespace NortaBex
                         nDateAfterCloumn++;
                         if (pre != current)
                         {
-                            if (current.Year != pre.Year)
+                            if (current.Year != pre.Year && nDateAfterCloumn > posY)
                             {
                                 startItem = ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2";
                                 ws.get_Range(startItem).MergeCells = true;
@@ -176,7 +175,7 @@ namespace NortaBex
                                 ws.get_Range(startItem).Value = pre.Year.ToString() + "年";
                                 posY = nDateAfterCloumn;
                             }
-                            if (current.Month != pre.Month)
+                            if (current.Month != pre.Month && nDateAfterCloumn > posM)
                             {
                                 startItem = ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3";
                                 ws.get_Range(startItem).MergeCells = true;
@@ -390,7 +389,7 @@ namespace NortaBex
 
             Excel.Workbook workBook = Globals.ThisAddIn.Application.ActiveWorkbook;
             Excel.Worksheet ws = workBook.Worksheets.Add(System.Type.Missing, Globals.ThisAddIn.Application.ActiveSheet, 1, Excel.XlSheetType.xlWorksheet);
-            ws.Name = "attendance" + System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            ws.Name = "attendance" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
             ws.Rows[1].RowHeight = 45; ws.Rows[2].RowHeight = 14.25; ws.Rows[3].RowHeight = 13.5; ws.Rows[4].RowHeight = 12.75;
             ws.Rows["5:" + (rows + 4).ToString()].RowHeight = cellheight;
