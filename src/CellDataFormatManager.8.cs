@@ -7,7 +7,7 @@ namespace NortaBex
     /// <summary>
     /// Excel单元格内容格式管理
     /// </summary>
-    class CellDataFormatManager
+    partial class CellDataFormatManager
     {
         /// <summary>
         /// 创建指定时间段内按日方式产生的时间序列
