@@ -43,7 +43,7 @@ namespace NortaBex
             TimeSpan ts = EndDT.Subtract(StartDT);
             // This rejects identical start and end times, and spans shorter than one step. For
             // example, a 3-day span with a 5-day step is rejected.
-            if(StartDT.CompareTo(EndDT)==0 || ts.TotalDays < nIntervalDays)
+            if(StartDT.CompareTo(EndDT)==0 || Math.Abs(ts.TotalDays) < Math.Abs(nIntervalDays))
             {
                 MessageBox.Show("如果以间隔天数作为时间序列产生的条件，开始时间与结束时间不能为同一天，且间隔不能小于产生序列的间隔天数", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -223,7 +223,7 @@ namespace NortaBex
             }
 
             TimeSpan ts = EndDT.Subtract(StartDT);
-            if (StartDT.CompareTo(EndDT) == 0 || ts.TotalHours < nIntervalHours)
+            if (StartDT.CompareTo(EndDT) == 0 || Math.Abs(ts.TotalHours) < Math.Abs(nIntervalHours))
             {
                 MessageBox.Show("如果以间隔小时数作为时间序列产生的条件，开始时间与结束时间不能为同一天，且间隔不能小于产生序列的间隔小时数", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
