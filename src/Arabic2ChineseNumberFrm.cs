@@ -68,10 +68,10 @@ namespace NortaBex
             foreach (Microsoft.Office.Interop.Excel.Range c in rangSelected.Cells)
             {
                 // Empty cells are skipped and left unchanged.
-                if (c.get_Value() != null)
+                if (c.get_Value(Type.Missing) != null)
                 {
                     // 取出单元格的字符串值
-                    sTempConvert = c.get_Value().ToString();
+                    sTempConvert = c.get_Value(Type.Missing).ToString();
 
                     try
                     {
