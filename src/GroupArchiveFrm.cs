@@ -152,10 +152,10 @@ namespace NortaBex
                     for (int i = start; i <= end; ++i)
                     {
                         Range analyzeCell = ws.Range[columName + i];
-                        if (System.Convert.ToString(analyzeCell.Value[Type.Missing]) != null
-                            && GroupHeadManIndicateValueCbx.FindString(System.Convert.ToString(analyzeCell.Value[Type.Missing])) < 0)
+                        if (System.Convert.ToString(analyzeCell.get_Value(Type.Missing)) != null
+                            && GroupHeadManIndicateValueCbx.FindStringExact(System.Convert.ToString(analyzeCell.get_Value(Type.Missing))) < 0)
                         {
-                            GroupHeadManIndicateValueCbx.Items.Add(System.Convert.ToString(analyzeCell.Value[Type.Missing]));
+                            GroupHeadManIndicateValueCbx.Items.Add(System.Convert.ToString(analyzeCell.get_Value(Type.Missing)));
                         }
                     }
                     GroupHeadManIndicateValueCbx.SelectedIndex = 0;
@@ -229,6 +229,7 @@ namespace NortaBex
                 return;
             }
 
+            groupArchiveDatas.Clear();
             // The columns are read left to right, and this order matters. Case 0 sets
             // bGroupLoopData before case 1 uses it to decide whether a single row or a row range
             // is valid.

@@ -102,7 +102,7 @@ namespace NortaBex
                 DataSourceCbx.Items.Add(ele1);
                 TempletCbx.Items.Add(ele2);
             }
-            // Setting the selection raises TextChanged, which fills the matching sheet list.
+            // Setting the selection raises SelectedIndexChanged, which fills the matching sheet list.
             DataSourceCbx.SelectedIndex = 0;
             TempletCbx.SelectedIndex = 0;
         }
@@ -142,8 +142,8 @@ namespace NortaBex
         /// <param name="e">事件参数对象</param>
         private void CreateFileBtn_Click(object sender, EventArgs e)
         {
-            // A grid with zero or one entry rows is rejected before anything is read.
-            if (InsertArchiveDgv.Rows.Count <= 1)
+            // A grid with no entry rows is rejected before anything is read.
+            if (InsertArchiveDgv.Rows.Count < 1)
             {
                 System.Windows.Forms.MessageBox.Show("必须要设置具体方案，软件才能正确运行。"
                             , Properties.Resources.Caption
@@ -573,7 +573,7 @@ namespace NortaBex
             this.TempletCbx.Name = "TempletCbx";
             this.TempletCbx.Size = new System.Drawing.Size(468, 35);
             this.TempletCbx.TabIndex = 12;
-            this.TempletCbx.TextChanged += new System.EventHandler(this.TempletCbx_TextChanged);
+            this.TempletCbx.SelectedIndexChanged += new System.EventHandler(this.TempletCbx_TextChanged);
             // 
             // label4
             // 
@@ -614,7 +614,7 @@ namespace NortaBex
             this.DataSourceCbx.Name = "DataSourceCbx";
             this.DataSourceCbx.Size = new System.Drawing.Size(468, 35);
             this.DataSourceCbx.TabIndex = 8;
-            this.DataSourceCbx.TextChanged += new System.EventHandler(this.DataSourceCbx_TextChanged);
+            this.DataSourceCbx.SelectedIndexChanged += new System.EventHandler(this.DataSourceCbx_TextChanged);
             // 
             // label3
             // 

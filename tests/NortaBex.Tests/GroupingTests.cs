@@ -1,0 +1,66 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace NortaBex.Tests
+{
+    public class GroupingTests
+    {
+        private static T Open<T>(TestExcel xl) where T : Form, new()
+        {
+            var f = new T();
+            f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
+            return f;
+        }
+
+        /// <summary>Moves the columns with these letters to the chosen list, as the user selects them and clicks &gt;.</summary>
+        private static void ChooseColumns(Form f, params string[] letters)
+        {
+            var source = f.Get<ListBox>("lbSourceColumnsForMerge");
+            source.ClearSelected();
+            for (int i = 0; i < source.Items.Count; i++)
+                if (letters.Contains(source.Items[i].ToString().Split(':')[0])) source.SetSelected(i, true);
+            f.Get<Button>("mrAddBtn").PerformClick();
+        }
+
+        private static string Merge(TestExcel xl, string cell) => xl[cell].MergeArea.get_Address(false, false);
+
+        [Fact]
+        public void GroupMergeMergesRunsOfEqualGroupValuesAndNumbersThem() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("姓名,组别,组长,组号", "张三,甲,张三,", "李四,,张三,", "王五,乙,王五,", "赵六,乙,王五,", "钱七,丙,钱七,"))
+            {
+                var f = Open<GroupMergeFrm>(xl);
+                Assert.Equal(new[] { "2", "6" }, new[] { f.Get<TextBox>("DataStartNoTbx").Text, f.Get<TextBox>("DataEndRowTbx").Text });
+                f.Get<ComboBox>("GroupDivisionColumnCbx").SelectedIndex = 1;
+                f.Get<ComboBox>("GroupNoColumnCbx").SelectedIndex = 3;
+                ChooseColumns(f, "B", "C");
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "检测已完成");
+
+                Assert.Equal(new[] { "B2:B3", "C2:C3", "D2:D3", "B4:B5", "C4:C5", "D4:D5", "A2", "B6", "D6" },
+                    new[] { "B2", "C2", "D2", "B4", "C4", "D4", "A2", "B6", "D6" }.Select(c => Merge(xl, c)));
+                Assert.Equal(new object[] { "1", "2", "3" }, new[] { "D2", "D4", "D6" }.Select(c => xl[c].Value));
+                Assert.Equal(new object[] { "甲", "张三", "李四", "王五" }, new[] { "B2", "C2", "A3", "C4" }.Select(c => xl[c].Value));
+            }
+        });
+
+        [Fact]
+        public void CancelMergeSpreadsEachMergedValueOverItsBlock() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("姓名,组别,组号", "张三,甲,1", "李四,,", "王五,乙,2", "赵六,,", "钱七,丙,3"))
+            {
+                foreach (string a in new[] { "B2:B3", "C2:C3", "B4:B5", "C4:C5" }) xl[a].Merge();
+                var f = Open<CancelMergeFrm>(xl);
+                ChooseColumns(f, "B", "C");
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("ProgressInfoLbl").Text == "取消合并操作已完成");
+
+                Assert.All(new[] { "B2", "B3", "C4", "C5" }, c => Assert.Equal(c, Merge(xl, c)));
+                Assert.Equal(new object[] { "甲", "甲", "乙", "乙", "1", "1", "2", "2", "丙", 3.0 },
+                    new[] { "B2", "B3", "B4", "B5", "C2", "C3", "C4", "C5", "B6", "C6" }.Select(c => xl[c].Value));
+            }
+        });
+    }
+}
