@@ -112,5 +112,54 @@ namespace NortaBex.Tests
                 Assert.Equal(new object[] { "档案编号:A02", "李四", 2 }, Cells(Ws(tpl, 5), "A1", "B2", "B3"));
             }
         });
+
+        [Fact]
+        public void GroupArchiveDropsRowsWithoutAGroupAndRefusesAMissingOrWrongScheme() => Ui.Run(() =>
+        {
+            string data = TestExcel.WriteCsv("data.csv", "姓名,组别,职务", "张三,1,组长", "李四,,组员", "王五,1,组员");
+            using (var xl = TestExcel.StartWith(data, TestExcel.WriteCsv("tpl.csv", "成员,")))
+            {
+                var f = Open<GroupArchiveFrm>();
+                Pick(f.Get<ComboBox>("SourceWsCbx"), 0);
+                f.Get<ComboBox>("GroupIndicateColumnCbx").SelectedIndex = 1;
+                f.Get<ComboBox>("StyleIndicateColumnCbx").SelectedIndex = 2;
+                f.Get<ComboBox>("TempleWbCbx").SelectedIndex = 1;
+                string dropped = "已剔除1条异常数据，可能导致这一问题的原因有两个：\r\n1、表格中已使用范围中存在空白行。\r\n2、分组指示列中存在为空的情况。\r\n请核对数据。";
+                Assert.Equal(new[] { dropped, "必须要设置具体方案，软件才能正确运行。" },
+                    Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
+                Assert.Equal(new object[] { "张三", "王五", null }, Cells(Ws(xl.App.Workbooks[3], "记录分组"), "A1", "A2", "A3"));
+
+                Scheme(f, "CreateArchveSchemeDgv", "AddNewNewBtn", new object[] { true, "3", "A", false, false, "A" });
+                string rowRule = "必须要设置档案模板数据行的值，且按照Excel惯例，\r\n如果不是组内循环数据，行序号只能是数字，\r\n如果是组内数据，那么行号应该是一个范围，如5-8表示第5行-第8行。";
+                Assert.Equal(new[] { dropped, rowRule }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
+                var cells = f.Get<DataGridView>("CreateArchveSchemeDgv").Rows[0].Cells;
+                cells[0].Value = false;
+                cells[1].Value = "3-4";
+                Assert.Equal(new[] { dropped, rowRule }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
+                Assert.Equal(new[] { "tpl" }, SheetNames(xl.App.Workbooks[2]));
+            }
+        });
+
+        [Fact]
+        public void RowArchiveRefusesAnEmptySchemeAndCellsThatAreNoRowOrColumn() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("编号,姓名", "A01,张三"))
+            {
+                var f = Open<RowArchivesFrm>();
+                f.Get<ComboBox>("SourceWsCbx").SelectedIndex = 0;
+                f.Get<ComboBox>("TempletWSCmb").SelectedIndex = 0;
+                var click = (Action)(() => f.Get<Button>("CreateFileBtn").PerformClick());
+                Assert.Equal(new[] { "必须要设置具体方案，软件才能正确运行。" }, Ui.Answering(click));
+                Scheme(f, "InsertArchiveDgv", "NewRowBtn", new object[] { "1", "1", false, false, "A" });
+                Assert.Equal(new[] { "必须要设置档案数据列的值，且按照Excel惯例，列序号只能是一个或多个字母" }, Ui.Answering(click));
+                var cells = f.Get<DataGridView>("InsertArchiveDgv").Rows[0].Cells;
+                cells[1].Value = "C";
+                cells[4].Value = "";
+                Assert.Equal(new[] { "必须要设置源数据列的值，且按照Excel惯例，列序号只能是一个或多个字母" }, Ui.Answering(click));
+                cells[0].Value = "";
+                Assert.Equal(new[] { "必须要设置档案数据行的值，且按照Excel惯例，行序号只能是数字" }, Ui.Answering(click));
+                Assert.Equal(new[] { "data" }, SheetNames(xl.App.ActiveWorkbook));
+            }
+        });
     }
 }

@@ -7,7 +7,7 @@ namespace NortaBex.Tests
 {
     public class GroupingTests
     {
-        private static T Open<T>(TestExcel xl) where T : Form, new()
+        private static T Open<T>() where T : Form, new()
         {
             var f = new T();
             f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
@@ -31,7 +31,7 @@ namespace NortaBex.Tests
         {
             using (var xl = TestExcel.Start("姓名,组别,组长,组号", "张三,甲,张三,", "李四,,张三,", "王五,乙,王五,", "赵六,乙,王五,", "钱七,丙,钱七,"))
             {
-                var f = Open<GroupMergeFrm>(xl);
+                var f = Open<GroupMergeFrm>();
                 Assert.Equal(new[] { "2", "6" }, new[] { f.Get<TextBox>("DataStartNoTbx").Text, f.Get<TextBox>("DataEndRowTbx").Text });
                 f.Get<ComboBox>("GroupDivisionColumnCbx").SelectedIndex = 1;
                 f.Get<ComboBox>("GroupNoColumnCbx").SelectedIndex = 3;
@@ -52,7 +52,7 @@ namespace NortaBex.Tests
             using (var xl = TestExcel.Start("姓名,组别,组号", "张三,甲,1", "李四,,", "王五,乙,2", "赵六,,", "钱七,丙,3"))
             {
                 foreach (string a in new[] { "B2:B3", "C2:C3", "B4:B5", "C4:C5" }) xl[a].Merge();
-                var f = Open<CancelMergeFrm>(xl);
+                var f = Open<CancelMergeFrm>();
                 ChooseColumns(f, "B", "C");
                 Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
                 Ui.PumpUntil(() => f.Get<Label>("ProgressInfoLbl").Text == "取消合并操作已完成");
@@ -60,6 +60,46 @@ namespace NortaBex.Tests
                 Assert.All(new[] { "B2", "B3", "C4", "C5" }, c => Assert.Equal(c, Merge(xl, c)));
                 Assert.Equal(new object[] { "甲", "甲", "乙", "乙", "1", "1", "2", "2", "丙", 3.0 },
                     new[] { "B2", "B3", "B4", "B5", "C2", "C3", "C4", "C5", "B6", "C6" }.Select(c => xl[c].Value));
+            }
+        });
+
+        [Fact]
+        public void GroupMergeStartsAtTheFirstFilledGroupCellAndDoesNothingOnABadRowOrWhenCancelled() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("姓名,组别,组号", "张三,,", "李四,甲,", "王五,甲,"))
+            {
+                var f = Open<GroupMergeFrm>();
+                f.Get<ComboBox>("GroupDivisionColumnCbx").SelectedIndex = 1;
+                f.Get<ComboBox>("GroupNoColumnCbx").SelectedIndex = 2;
+                ChooseColumns(f, "B");
+                f.Get<TextBox>("DataStartNoTbx").Text = "第2行";
+                Assert.Equal(new[] { "起始行或终止行无法转换为数字，请检查修改！" }, Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                f.Get<TextBox>("DataStartNoTbx").Text = "2";
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick(), 1));
+                Ui.Pump(300);
+                Assert.Equal("B3", Merge(xl, "B3"));
+
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "检测已完成");
+                Assert.Equal(new[] { "B2", "C2", "B3:B4", "C3:C4" }, new[] { "B2", "C2", "B3", "C3" }.Select(c => Merge(xl, c)));
+                Assert.Equal(new object[] { null, "1" }, new[] { "C2", "C3" }.Select(c => xl[c].Value));
+            }
+        });
+
+        [Fact]
+        public void CancelMergeUnmergesSquareAndRowBlocksOfTheChosenColumnsOnly() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("姓名,组别,组号,备注", "张三,甲,1,x", "李四,,,", "王五,乙,2,y", "赵六,丙,3,z"))
+            {
+                foreach (string a in new[] { "B2:C3", "B4:C4", "D2:D3" }) xl[a].Merge();
+                var f = Open<CancelMergeFrm>();
+                ChooseColumns(f, "B", "C");
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("ProgressInfoLbl").Text == "取消合并操作已完成");
+
+                Assert.Equal(new[] { "B2", "C3", "B4", "C4", "D2:D3" }, new[] { "B2", "C3", "B4", "C4", "D3" }.Select(c => Merge(xl, c)));
+                Assert.Equal(new object[] { "甲", "甲", "甲", "甲", "乙", "乙", "丙", 3.0 },
+                    new[] { "B2", "C2", "B3", "C3", "B4", "C4", "B5", "C5" }.Select(c => xl[c].Value));
             }
         });
     }
