@@ -30,8 +30,8 @@ namespace NortaBex
                 strSeparator = " ";
             }
 
-            // 解析单元格
-            Range SelectedRange = Globals.ThisAddIn.Application.ActiveWindow.Selection as Range;
+            // 解析单元格：没有打开的工作簿或选中的不是单元格时，Selection不是Range
+            Range SelectedRange = Globals.ThisAddIn.Application.Selection as Range;
             if (SelectedRange == null || SelectedRange.Cells.Count == 0)
             {
                 MessageBox.Show("您需要首先选中待分解单元格，分解操作才能正常执行。", Properties.Resources.Caption,
