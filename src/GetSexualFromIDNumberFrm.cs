@@ -301,13 +301,13 @@ namespace NortaBex
                     strIDNumber = values[j, 1].ToString();
 
                     // The sex digit is the 17th character of an 18-digit number (index 16) or the
-                    // 15th of a 15-digit one (index 13). Any other length is skipped. A numeric
+                    // 15th of a 15-digit one (index 14). Any other length is skipped. A numeric
                     // cell may come back from Value2 as a double whose ToString form has a
                     // different length.
                     if (strIDNumber.Length == 18)
                         strSex = strIDNumber.Substring(16, 1);
                     else if (strIDNumber.Length == 15)
-                        strSex = strIDNumber.Substring(13, 1);
+                        strSex = strIDNumber.Substring(14, 1);
                     else
                         continue;
 
