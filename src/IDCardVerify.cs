@@ -147,9 +147,9 @@ namespace NortaBex
             {
                 return false;//省份验证
             }
-            // Turns YYMMDD into YY-MM-DD; the century is decided by DateTime.TryParse's
-            // two-digit-year rule, not by this code.
-            string birth = idNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
+            // Turns YYMMDD into 19YY-MM-DD (15-digit numbers were given to people born in the
+            // 1900s), which TryParse reads the same in every culture, as the 18-digit YYYY-MM-DD.
+            string birth = "19" + idNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
             DateTime time = new DateTime();
             if (DateTime.TryParse(birth, out time) == false || time.CompareTo(DateTime.Now) >= 0 ||
                 time.CompareTo(DateTime.Now.AddYears(-100)) <= 0)
@@ -172,7 +172,7 @@ namespace NortaBex
             {
                 return nProvinceErrorCode;//省份验证
             }
-            string birth = idNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
+            string birth = "19" + idNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
             DateTime time = new DateTime();
             if (DateTime.TryParse(birth, out time) == false || time.CompareTo(LaterTime) >= 0 ||
                 time.CompareTo(EarlyDate) <= 0)
