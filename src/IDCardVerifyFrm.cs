@@ -135,7 +135,7 @@ namespace NortaBex
             {
                 idt = (IDCardVerifyParam)e.Argument;
             }
-            // ReportProgress with 0 updates the label and the log, and resets the bar to zero.
+            // ReportProgress with 0 updates the label and resets the bar to zero.
             VerifyIDCodeBGWorker.ReportProgress(0, "参数收集完成");
             if (idt == null) 
             {
@@ -204,8 +204,8 @@ namespace NortaBex
                         rc.Cells.Interior.Color = ErrorIDCodeBGColor;
                         break;
                 }
-                // A failed cell is reported twice: once to the log only, and once as progress. As
-                // a result, its message appears twice in the log box.
+                // A failed cell is reported twice: once to the log only, and once as progress,
+                // which shows it on the label.
                 if (ic != IDCardVerify.nSuccessCode)      //只有验证失败则向列表框发送错误消息
                     VerifyIDCodeBGWorker.ReportProgress(nListBoxMessageCode, sret);     //发送消息到列表中
                 VerifyIDCodeBGWorker.ReportProgress((int)((idwork++) * dwork), sret);
@@ -213,7 +213,7 @@ namespace NortaBex
         }
 
         /// <summary>
-        /// Routes each report by its percentage: 0..100 updates the label, bar and log;
+        /// Routes each report by its percentage: 0..100 updates the label and bar;
         /// nListBoxMessageCode updates only the log.
         /// </summary>
         private void VerifyIDCodeBGWorker_ProgressChanged(Object sender, ProgressChangedEventArgs e)
@@ -222,7 +222,6 @@ namespace NortaBex
             {
                 BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = e.UserState.ToString(); }));
                 BackgroupWorkPgb.Invoke((MethodInvoker)(() => { BackgroupWorkPgb.Value = e.ProgressPercentage; }));
-                DealInfoShowTbx.Invoke((MethodInvoker)(() => { DealInfoShowTbx.Text += e.UserState.ToString() + "\r\n"; }));
             }
             else if (e.ProgressPercentage == nListBoxMessageCode)
             {
