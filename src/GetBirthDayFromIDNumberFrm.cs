@@ -473,7 +473,7 @@ namespace NortaBex
             {
                 this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate()
                 {
-                    this.ProgressInfoLbl.Text = "从身份证号码中提取年龄信息操作已完成";
+                    this.ProgressInfoLbl.Text = "从身份证号码中提取出生日期信息操作已完成";
                 }));
             }
             // The bar is filled to nMaxProgress on both completion and cancellation.
