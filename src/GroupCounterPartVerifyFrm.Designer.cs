@@ -173,7 +173,7 @@ namespace NortaBex
                         if (rng.Value != null && rng.Value.ToString().Trim().Length > 0)
                         {
                             if (-1 == GroupHeadManIndicateValueCbx.Items.IndexOf(Convert.ToString(rng.Value)) &&
-                                0 > GroupHeadManIndicateValueCbx.FindString(Convert.ToString(rng.Value)))
+                                0 > GroupHeadManIndicateValueCbx.FindStringExact(Convert.ToString(rng.Value)))
                             {
                                 GroupHeadManIndicateValueCbx.Items.Add(Convert.ToString(rng.Value));
                             }
@@ -303,14 +303,14 @@ namespace NortaBex
                 if (arrGrpColumnValues[nRowInArray, 1] == null || arrGrpColumnValues[nRowInArray, 1].ToString().Trim().Length == 0)
                 {
                     strMessage = "已跳过第" + nRowInArray + "组数据(" + Convert.ToString(arrGrpColumnValues[nRowInArray, 1]).Trim() + ")的初检";
-                    BGWorker.ReportProgress((int)(i * dProgress + nMaxProgress), strMessage);
+                    BGWorker.ReportProgress((int)((i - pa.nStartRawNo) * dProgress + nMaxProgress), strMessage);
                     continue;
                 }
 
                 if (dicGrpNameAndAppearTimes.TryGetValue(arrGrpColumnValues[nRowInArray, 1].ToString().Trim(), out nGroupAppearTimes))
                 {
                     strMessage = "已完成第" + nRowInArray + "组数据(" + arrGrpColumnValues[nRowInArray, 1].ToString().Trim() + ")的初检";
-                    BGWorker.ReportProgress((int)(i * dProgress), strMessage);
+                    BGWorker.ReportProgress((int)((i - pa.nStartRawNo) * dProgress), strMessage);
                 }
                 else
                 {
@@ -319,7 +319,7 @@ namespace NortaBex
                     {
                         if (arrStyleColumnValues[j - pa.nStartRawNo + 1, 1] != null &&
                             arrStyleColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim().Length > 0 && 
-                            arrGrpColumnValues[nRowInArray, 1].ToString().Trim() == arrGrpColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim() &&
+                            arrGrpColumnValues[nRowInArray, 1].ToString().Trim() == Convert.ToString(arrGrpColumnValues[j - pa.nStartRawNo + 1, 1]).Trim() &&
                             arrStyleColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim() == pa.GroupHeadManIndicateValue)
                         {
                             nGroupAppearTimes++;
@@ -328,7 +328,7 @@ namespace NortaBex
 
                     dicGrpNameAndAppearTimes.Add(arrGrpColumnValues[nRowInArray, 1].ToString().Trim(), nGroupAppearTimes);
                     strMessage = "已完成第" + nRowInArray + "组数据(" + arrGrpColumnValues[nRowInArray, 1].ToString().Trim() + ")的初检";
-                    BGWorker.ReportProgress((int)(i * dProgress), strMessage);
+                    BGWorker.ReportProgress((int)((i - pa.nStartRawNo) * dProgress), strMessage);
                 }
             }
 
