@@ -328,10 +328,7 @@ namespace NortaBex
                     else
                         values2[j-1, 0] = "男";
                     strIDNumber = "已完成第" + j.ToString() + "组数据(" + strIDNumber + ")的检测";
-                    // The percentage is based on the absolute row i, not on the offset j, so it
-                    // exceeds nMaxProgress once i passes the range length. ProgressChanged drops
-                    // such values, leaving the bar where it was.
-                    BGWorker.ReportProgress((int)(i * dbProgressNum), strIDNumber);
+                    BGWorker.ReportProgress((int)((i - getSexualParams.nStartRawNo) * dbProgressNum), strIDNumber);
 
                     // Cancellation is only checked after a row that produced a result, so a run of
                     // skipped rows is never interrupted. On cancel the loop breaks, but the
