@@ -1,0 +1,283 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace NortaBex.Tests
+{
+    public class IDCardTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>Picks an item as a user does: drops the list down and clicks the item, so SelectionChangeCommitted is raised.</summary>
+        private static void Pick(Form frm, string combo, int index)
+        {
+            var cb = frm.Get<ComboBox>(combo);
+            cb.DroppedDown = true;
+            var list = (Control)typeof(ComboBox).GetField("listbox_ctrl", Any).GetValue(cb);
+            int top = (int)list.GetType().GetField("top_item", Any).GetValue(list);
+            var item = (Rectangle)list.GetType().GetMethod("GetItemDisplayRectangle", Any).Invoke(list, new object[] { index, top });
+            list.GetType().GetMethod("OnMouseUp", Any).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 2, item.Y + 2, 0) });
+            Assert.Equal(index, cb.SelectedIndex);
+        }
+
+        /// <summary>Types into a box as a user does: selects its text and sends the characters as key presses.</summary>
+        private static void Type(TextBox box, string text)
+        {
+            box.Focus();
+            box.SelectAll();
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", Any);
+            foreach (char ch in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)ch, IntPtr.Zero) });
+        }
+
+        /// <summary>Clicks the colour button and answers its colour dialog with the given colour, typed into its red, green and blue boxes.</summary>
+        private static void ChooseColour(Form frm, Color colour)
+        {
+            var dlg = (ColorDialog)frm.GetType().GetField("ErrorIDCodeCDlg", Any).GetValue(frm);
+            T Field<T>(string name) => (T)typeof(ColorDialog).GetField(name, Any).GetValue(dlg);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (!Field<Button>("okButton").Visible) return;
+                timer.Stop();
+                Type(Field<TextBox>("redTextBox"), colour.R.ToString());
+                Type(Field<TextBox>("greenTextBox"), colour.G.ToString());
+                Type(Field<TextBox>("blueTextBox"), colour.B.ToString());
+                Field<Button>("okButton").PerformClick();
+            };
+            timer.Start();
+            try { frm.Get<Button>("SelectedExceptionColorBtn").PerformClick(); }
+            finally { timer.Dispose(); }
+        }
+
+        /// <summary>Opens the form as Ribbon1.cs's handler does.</summary>
+        private static T Open<T>() where T : Form, new()
+        {
+            var f = new T();
+            f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
+            return f;
+        }
+
+        /// <summary>Opens one of the 获取… forms, picks the sheet, the ID column B and the result column C, and runs it.</summary>
+        private static void Extract<T>(TestExcel xl, string resultCombo, string done, Action<T> more = null) where T : Form, new()
+        {
+            var f = Open<T>();
+            Pick(f, "SourceWsCbx", 0);
+            Pick(f, "IDCardNumberColumnCbx", 1);
+            Pick(f, resultCombo, 2);
+            more?.Invoke(f);
+            var label = f.Get<Label>("ProgressInfoLbl");
+            f.Get<Button>("DealDataBtn").PerformClick();
+            Ui.PumpUntil(() => label.Text == done);
+            f.Close();
+        }
+
+        /// <summary>Puts the numbers into B2 down as text, as a user types them into a text column.</summary>
+        private static void Ids(TestExcel xl, params string[] ids)
+        {
+            for (int r = 0; r < ids.Length; r++) xl.Sheet.Cells[r + 2, 2].Value = ids[r];
+        }
+
+        private static object[] Column(TestExcel xl, string col, int rows) =>
+            ((object[,])xl[col + "2:" + col + (rows + 1)].Value).Cast<object>().ToArray();
+
+        [Fact]
+        public void GetSexualWritesManOrWomanFor18And15DigitNumbers() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("姓名,身份证号", "甲", "乙", "丙", "丁", "戊"))
+            {
+                Ids(xl, "11010519800215103X", "11010519491231002X", "110105491231003", "110105491231012", "1101");
+                Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成");
+                Assert.Equal(new object[] { "男", "女", "男", "女", null }, Column(xl, "C", 5));
+            }
+        });
+
+        private static int Years(DateTime birth)
+        {
+            int years = DateTime.Today.Year - birth.Year;
+            return birth.AddYears(years) > DateTime.Today ? years - 1 : years;
+        }
+
+        [Fact]
+        public void GetAgeWritesWholeYearsToday() => Ui.Run(() =>
+        {
+            DateTime born = DateTime.Today.AddYears(-40), bornTomorrow = DateTime.Today.AddDays(1).AddYears(-40);
+            using (var xl = TestExcel.Start("姓名,身份证号", "甲", "乙", "丙", "丁", "戊"))
+            {
+                Ids(xl, "110105" + born.ToString("yyyyMMdd") + "0011", "110105" + bornTomorrow.ToString("yyyyMMdd") + "0011",
+                    "110105491231003", "11010519491331002X", "1101");
+                Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", "从身份证号码中提取年龄信息操作已完成");
+                Assert.Equal(new object[] { "40", "39", Years(new DateTime(1949, 12, 31)).ToString(), null, null }, Column(xl, "C", 5));
+            }
+        });
+
+        [Fact]
+        public void GetBirthDayWritesTheDateInEachStyleItsListOffers() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("姓名,身份证号", "甲", "乙", "丙"))
+            {
+                Ids(xl, "11010519491231002X", "440304850307123", "1101");
+                var expected = new[]
+                {
+                    new object[] { "1949.12.31", "1985.03.07", null },
+                    new object[] { "1949.12", "1985.03", null },
+                    new object[] { "1949/12/31", "1985/03/07", null },
+                    new object[] { "1949年12月31日", "1985年3月7日", null },
+                    new object[] { "1949年12月", "1985年3月", null },
+                };
+                for (int style = 0; style < expected.Length; style++)
+                {
+                    Extract<GetBirthDayFromIDNumberFrm>(xl, "AddBirthdayColumnCbx", "从身份证号码中提取出生日期信息操作已完成",
+                        f => Pick(f, "DateFormatStyleCbx", style));
+                    Assert.Equal(expected[style], Column(xl, "C", 3));
+                }
+            }
+        });
+
+        [Fact]
+        public void IDCardVerifyClearsValidCellsAndFillsAndLogsInvalidOnes() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("身份证号"))
+            {
+                string[] ids = { "11010519491231002X", "110105194912310012", "960105194912310011", "1101051949", "110105491231002", null };
+                for (int i = 0; i < ids.Length; i++) xl.Sheet.Cells[i + 2, 1].Value = ids[i];
+                xl["A2"].Interior.Color = 65535; // left from an earlier run
+                var f = Open<IDCardVerifyFrm>();
+                ChooseColour(f, Color.Blue);
+                xl["A2:A7"].Select();
+                var label = f.Get<Label>("BackgroupWorkInfoLab");
+                Assert.Equal(new[] { "身份证验证是一种耗时操作，请检查参数是否设置正确！\r\n是否启动后台验证线程？" },
+                    Ui.Answering(() => f.Get<Button>("VerifyBtn").PerformClick()));
+                Ui.PumpUntil(() => label.Text == "身份证有效性验证操作已完成");
+
+                foreach (string ok in new[] { "A2", "A6" })
+                    Assert.Equal<object>(Excel.XlColorIndex.xlColorIndexNone, xl[ok].Interior.ColorIndex);
+                foreach (string bad in new[] { "A3", "A4", "A5", "A7" })
+                    Assert.Equal(Color.Blue.ToArgb(), ((Color)xl[bad].Interior.Color).ToArgb());
+                Assert.Equal(new[]
+                {
+                    "(3, A)-不是合法的身份证号码，校验码验证错误",
+                    "(4, A)-不是合法的身份证号码，省份验证错误",
+                    "(5, A)-不是合法的身份证号码，总位数不是18或15位",
+                    "(7, A)-不是合法的身份证号码，总位数不是18或15位",
+                    "身份证有效性验证操作已完成",
+                }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+            }
+        });
+
+        [Fact]
+        public void IDCardVerifyRefusesWithoutALengthOrWithAnEmptyDateRangeAndChecksOnlyTheTickedLengths() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("身份证号"))
+            {
+                xl["A2"].Value = "110105491231002";
+                xl["A2"].Select();
+                var f = Open<IDCardVerifyFrm>();
+                var verify = f.Get<Button>("VerifyBtn");
+                f.Get<CheckBox>("IDCard18Cbx").Checked = false;
+                f.Get<CheckBox>("IDCard15Cbx").Checked = false;
+                Assert.Equal(new[] { "您至少需要验证18位和15位身份证号码中的一种，验证操作才能正常执行。" }, Ui.Answering(() => verify.PerformClick()));
+                f.Get<CheckBox>("IDCard18Cbx").Checked = true;
+                var later = f.Get<DateTimePicker>("LaterDateDtp").Value;
+                f.Get<DateTimePicker>("EarlyDateDtp").Value = later;
+                Assert.Equal(new[] { "出生日期范围的上限应该早于下限，请修改后重试。" }, Ui.Answering(() => verify.PerformClick()));
+                f.Get<DateTimePicker>("EarlyDateDtp").Value = later.AddYears(-100);
+                Assert.Single(Ui.Answering(() => verify.PerformClick(), 1)); // 取消
+                Ui.Pump(300);
+                Assert.Equal<object>(Excel.XlColorIndex.xlColorIndexNone, xl["A2"].Interior.ColorIndex);
+
+                Assert.Single(Ui.Answering(() => verify.PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
+                Assert.Equal<object>(Color.Red, xl["A2"].Interior.Color);
+                Assert.StartsWith("(2, A)-不是合法的身份证号码，总位数不是18或15位\r\n", f.Get<TextBox>("DealInfoShowTbx").Text);
+            }
+        });
+
+        [Fact]
+        public void CheckIDCardTellsEachFaultAndReadsA15DigitBirthDateAsThe1900sInAnyCulture() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("身份证号"))
+            {
+                DateTime early = new DateTime(1920, 1, 1), later = new DateTime(2000, 1, 1);
+                int Check(string id) => IDCardVerify.CheckIDCard(id, early, later, true, true);
+                Assert.Equal(IDCardVerify.nSuccessCode, Check("11010519491231002x"));
+                Assert.Equal(IDCardVerify.nCharErrorCode, Check("11010519491231A02X"));
+                Assert.Equal(IDCardVerify.nBrithdayErrorCode, Check("110105194902300011")); // 30 February
+                Assert.Equal(IDCardVerify.nBrithdayErrorCode, IDCardVerify.CheckIDCard("11010519491231002X", new DateTime(1949, 12, 31), later, true, true));
+                Assert.Equal(IDCardVerify.nSuccessCode, Check("320102280615001")); // born 1928, not 2028
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                    Assert.Equal(IDCardVerify.nSuccessCode, Check("110105491231002"));
+                }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
+            }
+        });
+
+        [Fact]
+        public void GroupCounterPartVerifyFillsAndLogsGroupsWithoutOrWithSeveralLeaders() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("组名,姓名,职务", "一组,张三,组长", "一组,李四,组员", "二组,王五,组员", "二组,赵六,组员",
+                "三组,钱七,组长", "三组,孙八,组长", "四组,周九,组长"))
+            {
+                var f = Open<GroupCounterPartVerifyFrm>();
+                ChooseColour(f, Color.Blue);
+                Pick(f, "SourceWsCbx", 0);
+                Pick(f, "GroupIndicateColumnCbx", 0);
+                Pick(f, "StyleIndicateColumnCbx", 2);
+                Assert.Equal(new[] { "组长", "组员" }, f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items.Cast<string>());
+                Pick(f, "GroupHeadManIndicateValueCbx", 0);
+                var label = f.Get<Label>("ProgressInfoLbl");
+                f.Get<Button>("StartVerifyBtn").PerformClick();
+                Ui.PumpUntil(() => label.Text == "检测已完成");
+
+                for (int r = 2; r <= 8; r++)
+                    Assert.Equal(r >= 4 && r <= 7, xl.Sheet.Cells[r, 1].Interior.Color is Color c && c.ToArgb() == Color.Blue.ToArgb());
+                Assert.Equal(new[]
+                {
+                    "第1组数据(一组)的复检完成，未发现异常",
+                    "第2组数据(二组)的复检完成，未检测到任何组长信息！！！！！",
+                    "修改第2组数据(二组)所在单元格底色。",
+                    "修改第2组数据(二组)所在单元格底色。",
+                    "第3组数据(三组)的复检完成，检测到2名组长信息！！！！！",
+                    "修改第3组数据(三组)所在单元格底色。",
+                    "修改第3组数据(三组)所在单元格底色。",
+                    "第4组数据(四组)的复检完成，未发现异常",
+                }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+            }
+        });
+        [Fact]
+        public void GroupCounterPartVerifyOffersEachLeaderValueAndCopesWithRowsWithoutGroup() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("组名,姓名,职务", "一组,张三,组长助理", ",李四,组长"))
+            {
+                var f = Open<GroupCounterPartVerifyFrm>();
+                Pick(f, "SourceWsCbx", 0);
+                Pick(f, "GroupIndicateColumnCbx", 0);
+                Pick(f, "StyleIndicateColumnCbx", 2);
+                Assert.Equal(new[] { "组长助理", "组长" }, f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items.Cast<string>());
+                Pick(f, "GroupHeadManIndicateValueCbx", 1);
+                var label = f.Get<Label>("ProgressInfoLbl");
+                f.Get<Button>("StartVerifyBtn").PerformClick();
+                Ui.PumpUntil(() => label.Text == "检测已完成");
+
+                Assert.Equal<object>(Color.Red, xl["A2"].Interior.Color);
+                Assert.Equal<object>(Color.Red, xl["A3"].Interior.Color);
+                Assert.Equal(new[]
+                {
+                    "已跳过第2组数据()的初检",
+                    "第1组数据(一组)的复检完成，未检测到任何组长信息！！！！！",
+                    "修改第1组数据(一组)所在单元格底色。",
+                    "修改第1组数据(一组)所在单元格底色。",
+                }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+            }
+        });
+    }
+}
