@@ -301,13 +301,13 @@ namespace NortaBex
                     strIDNumber = values[j, 1].ToString();
 
                     // The sex digit is the 17th character of an 18-digit number (index 16) or the
-                    // 15th of a 15-digit one (index 13). Any other length is skipped. A numeric
+                    // 15th of a 15-digit one (index 14). Any other length is skipped. A numeric
                     // cell may come back from Value2 as a double whose ToString form has a
                     // different length.
                     if (strIDNumber.Length == 18)
                         strSex = strIDNumber.Substring(16, 1);
                     else if (strIDNumber.Length == 15)
-                        strSex = strIDNumber.Substring(13, 1);
+                        strSex = strIDNumber.Substring(14, 1);
                     else
                         continue;
 
@@ -328,10 +328,7 @@ namespace NortaBex
                     else
                         values2[j-1, 0] = "男";
                     strIDNumber = "已完成第" + j.ToString() + "组数据(" + strIDNumber + ")的检测";
-                    // The percentage is based on the absolute row i, not on the offset j, so it
-                    // exceeds nMaxProgress once i passes the range length. ProgressChanged drops
-                    // such values, leaving the bar where it was.
-                    BGWorker.ReportProgress((int)(i * dbProgressNum), strIDNumber);
+                    BGWorker.ReportProgress((int)((i - getSexualParams.nStartRawNo) * dbProgressNum), strIDNumber);
 
                     // Cancellation is only checked after a row that produced a result, so a run of
                     // skipped rows is never interrupted. On cancel the loop breaks, but the
