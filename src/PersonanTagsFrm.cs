@@ -96,11 +96,11 @@ namespace NortaBex
         private void ReadAllDataFromDB()
         {
             bool bReadSuc = false;
-            using (UserDataManager userDataMgr = new UserDataManager(strGlobalSourcePathName))
+            using (PersonnelManager userDataMgr = new PersonnelManager(strGlobalSourcePathName))
             {
                 TagsCLB.Items.Clear();
                
-                if (userDataMgr.GetAllTags(out strTags, out nIndexs))
+                if (userDataMgr.GetAllTags(out nIndexs, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)
                     {
@@ -169,7 +169,6 @@ namespace NortaBex
                 bool bReadSuc;
                 
                 // PersonnelManager.GetAllTags takes the indexes first and the tag names second.
-                // UserDataManager.GetAllTags takes them the other way round.
                 if (personnelMgr.GetAllTags(out nIndexs, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)
