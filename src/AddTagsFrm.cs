@@ -661,6 +661,10 @@ namespace NortaBex
                     }
                 }
             }
+            else
+            {
+                DBFilePathName = SourceFilePathNameCbx.Text.Trim();
+            }
         }
         #endregion
 

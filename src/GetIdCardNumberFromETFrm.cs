@@ -34,6 +34,7 @@ namespace NortaBex
             string strActiveDllFileName = ETAssistant.Default.InstallPath +
                 "\\Data\\Default.UserData.dll";
             string strTaoZhuangDetectDir = ETAssistant.Default.InstallPath + "\\Data";
+            string strHandedInFileName = DBFilePathName;     //由打开本窗口者传入的数据文件
             // The Data folder is created first so that GetFiles below can enumerate it even on a
             // fresh install.
             if (!System.IO.Directory.Exists(strTaoZhuangDetectDir))
@@ -90,6 +91,11 @@ namespace NortaBex
             // The "select file" entry is always added last, so picking it opens the file dialog
             // instead of choosing a data file.
             SourceFilePathNameCbx.Items.Add(strSelectFileTag);
+            if (strHandedInFileName != null && strHandedInFileName.Length > 0)
+            {//保留传入的数据文件
+                SourceFilePathNameCbx.SelectedItem = strHandedInFileName;
+                DBFilePathName = strHandedInFileName;
+            }
         }
 
         /// <summary>
@@ -542,7 +548,7 @@ namespace NortaBex
         private void SourceFilePathNameCbx_SelectedValueChanged(object sender, EventArgs e)
         {
             // Only the trailing "select file" entry opens the dialog. Choosing any other entry
-            // does not change DBFilePathName here.
+            // makes it the data file.
             if (SourceFilePathNameCbx.Text == strSelectFileTag)
             {
                 OpenFileDialog OFD = new OpenFileDialog();
@@ -568,6 +574,10 @@ namespace NortaBex
                         SourceFilePathNameCbx.SelectedIndex = nAdd;
                     }
                 }
+            }
+            else
+            {
+                DBFilePathName = SourceFilePathNameCbx.Text.Trim();
             }
         }
     }

@@ -231,6 +231,7 @@ namespace NortaBex
             // The active Excel window's handle becomes the owner of the import form. Show is
             // modeless, so the user can still work in the workbook while the import form is open.
             WinWrap wrap = new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd);
+            frm.FormClosed += delegate { RefreshIDCardNumberData(); };     //导入窗口关闭后重新读取标签和人员
 
             frm.Show(wrap);
         }
@@ -240,7 +241,7 @@ namespace NortaBex
         /// </summary>
         public void RefreshIDCardNumberData()
         {
-            InitDlgItems();
+            ReadAllDataFromDB();
         }
         
         private void SourceFilePathNameCbx_SelectedValueChanged(object sender, EventArgs e)

@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NortaBex.Tests
+{
+    public class PersonnelDataTests
+    {
+        private static string DataDir => Path.Combine(ETAssistant.Default.InstallPath, "Data");
+        private static string DataFile(string name) => Path.Combine(DataDir, name + ".UserData.dll");
+
+        /// <summary>Empties the Data folder, then creates the named data files as empty databases.</summary>
+        private static void DataFiles(params string[] names)
+        {
+            if (Directory.Exists(DataDir)) Directory.Delete(DataDir, true);
+            Directory.CreateDirectory(DataDir);
+            foreach (string name in names) SQLiteConnection.CreateFile(DataFile(name));
+        }
+
+        private static List<string> Query(string name, string sql)
+        {
+            var rows = new List<string>();
+            using (var conn = new SQLiteConnection("Data Source=" + DataFile(name) + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) rows.Add(string.Join(",", Enumerable.Range(0, r.FieldCount).Select(r.GetValue)));
+            }
+            return rows;
+        }
+
+        private static List<string> Show(Form f, int button = 0) =>
+            Ui.Answering(() => f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd)), button);
+
+        private static void Pick(Form f, string combo, string item)
+        {
+            var c = f.Get<ComboBox>(combo);
+            c.SelectedIndex = c.Items.IndexOf(item);
+        }
+
+        /// <summary>Sets the rows, clicks 插入数据, confirms and waits until the worker is done.</summary>
+        private static void Insert(Form f, int start, int end)
+        {
+            f.Get<TextBox>("DataStartNoTbx").Text = start.ToString();
+            f.Get<TextBox>("DataEndRowTbx").Text = end.ToString();
+            Ui.Answering(() =>
+            {
+                f.Get<Button>("InsertDataBtn").PerformClick();
+                Ui.PumpUntil(() => f.Get<Button>("InsertDataBtn").Enabled);
+            });
+        }
+
+        private static TestExcel People() => TestExcel.Start("身份证号,姓名", "a,张三", "b,", ",李四", "c,王五");
+
+        /// <summary>IDs set as text, as a user's ID cells hold them.</summary>
+        private static void Ids(TestExcel xl)
+        {
+            xl["A2"].Value = "110101199001011234";
+            xl["A3"].Value = "110101199202022345";
+            xl["A5"].Value = "11010119930303345X";
+        }
+
+        [Fact]
+        public void AddTagsCreatesTheDefaultFileOnRequestAndAddsTheColumnsNewTags() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("序号,标签", "1,爱好书法", "2,", "3,缠访闹访人员", "4,喜欢钓鱼"))
+            {
+                DataFiles();
+                Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(new AddTagsFrm(), 1));
+                Assert.Empty(Directory.GetFiles(DataDir));
+
+                var f = new AddTagsFrm();
+                Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(f));
+                Pick(f, "TagsColumnCbx", "B:标签");
+                Insert(f, 2, 5);
+                List<string> tags = Query("Default", "SELECT tag FROM tags");
+                Assert.Equal(new[] { "爱好书法", "喜欢钓鱼" }, tags.Skip(21));
+                Assert.Single(tags, "缠访闹访人员");
+            }
+        });
+
+        [Fact]
+        public void AddTagsWritesToTheDataFileChosenInTheList() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("标签", "爱好书法", "喜欢钓鱼"))
+            {
+                DataFiles("Default", "Other");
+                var f = new AddTagsFrm();
+                Assert.Empty(Show(f));
+                Pick(f, "SourceFilePathNameCbx", DataFile("Other"));
+                Insert(f, 2, 3);
+                Assert.Equal(new[] { "爱好书法", "喜欢钓鱼" }, Query("Other", "SELECT tag FROM tags").Skip(21));
+                Assert.Equal(0, new FileInfo(DataFile("Default")).Length);
+            }
+        });
+
+        [Fact]
+        public void ImportPeopleStoresRowsWithBothIdAndName() => Ui.Run(() =>
+        {
+            using (var xl = People())
+            {
+                Ids(xl);
+                DataFiles("Default");
+                var f = new GetIdCardNumberFromETFrm();
+                Assert.Empty(Show(f));
+                Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
+                Pick(f, "NameColumnCbx", "B:姓名");
+                Insert(f, 2, 5);
+                Assert.Equal(new[] { "110101199001011234,张三,3", "11010119930303345X,王五,3" },
+                    Query("Default", "SELECT personnelid, name, styleid FROM personnelInfo"));
+            }
+        });
+
+        [Fact]
+        public void ImportPeopleWritesToTheChosenFileAndSkipsIdsAlreadyStored() => Ui.Run(() =>
+        {
+            using (var xl = People())
+            {
+                Ids(xl);
+                xl["B3"].Value = "赵六";
+                DataFiles("Default", "Other");
+                var f = new GetIdCardNumberFromETFrm();
+                Show(f);
+                Pick(f, "SourceFilePathNameCbx", DataFile("Other"));
+                Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
+                Pick(f, "NameColumnCbx", "B:姓名");
+                Insert(f, 2, 3);
+                xl["B2"].Value = "张三丰";
+                Insert(f, 2, 5);
+                Assert.Equal(new[] { "110101199001011234,张三", "110101199202022345,赵六", "11010119930303345X,王五" },
+                    Query("Other", "SELECT personnelid, name FROM personnelInfo"));
+                Assert.Equal(0, new FileInfo(DataFile("Default")).Length);
+            }
+        });
+
+        [Fact]
+        public void ProfileImportsPeopleIntoTheChosenFileAndListsThemOnceTheImportCloses() => Ui.Run(() =>
+        {
+            using (var xl = People())
+            {
+                Ids(xl);
+                DataFiles("Default", "Other");
+                var f = new PersonanTagsFrm();
+                Show(f);
+                var tags = f.Get<CheckedListBox>("TagsCLB");
+                Assert.Equal(21, tags.Items.Count);
+                Assert.Equal("(1)好勇斗狠、无故冲动（曾有打架斗殴、伤人、毁物行为）", tags.Items[0]);
+                Assert.Empty(f.Get<ListBox>("IDCardNumberLbx").Items);
+
+                Assert.Equal(new[] { DataFile("Other") }, Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other"))));
+                Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
+                var import = Ui.Find<GetIdCardNumberFromETFrm>();
+                Pick(import, "IDCardNumberColumnCbx", "A:身份证号");
+                Pick(import, "NameColumnCbx", "B:姓名");
+                Insert(import, 2, 5);
+                import.Close();
+                Assert.Equal(new[] { "110101199001011234(张三)", "11010119930303345X(王五)" },
+                    f.Get<ListBox>("IDCardNumberLbx").Items.Cast<string>());
+                Assert.Equal("(42)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[41]);
+                Assert.Empty(Query("Default", "SELECT personnelid FROM personnelInfo"));
+            }
+        });
+    }
+}
