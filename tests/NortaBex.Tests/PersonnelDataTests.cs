@@ -157,7 +157,7 @@ namespace NortaBex.Tests
                 Pick(import, "IDCardNumberColumnCbx", "A:身份证号");
                 Pick(import, "NameColumnCbx", "B:姓名");
                 Insert(import, 2, 5);
-                import.Close();
+                Ui.Answering(() => import.Close());
                 Assert.Equal(new[] { "110101199001011234(张三)", "11010119930303345X(王五)" },
                     f.Get<ListBox>("IDCardNumberLbx").Items.Cast<string>());
                 Assert.Equal("(42)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[41]);
