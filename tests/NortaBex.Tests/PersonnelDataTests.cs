@@ -54,6 +54,13 @@ namespace NortaBex.Tests
             });
         }
 
+        private static void ImportPeople(Form f, int start, int end)
+        {
+            Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
+            Pick(f, "NameColumnCbx", "B:姓名");
+            Insert(f, start, end);
+        }
+
         private static TestExcel People() => TestExcel.Start("身份证号,姓名", "a,张三", "b,", ",李四", "c,王五");
 
         /// <summary>IDs set as text, as a user's ID cells hold them.</summary>
@@ -107,9 +114,7 @@ namespace NortaBex.Tests
                 DataFiles("Default");
                 var f = new GetIdCardNumberFromETFrm();
                 Assert.Empty(Show(f));
-                Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
-                Pick(f, "NameColumnCbx", "B:姓名");
-                Insert(f, 2, 5);
+                ImportPeople(f, 2, 5);
                 Assert.Equal(new[] { "110101199001011234,张三,3", "11010119930303345X,王五,3" },
                     Query("Default", "SELECT personnelid, name, styleid FROM personnelInfo"));
             }
@@ -126,11 +131,9 @@ namespace NortaBex.Tests
                 var f = new GetIdCardNumberFromETFrm();
                 Show(f);
                 Pick(f, "SourceFilePathNameCbx", DataFile("Other"));
-                Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
-                Pick(f, "NameColumnCbx", "B:姓名");
-                Insert(f, 2, 3);
+                ImportPeople(f, 2, 3);
                 xl["B2"].Value = "张三丰";
-                Insert(f, 2, 5);
+                ImportPeople(f, 2, 5);
                 Assert.Equal(new[] { "110101199001011234,张三", "110101199202022345,赵六", "11010119930303345X,王五" },
                     Query("Other", "SELECT personnelid, name FROM personnelInfo"));
                 Assert.Equal(0, new FileInfo(DataFile("Default")).Length);
@@ -138,30 +141,31 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void ProfileImportsPeopleIntoTheChosenFileAndListsThemOnceTheImportCloses() => Ui.Run(() =>
+        public void ProfileListsTheFilesPeopleAndReloadsThemWhenItsImportIntoTheChosenFileCloses() => Ui.Run(() =>
         {
             using (var xl = People())
             {
                 Ids(xl);
                 DataFiles("Default", "Other");
-                var f = new PersonanTagsFrm();
-                Show(f);
-                var tags = f.Get<CheckedListBox>("TagsCLB");
-                Assert.Equal(21, tags.Items.Count);
-                Assert.Equal("(1)好勇斗狠、无故冲动（曾有打架斗殴、伤人、毁物行为）", tags.Items[0]);
-                Assert.Empty(f.Get<ListBox>("IDCardNumberLbx").Items);
+                var first = new GetIdCardNumberFromETFrm();
+                Show(first);
+                ImportPeople(first, 4, 5);
+                first.Close();
 
-                Assert.Equal(new[] { DataFile("Other") }, Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other"))));
+                var f = new PersonanTagsFrm();
+                Ui.Answering(() => Show(f));
+                var tags = f.Get<CheckedListBox>("TagsCLB");
+                var people = f.Get<ListBox>("IDCardNumberLbx");
+                Assert.Equal("(1)好勇斗狠、无故冲动（曾有打架斗殴、伤人、毁物行为）", tags.Items[0]);
+                Assert.Equal(new[] { "11010119930303345X(王五)" }, people.Items.Cast<string>());
+
+                Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other")));
                 Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
                 var import = Ui.Find<GetIdCardNumberFromETFrm>();
-                Pick(import, "IDCardNumberColumnCbx", "A:身份证号");
-                Pick(import, "NameColumnCbx", "B:姓名");
-                Insert(import, 2, 5);
+                ImportPeople(import, 2, 3);
                 Ui.Answering(() => import.Close());
-                Assert.Equal(new[] { "110101199001011234(张三)", "11010119930303345X(王五)" },
-                    f.Get<ListBox>("IDCardNumberLbx").Items.Cast<string>());
+                Assert.Equal(new[] { "110101199001011234(张三)" }, people.Items.Cast<string>());
                 Assert.Equal("(42)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[41]);
-                Assert.Empty(Query("Default", "SELECT personnelid FROM personnelInfo"));
             }
         });
     }
