@@ -96,11 +96,11 @@ namespace NortaBex
         private void ReadAllDataFromDB()
         {
             bool bReadSuc = false;
-            using (UserDataManager userDataMgr = new UserDataManager(strGlobalSourcePathName))
+            using (PersonnelManager userDataMgr = new PersonnelManager(strGlobalSourcePathName))
             {
                 TagsCLB.Items.Clear();
                
-                if (userDataMgr.GetAllTags(out strTags, out nIndexs))
+                if (userDataMgr.GetAllTags(out nIndexs, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)
                     {
@@ -169,7 +169,6 @@ namespace NortaBex
                 bool bReadSuc;
                 
                 // PersonnelManager.GetAllTags takes the indexes first and the tag names second.
-                // UserDataManager.GetAllTags takes them the other way round.
                 if (personnelMgr.GetAllTags(out nIndexs, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)
@@ -232,6 +231,7 @@ namespace NortaBex
             // The active Excel window's handle becomes the owner of the import form. Show is
             // modeless, so the user can still work in the workbook while the import form is open.
             WinWrap wrap = new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd);
+            frm.FormClosed += delegate { RefreshIDCardNumberData(); };     //导入窗口关闭后重新读取标签和人员
 
             frm.Show(wrap);
         }
@@ -241,7 +241,7 @@ namespace NortaBex
         /// </summary>
         public void RefreshIDCardNumberData()
         {
-            InitDlgItems();
+            ReadAllDataFromDB();
         }
         
         private void SourceFilePathNameCbx_SelectedValueChanged(object sender, EventArgs e)
