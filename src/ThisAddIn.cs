@@ -12,8 +12,8 @@ namespace NortaBex
 
         private void ThisAddIn_Startup(object sender, System.EventArgs e)
         {
-            //数据文件都在加载项所在的文件夹下
-            ETAssistant.Default.InstallPath = Path.GetDirectoryName(typeof(ThisAddIn).Assembly.Location);
+            //数据文件都在加载项所在的文件夹下（CodeBase是加载项本身的位置，Location可能是影子复制的位置）
+            ETAssistant.Default.InstallPath = Path.GetDirectoryName(new Uri(typeof(ThisAddIn).Assembly.CodeBase).LocalPath);
 
             VSTOManager.AddApplicationEvents(this.Application);
             this.Application.WorkbookOpen += new Excel.AppEvents_WorkbookOpenEventHandler(VSTOManager.WorkbookOpen_solrovel);

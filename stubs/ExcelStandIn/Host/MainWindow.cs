@@ -141,7 +141,7 @@ namespace ExcelStandIn
         {
             foreach (var pair in ribbonItems)
             {
-                pair.Value.Text = pair.Key.Label;
+                pair.Value.Text = pair.Key is RibbonSeparator separator ? separator.Title : pair.Key.Label;
                 pair.Value.Available = pair.Key.Visible;
                 pair.Value.Enabled = pair.Key.Enabled;
                 bool check = pair.Key is RibbonToggleButton toggle && toggle.Checked;
