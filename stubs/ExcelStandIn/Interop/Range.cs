@@ -341,7 +341,7 @@ namespace Microsoft.Office.Interop.Excel
             set => range.SetFormat("Interior.Color", value);
         }
 
-        /// <summary>The colour index last set; xlColorIndexNone when no fill is set.</summary>
+        /// <summary>The fill last set (by ColorIndex, or by Color: the stand-in has no palette); xlColorIndexNone when none is set.</summary>
         public dynamic ColorIndex
         {
             get
