@@ -115,7 +115,14 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic get_Value(object RangeValueDataType = null) => ReadValue();
         public void set_Value(object RangeValueDataType, object value) => WriteValue(value);
 
-        public dynamic Text => Convert.ToString(ReadValue() is object[,] ? null : ReadValue()) ?? "";
+        public dynamic Text
+        {
+            get
+            {
+                object v = ReadValue();
+                return v is object[,] ? "" : Convert.ToString(v) ?? "";
+            }
+        }
 
         private object ReadValue()
         {
