@@ -418,10 +418,13 @@ namespace NortaBex
                         // 5..9 take five records.
                         for (int j = archiveData.ArchiveTableStartRow; j <= archiveData.ArchiveTableEndRow; j++)
                         {
+                            // With the leader kept apart, the group's leader rows are passed
+                            // over without using up a template row.
+                            while (bSkipGroupHead && tmpRowLtmp != null && tmpRowLtmp.Value[nGroupHeadNo - 1].Trim() == strGroupHead) tmpRowLtmp = tmpRowLtmp.Next;
                             // Stops filling when the next row belongs to another group, so one
                             // sheet never receives rows of the following group even if the
                             // template range has room for them.
-                            if (tmpRowLtmp.Value[nGroupindecadeNo - 1] != rowLtmp.Value[nGroupindecadeNo - 1]) break;
+                            if (tmpRowLtmp == null || tmpRowLtmp.Value[nGroupindecadeNo - 1] != rowLtmp.Value[nGroupindecadeNo - 1]) break;
                             address = string.Format("${0}{1}", archiveData.ArchiveTableStartColumn, j);
                             range = tempSourceWS.get_Range(address, System.Type.Missing);
                             if (archiveData.DataIsSerialNo)

@@ -165,6 +165,7 @@ namespace NortaBex
             this.RefreshParamBtn.TabIndex = 2;
             this.RefreshParamBtn.Text = "刷新参数(&R)";
             this.RefreshParamBtn.UseVisualStyleBackColor = true;
+            this.RefreshParamBtn.Click += new System.EventHandler(this.RefreshParamBtn_Click);
             // 
             // TempleWsCbx
             // 

@@ -87,6 +87,11 @@ namespace NortaBex
             CopyLinesBtn.Enabled = false;
             DeleteLinesBtn.Enabled = false;
         }
+        //刷新参数：重新列出工作簿及工作表。
+        private void RefreshParamBtn_Click(object sender, EventArgs e)
+        {
+            InitWorkbookInfo();
+        }
         //选定源工作簿
         private void SourceWbCbx_SelectedIndexChanged(object sender, EventArgs e)
         {

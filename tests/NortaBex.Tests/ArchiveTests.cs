@@ -81,6 +81,17 @@ namespace NortaBex.Tests
                 for (int s = 2; s <= 4; s++)
                     Assert.Equal(Cells(Ws(tpl, s), "B1", "B2", "B3", "B4", "B5", "C3", "C4", "C5"),
                         Cells(Ws(tpl, s + 3), "B1", "B2", "B3", "B4", "B5", "C3", "C4", "C5"));
+
+                // 刷新参数 lists the workbooks each click has added; with 是 the looped rows skip the leader.
+                f.Get<Button>("RefreshParamBtn").PerformClick();
+                Assert.Equal(xl.App.Workbooks.Count, f.Get<ComboBox>("TempleWbCbx").Items.Count);
+                f.Get<ComboBox>("TempleWbCbx").SelectedIndex = 1;
+                f.Get<RadioButton>("HeadOutOfGroupBtn").Checked = true;
+                Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick());
+                Assert.Equal(new object[] { "档案:王五", 1, "钱八", "张三", null, "组员", "组员", null },
+                    Cells(Ws(tpl, 8), "B1", "B2", "B3", "B4", "B5", "C3", "C4", "C5"));
+                Assert.Equal(new object[] { "档案:李四", "赵六", null, "孙七" },
+                    Cells(Ws(tpl, 9), "B1", "B3", "B4").Concat(Cells(Ws(tpl, 10), "B3")));
             }
         });
 
