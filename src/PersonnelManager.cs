@@ -41,8 +41,8 @@ namespace NortaBex
             {
                 ConnectToDB(strSourceFilePathName);
                 InitTables();           //初始化基本数据表
-                InsertDefaultTags();   //初始化标签数据
-                InsertDefaultStyle();       //初始化类型数据
+                if (0 == GetRecordCount("tags")) InsertDefaultTags();   //初始化标签数据，已有标签时不再重复写入
+                if (0 == GetRecordCount("personnelStyle")) InsertDefaultStyle();       //初始化类型数据，已有类型时不再重复写入
                 _bDBNormalCondition = true;     //现在数据库可用
             }
             catch (System.Exception ex)

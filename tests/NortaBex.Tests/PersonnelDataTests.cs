@@ -165,7 +165,10 @@ namespace NortaBex.Tests
                 ImportPeople(import, 2, 3);
                 Ui.Answering(() => import.Close());
                 Assert.Equal(new[] { "110101199001011234(张三)" }, people.Items.Cast<string>());
-                Assert.Equal("(42)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[41]);
+                // Other has been opened several times by now: each built-in tag and style is stored and listed once.
+                Assert.Equal(21, tags.Items.Count);
+                Assert.Equal("(21)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[20]);
+                Assert.Equal(new[] { "已死亡", "户籍已迁出", "户籍在辖区" }, Query("Other", "SELECT describe FROM personnelStyle"));
             }
         });
     }
