@@ -279,23 +279,33 @@ namespace NortaBex
             else
             {
                 Globals.ThisAddIn.Application.SheetSelectionChange -= Indicator_SheetSelectionChange;
-                if (lastWS != null)
-                {
-                    foreach (Shape s in lastWS.Shapes)
-                    {
-                        if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
-                        {
-                            s.Delete();
-                        }
-                    }
-                    lastWS.Cells.Interior.ColorIndex = 0;
-                }
+                RemoveIndicator();
                 lastWS = null;
+            }
+        }
+
+        /// <summary>
+        /// Removes the arrows and the cross fill from lastWS.
+        /// </summary>
+        private void RemoveIndicator()
+        {
+            if (lastWS != null)
+            {
+                foreach (Shape s in lastWS.Shapes)
+                {
+                    if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
+                    {
+                        s.Delete();
+                    }
+                }
+                lastWS.Cells.Interior.ColorIndex = 0;
             }
         }
 
         private void Indicator_SheetSelectionChange(object Sh, Range Target)
         {
+            // The sheet the selection has left keeps no indicator.
+            if (lastWS != (Worksheet)Sh) RemoveIndicator();
             lastWS = (Worksheet)Sh;
             ShowIndicator(Target);
         }

@@ -222,6 +222,14 @@ namespace NortaBex.Tests
                     Assert.Equal((object)cross, (object)xl["A4"].Interior.Color);
                     Assert.Equal(2, xl.Sheet.Shapes.Count);
 
+                    // Moving to another sheet takes the indicator along; the sheet left keeps none.
+                    Excel.Worksheet first = xl.Sheet, second = xl.App.ActiveWorkbook.Worksheets.Add();
+                    second.get_Range("C3").Select();
+                    Assert.Equal(0, first.Shapes.Count);
+                    Assert.Equal(0, first.get_Range("A4").Interior.ColorIndex);
+                    Assert.Equal(2, second.Shapes.Count);
+                    Assert.Equal((object)cross, (object)second.get_Range("A3").Interior.Color);
+
                     Click(xl, ribbon.PointPosTBtn);
                     Assert.Equal(0, xl.Sheet.Shapes.Count);
                     Assert.Equal(0, xl["A4"].Interior.ColorIndex);
