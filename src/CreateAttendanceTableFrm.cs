@@ -71,14 +71,20 @@ namespace NortaBex
                     array[i] = -1;
                 }
             }
-            // Convert throws FormatException on non-numeric headcount, row height or column width
-            // text; the values are not checked here, and neither is the start date against the end
-            // date.
+            // Headcount, row height and column width must parse as numbers; their ranges are not
+            // checked here, and neither is the start date against the end date.
+            int rows;
+            double height, width;
+            if (!int.TryParse(this.DataRowsCountTbx.Text.Trim(), out rows) || !double.TryParse(this.RowHeightTbx.Text.Trim(), out height)
+                || !double.TryParse(this.ColumnWidthTbx.Text.Trim(), out width))
+            {
+                MessageBox.Show("考勤人数、行高或列宽无法转换为数字，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK,
+                       MessageBoxIcon.Error);
+                return;
+            }
             DrawTables.DrawAttendanceTable(this.TitleTbx.Text.Trim(),
                 this.StartDateDtp.Value, this.EndDateDtp.Value, array,
-                Convert.ToInt32(this.DataRowsCountTbx.Text.Trim()),
-                Convert.ToDouble(this.RowHeightTbx.Text.Trim()),
-                Convert.ToDouble(this.ColumnWidthTbx.Text.Trim()));
+                rows, height, width);
         }
 
         private System.ComponentModel.IContainer components;

@@ -113,6 +113,11 @@ namespace NortaBex.Tests
                 Assert.Equal(new object[] { null, "1月", null, null, null, "2月", null }, Row(ws, "B3:H3"));
                 Assert.Equal(new object[] { "5", "12", "19", "26", "2", "9", null }, Row(ws, "C4:I4"));
                 Assert.Equal("A8:H8", Merged(ws, "A8"));
+
+                // An empty row height is reported and no sheet is added.
+                f.Get<TextBox>("RowHeightTbx").Text = "";
+                Assert.Equal(new[] { "考勤人数、行高或列宽无法转换为数字，请检查修改！" }, Ui.Answering(() => f.Get<Button>("CreateAttendanceTableBtn").PerformClick()));
+                Assert.Equal(3, xl.Sheet.Index);
             }
         });
     }
