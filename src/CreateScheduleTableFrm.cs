@@ -276,15 +276,26 @@ namespace NortaBex
 
         private void CreateScheduleBtn_Click(object sender, EventArgs e)
         {
-            // Text boxes are parsed with Convert at click time and nothing catches here, so a
-            // blank or non-numeric days-per-column, row count, row height or column width throws
-            // out of the click handler before anything is drawn. Days and row count must be whole
-            // numbers ("2.25" parses only for the two double fields).
+            // Text boxes are parsed at click time; a blank or non-numeric entry is reported and
+            // nothing is drawn. Days and row count must be whole numbers ("2.25" parses only for
+            // the two double fields), and a column holds at least one day.
+            int days, rows;
+            double height, width;
+            if (!int.TryParse(DaysPerColTbx.Text.Trim(), out days) || !int.TryParse(DataRowsCountTbx.Text.Trim(), out rows)
+                || !double.TryParse(RowHeightTbx.Text.Trim(), out height) || !double.TryParse(ColumnWidthTbx.Text.Trim(), out width))
+            {
+                MessageBox.Show("单列天数、任务行数、行高或列宽无法转换为数字，请检查修改！", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK,
+                       MessageBoxIcon.Error);
+                return;
+            }
+            if (days < 1)
+            {
+                MessageBox.Show("单列天数不能小于1。", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK,
+                       MessageBoxIcon.Error);
+                return;
+            }
             DrawTables.DrawScheduleTable(TitleTbx.Text.Trim(), StartDateDtp.Value, EndDateDtp.Value,
-                Convert.ToInt32(DaysPerColTbx.Text.Trim()),
-                Convert.ToInt32(DataRowsCountTbx.Text.Trim()),
-                Convert.ToDouble(RowHeightTbx.Text.Trim()),
-                Convert.ToDouble(ColumnWidthTbx.Text.Trim()));
+                days, rows, height, width);
         }
     }
 }

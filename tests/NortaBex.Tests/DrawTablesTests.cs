@@ -68,6 +68,13 @@ namespace NortaBex.Tests
                 Assert.Equal(new object[] { null, "1月" }, Row(second, "E3:F3"));
                 Assert.Equal("F3:I3", Merged(second, "F3"));
                 Assert.Equal(new object[] { "3", "8", "13", "18" }, Row(second, "F4:I4"));
+
+                // A day count that is no whole number, or 0 days a column, is reported and no sheet is added.
+                f.Get<TextBox>("DaysPerColTbx").Text = "2.5";
+                Assert.Equal(new[] { "单列天数、任务行数、行高或列宽无法转换为数字，请检查修改！" }, Ui.Answering(() => f.Get<Button>("CreateScheduleBtn").PerformClick()));
+                f.Get<TextBox>("DaysPerColTbx").Text = "0";
+                Assert.Equal(new[] { "单列天数不能小于1。" }, Ui.Answering(() => f.Get<Button>("CreateScheduleBtn").PerformClick()));
+                Assert.Equal(3, xl.Sheet.Index);
             }
         });
 
