@@ -71,14 +71,20 @@ namespace NortaBex
                     array[i] = -1;
                 }
             }
-            // Headcount, row height and column width must parse as numbers; their ranges are not
-            // checked here, and neither is the start date against the end date.
+            // Headcount, row height and column width must parse as numbers, and the start date may
+            // not follow the end date; the ranges of the numbers are not checked here.
             int rows;
             double height, width;
             if (!int.TryParse(this.DataRowsCountTbx.Text.Trim(), out rows) || !double.TryParse(this.RowHeightTbx.Text.Trim(), out height)
                 || !double.TryParse(this.ColumnWidthTbx.Text.Trim(), out width))
             {
                 MessageBox.Show("考勤人数、行高或列宽无法转换为数字，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK,
+                       MessageBoxIcon.Error);
+                return;
+            }
+            if (this.StartDateDtp.Value > this.EndDateDtp.Value)
+            {
+                MessageBox.Show("开始日期不能晚于结束日期。", Properties.Resources.Caption, MessageBoxButtons.OK,
                        MessageBoxIcon.Error);
                 return;
             }

@@ -278,7 +278,8 @@ namespace NortaBex
         {
             // Text boxes are parsed at click time; a blank or non-numeric entry is reported and
             // nothing is drawn. Days and row count must be whole numbers ("2.25" parses only for
-            // the two double fields), and a column holds at least one day.
+            // the two double fields), a column holds at least one day, and the start date may not
+            // follow the end date.
             int days, rows;
             double height, width;
             if (!int.TryParse(DaysPerColTbx.Text.Trim(), out days) || !int.TryParse(DataRowsCountTbx.Text.Trim(), out rows)
@@ -291,6 +292,12 @@ namespace NortaBex
             if (days < 1)
             {
                 MessageBox.Show("单列天数不能小于1。", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK,
+                       MessageBoxIcon.Error);
+                return;
+            }
+            if (StartDateDtp.Value > EndDateDtp.Value)
+            {
+                MessageBox.Show("开始日期不能晚于结束日期。", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK,
                        MessageBoxIcon.Error);
                 return;
             }

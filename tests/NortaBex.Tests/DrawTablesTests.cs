@@ -74,6 +74,10 @@ namespace NortaBex.Tests
                 Assert.Equal(new[] { "单列天数、任务行数、行高或列宽无法转换为数字，请检查修改！" }, Ui.Answering(() => f.Get<Button>("CreateScheduleBtn").PerformClick()));
                 f.Get<TextBox>("DaysPerColTbx").Text = "0";
                 Assert.Equal(new[] { "单列天数不能小于1。" }, Ui.Answering(() => f.Get<Button>("CreateScheduleBtn").PerformClick()));
+                // An end date before the start date is reported too; drawn, its blocks would merge over E2:E4.
+                f.Get<TextBox>("DaysPerColTbx").Text = "5";
+                Dates(f, new DateTime(2025, 3, 10), new DateTime(2025, 3, 1));
+                Assert.Equal(new[] { "开始日期不能晚于结束日期。" }, Ui.Answering(() => f.Get<Button>("CreateScheduleBtn").PerformClick()));
                 Assert.Equal(3, xl.Sheet.Index);
             }
         });
@@ -121,9 +125,12 @@ namespace NortaBex.Tests
                 Assert.Equal(new object[] { "5", "12", "19", "26", "2", "9", null }, Row(ws, "C4:I4"));
                 Assert.Equal("A8:H8", Merged(ws, "A8"));
 
-                // An empty row height is reported and no sheet is added.
+                // An empty row height, or an end date before the start date, is reported and no sheet is added.
                 f.Get<TextBox>("RowHeightTbx").Text = "";
                 Assert.Equal(new[] { "考勤人数、行高或列宽无法转换为数字，请检查修改！" }, Ui.Answering(() => f.Get<Button>("CreateAttendanceTableBtn").PerformClick()));
+                f.Get<TextBox>("RowHeightTbx").Text = "20";
+                Dates(f, new DateTime(2025, 3, 10), new DateTime(2025, 3, 1));
+                Assert.Equal(new[] { "开始日期不能晚于结束日期。" }, Ui.Answering(() => f.Get<Button>("CreateAttendanceTableBtn").PerformClick()));
                 Assert.Equal(3, xl.Sheet.Index);
             }
         });
