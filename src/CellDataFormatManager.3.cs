@@ -123,10 +123,9 @@ namespace NortaBex
                                         {
                                             i++;
                                             fbnq = A1 + A2;
-                                            // Unlike the column branch, this row branch only
-                                            // checks for going above the stop value. A falling
-                                            // sequence therefore runs until the 100-term cap.
-                                            if (fbnq > dTerminalValue) //超过终止值
+                                            // Same crossing test as the column branch, so a
+                                            // falling sequence stops at the stop value too.
+                                            if (isSetTerminalValue && ((A2 <= dTerminalValue && fbnq > dTerminalValue) || (A2 >= dTerminalValue && fbnq < dTerminalValue))) //设置了终止值，且达到终止值
                                             {
                                                 break;
                                             }

@@ -304,10 +304,12 @@ namespace NortaBex
 
                                 value = A1 * C1 + A2 * C2;
 
-                                // In this vertical path with no count, the loop stops only when a
-                                // term would go above the limit. Falling below the limit does not
-                                // stop it.
-                                if (value > dTerminalValue)
+                                // Same crossing test as the horizontal path, so falling below the
+                                // limit stops it too.
+                                if ((bChkDataValue)
+                                    && ((A2 <= dTerminalValue && value > dTerminalValue)
+                                    || (A2 >= dTerminalValue && value < dTerminalValue))
+                                )
                                 {
                                     break;
                                 }

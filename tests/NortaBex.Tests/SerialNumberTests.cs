@@ -117,6 +117,8 @@ namespace NortaBex.Tests
                 shown.AddRange(Create(xl, f, "N1", 6, "10", null));
                 shown.AddRange(Create(xl, f, "O1", 7, null, "3", "0.5"));
                 shown.AddRange(Create(xl, f, "P1", 7, "0.2", null, "0.5"));
+                shown.AddRange(Create(xl, f, "Q1", 5, "5", null, "10", "0.5", "8", "0.25"));
+                shown.AddRange(Create(xl, f, "A10:C10", 0, "1", null, "-2", "1"));
                 Assert.Empty(shown);
 
                 Column(xl, 1, "1", "1", "2", "3", "5", "8");
@@ -135,6 +137,9 @@ namespace NortaBex.Tests
                 Column(xl, 14, 1.0, 1.0, 2.0, 5.0);
                 Column(xl, 15, 0.5, 0.25, 0.125);
                 Column(xl, 16, 0.5, 0.25);
+                // Falling past the stop value ends a column and a row as rising past it does.
+                Column(xl, 17, 10.0, 8.0, 7.0, 5.75);
+                Assert.Equal(new object[] { "-2", "1", null }, Cells(xl, "A10:C10"));
             }
         });
 
