@@ -64,7 +64,11 @@ namespace NortaBex
 				if (embeddedTableManager.workbookID == Globals.ThisAddIn.Application.ActiveWorkbook.Path + "\\" + Globals.ThisAddIn.Application.ActiveWorkbook.Name)
 				{
 					Worksheet worksheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet as Worksheet;
-					embeddedTableManager.titlesDict.TryGetValue(worksheet.Index, out var value);
+					// A sheet added after the workbook was opened has no titles: the column list stays empty.
+					if (!embeddedTableManager.titlesDict.TryGetValue(worksheet.Index, out var value))
+					{
+						continue;
+					}
 					SelectColumnCbx.Items.Clear();
 					for (int i = 0; i < value.Length; i++)
 					{
@@ -162,8 +166,8 @@ namespace NortaBex
 						int num = range.Row + range.Rows.Count;
 						int num2 = range.Column + range.Columns.Count;
 						// The column letter is the part before ":", matching the "A:title" items
-						// filled in on load.
-						string text = SelectColumnCbx.Text.Trim().Substring(0, SelectColumnCbx.Text.Trim().IndexOf(":"));
+						// filled in on load, or the whole text when a column letter is typed alone.
+						string text = SelectColumnCbx.Text.Trim().Split(':')[0];
 						string text2 = SeparatorSymbolTbx.Text.Trim();
 						string text3 = HighLowSymbolTbx.Text.Trim().Substring(0, 1);
 						string text4 = HighLowSymbolTbx.Text.Trim().Substring(2, 1);

@@ -125,6 +125,16 @@ namespace NortaBex.Tests
                 show.Get<ComboBox>("HighLowSymbolTbx").Text = "↑↓";
                 Assert.Equal(new[] { "高低符号下拉列表框中输入或选中的文字长度只能为3" },
                     Ui.Answering(() => show.Get<Button>("InsertSymbolBtn").PerformClick()));
+
+                // A column letter typed without a title is used as it is.
+                insert.Get<ComboBox>("SelectColumnCbx").Text = "B";
+                xl["B2"].Select();
+                Assert.Empty(Ui.Answering(() => insert.Get<Button>("InsertSymbolBtn").PerformClick()));
+                Assert.Equal("[红色][>20]▲0;[蓝色][<10]▼0;0", xl["B2"].NumberFormatLocal);
+
+                // A sheet added after opening has no titles: the dialog opens with no columns.
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                Assert.Empty(Open(new AddSymbolByConditionFrm(0)).Get<ComboBox>("SelectColumnCbx").Items);
             }
         });
     }
