@@ -30,9 +30,10 @@ namespace NortaBex
         {
             // 为了方便，每次只转换一个decimal数据，以不同形式提供的数字，应转换为decimal规格进行调用
             string[] num = m.ToString().Split(new char[] { '.' });
-            // The text is split at the first '.'. Joining groups can leave a doubled 零, which is
-            // collapsed to one 零. For example, 10005 gives 壹万 + 零伍, which becomes 壹万零伍元整.
-            return (num.Length == 1 ? NumberString(num[0]) + "元整" :
+            // The text is split at the first '.'. A fraction of zeros only (12.00) also ends in 元整.
+            // Joining groups can leave a doubled 零, which is collapsed to one 零. For example,
+            // 10005 gives 壹万 + 零伍, which becomes 壹万零伍元整.
+            return (num.Length == 1 || m % 1 == 0 ? NumberString(num[0]) + "元整" :
                                                  NumberString(num[0]) + "元" + FloatString(num[1])).Replace("零零", "零");
         }
 

@@ -105,9 +105,9 @@ namespace NortaBex
                         }
                         else
                         {
-                            // Math.Round without a MidpointRounding argument rounds halves to
-                            // even. For example, 1.245 becomes 1.24, and 1.239 becomes 1.24.
-                            dec = System.Math.Round(dec, 2);
+                            // Halves round up (四舍五入). For example, 1.245 becomes 1.25, and
+                            // 1.239 becomes 1.24.
+                            dec = System.Math.Round(dec, 2, MidpointRounding.AwayFromZero);
                         }
                     }
                     sTempConvert = Arabic2ChineseNumber.Convert(dec);

@@ -33,6 +33,19 @@ namespace NortaBex.Tests
         });
 
         [Fact]
+        public void ChineseAmountsRoundHalvesUpAndEndIn元整WhenNoCentsAreLeft() => Ui.Run(() =>
+        {
+            using (var xl = TestExcel.Start("1.245,2.001"))
+            {
+                var f = Open(new Arabic2ChineseNumberFrm());
+                f.Get<RadioButton>("RoundingRbt").Checked = true;
+                xl["A1:B1"].Select();
+                Assert.Equal(new[] { "转换完成。" }, Ui.Answering(() => f.Get<Button>("ConvertBtn").PerformClick()));
+                Assert.Equal(new object[] { "壹元贰角伍分", "贰元整" }, Cells(xl, "A1:B1"));
+            }
+        });
+
+        [Fact]
         public void NumbersBecomeTextWithOneApostropheAndBackEvenPastACellThatIsNoNumber() => Ui.Run(() =>
         {
             using (var xl = TestExcel.Start("45,''7,,abc,'1.5"))
