@@ -19,7 +19,7 @@ namespace NortaBex
         /// <param name="key"></param>
         /// <param name="plainText"></param>
         /// <returns></returns>
-        internal static byte[] EncryptDES(string plainText, string key = "CHANGEME")
+        internal static byte[] EncryptDES(string plainText, string key)
         {
             if (key.Length != 8)//8个字节
             {
@@ -43,7 +43,7 @@ namespace NortaBex
         /// <param name="encryptedData">需要解密的数据源</param>
         /// <param name="key">密钥</param>
         /// <returns></returns>
-        internal static string DecryptDES(byte[] encryptedData, string key = "CHANGEME")
+        internal static string DecryptDES(byte[] encryptedData, string key)
         {
             if (key.Length != 8)//8个字节
             {
@@ -126,7 +126,7 @@ namespace NortaBex
         /// <returns></returns>
         internal static byte[] EncryptRSA(string plainText)
         {
-            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = "NortaBex" }))//密钥对保存在当前用户的密钥容器中，解密时取同一对密钥
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(plainText);
                 return rsa.Encrypt(bytes, true);//指示是否执行直接 System.Security.Cryptography.RSA 公钥加密（System.Security.Cryptography.RSA：加密 (也称为非对称)
@@ -140,7 +140,7 @@ namespace NortaBex
         /// <returns></returns>
         internal static string DecryptRSA(byte[] encryptedData)
         {
-            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = "NortaBex" }))//加密时所用的密钥容器
             {
                 byte[] bytes = rsa.Decrypt(encryptedData, true);
                 return Encoding.UTF8.GetString(bytes);
