@@ -14,7 +14,7 @@ namespace NortaBex
         internal static void CreateFibonacciSequence(double A1, double A2, double dTerminalValue, int nTerminalTimes)
         {
             Microsoft.Office.Interop.Excel.Worksheet Sheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
-            Microsoft.Office.Interop.Excel.Range selectedRange = Sheet.Application.Selection;
+            Microsoft.Office.Interop.Excel.Range selectedRange = Sheet.Application.Selection as Microsoft.Office.Interop.Excel.Range;
             if (selectedRange == null)
             {
                 MessageBox.Show("需要首先选中待转换单元格，转换操作才能正常执行。", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -18,7 +18,7 @@ namespace NortaBex
         internal static void CreateHarmonicSequence(double a, double h, int nDisplayStyle, double dTerminalValue, int nTerminalTimes)
         {
             Worksheet WS = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
-            Range rgSelectedCells = WS.Application.Selection;
+            Range rgSelectedCells = WS.Application.Selection as Range;
             if (rgSelectedCells == null) { MessageBox.Show("需要首先选中待转换单元格，转换操作才能正常执行", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
             // A zero reciprocal would make the first term 1/0. A zero step would repeat the same
             // term, so the terminal value could never be crossed.

@@ -23,7 +23,7 @@ namespace NortaBex
             Worksheet oSheet = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
             // Only the top-left cell of the selection is used as the anchor; the series is written
             // outward from it and can run past the selection's edge.
-            Range selection = (Range)oSheet.Application.Selection;
+            Range selection = oSheet.Application.Selection as Range;
             if (selection == null){
                 System.Windows.Forms.MessageBox.Show("需要首先选中待转换单元格，转换操作才能正常执行",
                     Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -206,7 +206,7 @@ namespace NortaBex
         {
             //获取待转换范围
             Worksheet oSheet = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
-            Range selection = (Range)oSheet.Application.Selection;
+            Range selection = oSheet.Application.Selection as Range;
             if (selection == null)
             {
                 System.Windows.Forms.MessageBox.Show("需要首先选中待转换单元格，转换操作才能正常执行",

@@ -19,7 +19,7 @@ namespace NortaBex
             Excel.Worksheet worksheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
 
             // 获取选区
-            Excel.Range selectRange = worksheet.Application.Selection;
+            Excel.Range selectRange = worksheet.Application.Selection as Excel.Range;
 
             // Nothing is written when there is no selection, so the message and return must stay
             // ahead of any cell access.
@@ -204,7 +204,7 @@ namespace NortaBex
             Excel.Worksheet worksheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
 
             // 获取选区
-            Excel.Range selectRange = worksheet.Application.Selection;
+            Excel.Range selectRange = worksheet.Application.Selection as Excel.Range;
 
             if (selectRange == null)
             {
