@@ -76,12 +76,12 @@ namespace NortaBex
                 // difference between reciprocals. For example, 1 and 1 give 1, 1/2, 1/3.
                 case 1:
                     Value1Lbl.Text = "首项倒数:";
-                    Value1Tbx.Enabled = true;
+                    Value1Lbl.Enabled = true;
                     Value1Tbx.Enabled = true;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "倒 数 差:";
-                    Value2Tbx.Enabled = true;
+                    Value2Lbl.Enabled = true;
                     Value2Tbx.Enabled = true;
                     Value2Tbx.Text = "";
 
@@ -101,12 +101,12 @@ namespace NortaBex
                     break;
                 case 2:
                     Value1Lbl.Text = "平均事件:";
-                    Value1Tbx.Enabled = true;
+                    Value1Lbl.Enabled = true;
                     Value1Tbx.Enabled = true;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "未 使 用:";
-                    Value2Tbx.Enabled = false;
+                    Value2Lbl.Enabled = false;
                     Value2Tbx.Enabled = false;
                     Value2Tbx.Text = "";
 
@@ -124,12 +124,12 @@ namespace NortaBex
                     break;
                 case 3:
                     Value1Lbl.Text = "首 项 值:";
-                    Value1Tbx.Enabled = true;
+                    Value1Lbl.Enabled = true;
                     Value1Tbx.Enabled = true;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "数列公比:";
-                    Value2Tbx.Enabled = true;
+                    Value2Lbl.Enabled = true;
                     Value2Tbx.Enabled = true;
                     Value2Tbx.Text = "";
 
@@ -147,12 +147,12 @@ namespace NortaBex
                     break;
                 case 4:
                     Value1Lbl.Text = "首 项 值:";
-                    Value1Tbx.Enabled = true;
+                    Value1Lbl.Enabled = true;
                     Value1Tbx.Enabled = true;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "数列公差:";
-                    Value2Tbx.Enabled = true;
+                    Value2Lbl.Enabled = true;
                     Value2Tbx.Enabled = true;
                     Value2Tbx.Text = "";
 
@@ -172,12 +172,12 @@ namespace NortaBex
                 // value and coefficient.
                 case 5:
                     Value1Lbl.Text = "首 项 值:";
-                    Value1Tbx.Enabled = true;
+                    Value1Lbl.Enabled = true;
                     Value1Tbx.Enabled = true;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "首项系数:";
-                    Value2Tbx.Enabled = true;
+                    Value2Lbl.Enabled = true;
                     Value2Tbx.Enabled = true;
                     Value2Tbx.Text = "";
 
@@ -196,12 +196,12 @@ namespace NortaBex
                 // Catalan numbers take no parameters, so all four rows are disabled.
                 case 6:
                     Value1Lbl.Text = "未 使 用:";
-                    Value1Tbx.Enabled = false;
+                    Value1Lbl.Enabled = false;
                     Value1Tbx.Enabled = false;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "未 使 用:";
-                    Value2Tbx.Enabled = false;
+                    Value2Lbl.Enabled = false;
                     Value2Tbx.Enabled = false;
                     Value2Tbx.Text = "";
 
@@ -219,12 +219,12 @@ namespace NortaBex
                     break;
                 case 7:
                     Value1Lbl.Text = "单次概率:";
-                    Value1Tbx.Enabled = true;
+                    Value1Lbl.Enabled = true;
                     Value1Tbx.Enabled = true;
                     Value1Tbx.Text = "";
 
                     Value2Lbl.Text = "未 使 用:";
-                    Value2Tbx.Enabled = false;
+                    Value2Lbl.Enabled = false;
                     Value2Tbx.Enabled = false;
                     Value2Tbx.Text = "";
 
