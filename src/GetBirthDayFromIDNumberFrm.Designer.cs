@@ -194,7 +194,7 @@ namespace NortaBex
             this.SourceWsCbx.Name = "SourceWsCbx";
             this.SourceWsCbx.Size = new System.Drawing.Size(233, 26);
             this.SourceWsCbx.TabIndex = 28;
-            this.SourceWsCbx.SelectionChangeCommitted += new System.EventHandler(this.SourceWsCbx_SelectionChangeCommitted);
+            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWsCbx_SelectionChangeCommitted);
             // 
             // label2
             // 

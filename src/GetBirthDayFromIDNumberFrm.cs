@@ -157,6 +157,12 @@ namespace NortaBex
                     /* 向选项框中添加标题列信息 */
                     IDCardNumberColumnCbx.Items.Clear();
                     AddBirthdayColumnCbx.Items.Clear();
+                    // A sheet without recorded titles (one added after the workbook was opened)
+                    // offers no columns.
+                    if (titles == null)
+                    {
+                        return;
+                    }
                     for (int i = 0; i < titles.Length; i++)
                     {
                         IDCardNumberColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1) + "-" + titles[i]);

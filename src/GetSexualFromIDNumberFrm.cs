@@ -106,11 +106,13 @@ namespace NortaBex
                     SourceDataEndRowTbx.Text = titleWS.UsedRange.Rows.Count.ToString();
 
                     String[] titleLines;
-                    // If there are no titles, titleLines is null and the loop below throws.
+                    // If there are no titles, titleLines is null and the sheet offers no columns.
                     etm2.titlesDict.TryGetValue(titleWS.Index, out titleLines);
 
                     IDCardNumberColumnCbx.Items.Clear();
                     AddSexualColumnCbx.Items.Clear();
+                    if (titleLines == null)
+                        return;
                     for (int i = 0; i < titleLines.Length; i++)
                     {
                         IDCardNumberColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + "-" + titleLines[i]);

@@ -95,6 +95,12 @@ namespace NortaBex.Tests
                 Ids(xl, "11010519800215103X", "11010519491231002X", "110105491231003", "110105491231012", "1101");
                 Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成");
                 Assert.Equal(new object[] { "男", "女", "男", "女", null }, Column(xl, "C", 5));
+
+                // A sheet added after the workbook was opened has no recorded titles: it offers no columns.
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                var f = Open<GetSexualFromIDNumberFrm>();
+                Pick(f, "SourceWsCbx", 1);
+                Assert.Empty(f.Get<ComboBox>("IDCardNumberColumnCbx").Items);
             }
         });
 
@@ -137,6 +143,13 @@ namespace NortaBex.Tests
                         f => Pick(f, "DateFormatStyleCbx", style));
                     Assert.Equal(expected[style], Column(xl, "C", 3));
                 }
+
+                // Another workbook chosen in the list offers its own rows and columns, the sheet not picked again.
+                xl.App.Workbooks.Open(TestExcel.WriteCsv("more.csv", "编号,号码,籍贯", "1", "2", "3", "4"));
+                var f = Open<GetBirthDayFromIDNumberFrm>();
+                Pick(f, "SourceWbCbx", 1);
+                Assert.Equal("5", f.Get<TextBox>("SourceDataEndRowTbx").Text);
+                Assert.Equal(new[] { "A-编号", "B-号码", "C-籍贯" }, f.Get<ComboBox>("IDCardNumberColumnCbx").Items.Cast<string>());
             }
         });
 
