@@ -32,6 +32,22 @@ namespace NortaBex
         }
 
         /// <summary>
+        /// Returns the range's Value2 as a 1-based object[rows, cols]. A one-cell range gives its value
+        /// itself, which is put into such an array of one row and one column.
+        /// </summary>
+        object[,] GetRangeValues(Excel.Range rng)
+        {
+            object value = rng.Value2;
+            object[,] values = value as object[,];
+            if (values == null)
+            {
+                values = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                values[1, 1] = value;
+            }
+            return values;
+        }
+
+        /// <summary>
         /// Fills the workbook list with entries of the form "index: name" and then the sheet list
         /// for the first workbook. SelectedIndex = 0 throws when no workbook is open.
         /// </summary>
@@ -285,10 +301,9 @@ namespace NortaBex
             String idx = getSexualParams.IDCardColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.IDCardColumnName + getSexualParams.nEndRawNo;
             String strIDNumber;
             String strSex = "";
-            // Value2 of a multi-cell range is a 1-based object[rows, cols] array, so row i of the
-            // sheet sits at values[i - nStartRawNo + 1, 1]. A one-cell range (start equal to end)
-            // returns a scalar instead, which this cast does not accept.
-            object[,] values = getSexualParams.ws.get_Range(idx, Type.Missing).Value2;
+            // The values come as a 1-based object[rows, cols] array (a one-row range too), so row i
+            // of the sheet sits at values[i - nStartRawNo + 1, 1].
+            object[,] values = GetRangeValues(getSexualParams.ws.get_Range(idx, Type.Missing));
             // One output slot per row, 0-based, unlike the 1-based input array. Rows that are
             // skipped stay null and are written back as empty cells, clearing whatever the target
             // column held in those rows.

@@ -96,6 +96,12 @@ namespace NortaBex.Tests
                 Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成");
                 Assert.Equal(new object[] { "男", "女", "男", "女", null }, Column(xl, "C", 5));
 
+                // One row: the start row is the end row.
+                xl["B6"].Value = "11010519800215103X";
+                Assert.Empty(Ui.Answering(() => Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成",
+                    one => { one.Get<TextBox>("SourceDataStartRowTbx").Text = "6"; one.Get<TextBox>("SourceDataEndRowTbx").Text = "6"; })));
+                Assert.Equal(new object[] { "男", "女", "男", "女", "男" }, Column(xl, "C", 5));
+
                 // A sheet added after the workbook was opened has no recorded titles: it offers no columns.
                 xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
                 var f = Open<GetSexualFromIDNumberFrm>();
@@ -143,6 +149,11 @@ namespace NortaBex.Tests
                         f => Pick(f, "DateFormatStyleCbx", style));
                     Assert.Equal(expected[style], Column(xl, "C", 3));
                 }
+
+                // One row: the start row is the end row.
+                Assert.Empty(Ui.Answering(() => Extract<GetBirthDayFromIDNumberFrm>(xl, "AddBirthdayColumnCbx", "从身份证号码中提取出生日期信息操作已完成",
+                    one => { one.Get<TextBox>("SourceDataStartRowTbx").Text = "3"; one.Get<TextBox>("SourceDataEndRowTbx").Text = "3"; })));
+                Assert.Equal(new object[] { "1949年12月", "1985.03.07", null }, Column(xl, "C", 3));
 
                 // Another workbook chosen in the list offers its own rows and columns, the sheet not picked again.
                 xl.App.Workbooks.Open(TestExcel.WriteCsv("more.csv", "编号,号码,籍贯", "1", "2", "3", "4"));
