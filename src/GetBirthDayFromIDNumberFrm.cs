@@ -335,7 +335,7 @@ namespace NortaBex
             String strRangeName;
             String strDateValue;
             String strCurIDCardNumber;
-            String[,] strAddRetValues;
+            object[,] strAddRetValues;
             // Scales row offset to 0..100 for ReportProgress. With rows 2..102 the span is 100, so
             // each row adds 1.0; the last row reaches (102-2)*1.0 = 100. When start equals end the
             // divisor is zero, and the double division yields infinity rather than throwing.
@@ -346,8 +346,15 @@ namespace NortaBex
             // nRawNo maps to index nRawNo - nStartRawNo + 1.
             object[,] oRets = GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing));
             // Result array is 0-based and sized to the full row span so it can be assigned to the
-            // target range in one write; rows skipped in the loop stay null.
-            strAddRetValues = new String[(param.nEndRawNo - param.nStartRawNo + 1), 1];
+            // target range in one write; it starts with what the target range holds, so rows
+            // skipped in the loop keep their contents.
+            strAddRetValues = new object[(param.nEndRawNo - param.nStartRawNo + 1), 1];
+            object[,] oOldValues = GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.AgeResultColumnName + param.nStartRawNo.ToString() +
+                ':' + param.AgeResultColumnName + param.nEndRawNo.ToString(), Type.Missing));
+            for (int i = 0; i < strAddRetValues.GetLength(0); i++)
+            {
+                strAddRetValues[i, 0] = oOldValues[i + 1, 1];
+            }
             for (int nRawNo = param.nStartRawNo; nRawNo <= param.nEndRawNo; nRawNo++)
             {
                 int nRowIndex = nRawNo-param.nStartRawNo+1; //用于读取二维数组时候的索引
@@ -369,8 +376,8 @@ namespace NortaBex
                     }
                     else
                     {
-                        // Any other length leaves this row's result slot null, so the target cell
-                        // is written empty when the array is assigned back.
+                        // Any other length leaves this row's result slot as the target cell held
+                        // it, so the cell is unchanged when the array is assigned back.
                         continue;
                     }
 
@@ -452,9 +459,8 @@ namespace NortaBex
                     {
                         BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");
                         e.Cancel = true;
-                        // After breaking out, the code below still writes the partial result
-                        // array, so dates already computed are stored and later rows are written
-                        // empty.
+                        // After breaking out, the code below still writes the result array, so
+                        // dates already computed are stored and later rows keep their contents.
                         break;
                     }
                 }

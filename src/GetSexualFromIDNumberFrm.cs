@@ -304,10 +304,13 @@ namespace NortaBex
             // The values come as a 1-based object[rows, cols] array (a one-row range too), so row i
             // of the sheet sits at values[i - nStartRawNo + 1, 1].
             object[,] values = GetRangeValues(getSexualParams.ws.get_Range(idx, Type.Missing));
-            // One output slot per row, 0-based, unlike the 1-based input array. Rows that are
-            // skipped stay null and are written back as empty cells, clearing whatever the target
-            // column held in those rows.
-            String[,] values2 = new string[getSexualParams.nEndRawNo - getSexualParams.nStartRawNo + 1, 1];
+            // One output slot per row, 0-based, unlike the 1-based input array. It starts with what
+            // the target column holds, so rows that are skipped keep their contents when it is
+            // written back.
+            object[,] values2 = new object[getSexualParams.nEndRawNo - getSexualParams.nStartRawNo + 1, 1];
+            object[,] oldValues = GetRangeValues(getSexualParams.ws.get_Range(getSexualParams.SexualResultColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRawNo, Type.Missing));
+            for (int k = 0; k < values2.GetLength(0); k++)
+                values2[k, 0] = oldValues[k + 1, 1];
 
             for (int i = getSexualParams.nStartRawNo; i <= getSexualParams.nEndRawNo; i++)
             {
@@ -348,8 +351,8 @@ namespace NortaBex
                     BGWorker.ReportProgress((int)((i - getSexualParams.nStartRawNo) * dbProgressNum), strIDNumber);
 
                     // Cancellation is only checked after a row that produced a result, so a run of
-                    // skipped rows is never interrupted. On cancel the loop breaks, but the
-                    // partial values2 is still written below.
+                    // skipped rows is never interrupted. On cancel the loop breaks, and values2 is
+                    // still written below: the rows done get their results, the rest keep theirs.
                     if (BGWorker.CancellationPending == true)
                     {
                         BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");

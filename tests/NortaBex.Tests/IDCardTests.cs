@@ -96,15 +96,34 @@ namespace NortaBex.Tests
                 Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成");
                 Assert.Equal(new object[] { "男", "女", "男", "女", null }, Column(xl, "C", 5));
 
+                // A number neither 18 nor 15 long leaves the row's result cell as it was.
+                Ids(xl, "1101");
+                Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成");
+                Assert.Equal(new object[] { "男", "女", "男", "女", null }, Column(xl, "C", 5));
+
                 // One row: the start row is the end row.
                 xl["B6"].Value = "11010519800215103X";
                 Assert.Empty(Ui.Answering(() => Extract<GetSexualFromIDNumberFrm>(xl, "AddSexualColumnCbx", "从身份证号码中提取性别信息操作已完成",
                     one => { one.Get<TextBox>("SourceDataStartRowTbx").Text = "6"; one.Get<TextBox>("SourceDataEndRowTbx").Text = "6"; })));
                 Assert.Equal(new object[] { "男", "女", "男", "女", "男" }, Column(xl, "C", 5));
 
+                // Closed while it runs: the run stops after its first row, and the rows after it keep their results.
+                Ids(xl, "11010519491231002X");
+                var f = Open<GetSexualFromIDNumberFrm>();
+                Pick(f, "IDCardNumberColumnCbx", 1);
+                Pick(f, "AddSexualColumnCbx", 2);
+                lock (xl.Sheet.GetType().GetField("Sync", Any).GetValue(xl.Sheet)) // the stand-in's lock on the cells holds the worker at its first read
+                {
+                    f.Get<Button>("DealDataBtn").PerformClick();
+                    Assert.Equal(new[] { "请等待后台线程取消成功。" }, Ui.Answering(() => f.Close()));
+                }
+                Ui.PumpUntil(() => f.Get<Label>("ProgressInfoLbl").Text == "后台线程已取消");
+                f.Close();
+                Assert.Equal(new object[] { "女", "女", "男", "女", "男" }, Column(xl, "C", 5));
+
                 // A sheet added after the workbook was opened has no recorded titles: it offers no columns.
                 xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
-                var f = Open<GetSexualFromIDNumberFrm>();
+                f = Open<GetSexualFromIDNumberFrm>();
                 Pick(f, "SourceWsCbx", 1);
                 Assert.Empty(f.Get<ComboBox>("IDCardNumberColumnCbx").Items);
             }
@@ -153,6 +172,11 @@ namespace NortaBex.Tests
                 // One row: the start row is the end row.
                 Assert.Empty(Ui.Answering(() => Extract<GetBirthDayFromIDNumberFrm>(xl, "AddBirthdayColumnCbx", "从身份证号码中提取出生日期信息操作已完成",
                     one => { one.Get<TextBox>("SourceDataStartRowTbx").Text = "3"; one.Get<TextBox>("SourceDataEndRowTbx").Text = "3"; })));
+                Assert.Equal(new object[] { "1949年12月", "1985.03.07", null }, Column(xl, "C", 3));
+
+                // A number neither 18 nor 15 long leaves the row's date cell as it was.
+                Ids(xl, "1101");
+                Extract<GetBirthDayFromIDNumberFrm>(xl, "AddBirthdayColumnCbx", "从身份证号码中提取出生日期信息操作已完成");
                 Assert.Equal(new object[] { "1949年12月", "1985.03.07", null }, Column(xl, "C", 3));
 
                 // Another workbook chosen in the list offers its own rows and columns, the sheet not picked again.
