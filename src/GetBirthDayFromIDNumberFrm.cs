@@ -491,7 +491,15 @@ namespace NortaBex
 
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled == true)
+            if (e.Error != null)
+            {
+                this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate()
+                {
+                    this.ProgressInfoLbl.Text = "从身份证号码中提取出生日期信息操作出错";
+                }));
+                MessageBox.Show("从身份证号码中提取出生日期信息操作出错：" + e.Error.Message, NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            else if (e.Cancelled == true)
             {
                 this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate()
                 {
@@ -505,7 +513,8 @@ namespace NortaBex
                     this.ProgressInfoLbl.Text = "从身份证号码中提取出生日期信息操作已完成";
                 }));
             }
-            // The bar is filled to nMaxProgress on both completion and cancellation.
+            // The bar is filled to nMaxProgress whenever the worker ends: completed, cancelled or
+            // failed.
             this.BackgroupWorkPgb.Invoke(new MethodInvoker(delegate()
             {
                 this.BackgroupWorkPgb.Value = nMaxProgress;

@@ -393,7 +393,12 @@ namespace NortaBex
 
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled == true)
+            if (e.Error != null)
+            {
+                this.ProgressInfoLbl.Invoke((MethodInvoker)(delegate { this.ProgressInfoLbl.Text = "从身份证号码中提取性别信息操作出错"; }));
+                MessageBox.Show("从身份证号码中提取性别信息操作出错：" + e.Error.Message, Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (e.Cancelled == true)
             {
                 this.ProgressInfoLbl.Invoke((MethodInvoker)(delegate { this.ProgressInfoLbl.Text = "后台线程已取消"; }));
             }

@@ -126,6 +126,14 @@ namespace NortaBex.Tests
                 f = Open<GetSexualFromIDNumberFrm>();
                 Pick(f, "SourceWsCbx", 1);
                 Assert.Empty(f.Get<ComboBox>("IDCardNumberColumnCbx").Items);
+
+                // A workbook made after the add-in started has no sheet records: the run fails, and says so.
+                xl.App.Workbooks.Add();
+                f = Open<GetSexualFromIDNumberFrm>();
+                Pick(f, "SourceWbCbx", 1);
+                var texts = Ui.Answering(() => { f.Get<Button>("DealDataBtn").PerformClick(); Ui.PumpUntil(() => f.Get<Button>("DealDataBtn").Enabled); });
+                Assert.StartsWith("从身份证号码中提取性别信息操作出错：", Assert.Single(texts));
+                Assert.Equal("从身份证号码中提取性别信息操作出错", f.Get<Label>("ProgressInfoLbl").Text);
             }
         });
 
@@ -185,6 +193,15 @@ namespace NortaBex.Tests
                 Pick(f, "SourceWbCbx", 1);
                 Assert.Equal("5", f.Get<TextBox>("SourceDataEndRowTbx").Text);
                 Assert.Equal(new[] { "A-编号", "B-号码", "C-籍贯" }, f.Get<ComboBox>("IDCardNumberColumnCbx").Items.Cast<string>());
+
+                // A workbook made after the add-in started has no sheet records: the run fails, and says so.
+                xl.App.Workbooks.Add();
+                f = Open<GetBirthDayFromIDNumberFrm>();
+                Pick(f, "SourceWbCbx", 2);
+                var label = f.Get<Label>("ProgressInfoLbl");
+                var texts = Ui.Answering(() => { f.Get<Button>("DealDataBtn").PerformClick(); Ui.PumpUntil(() => label.Text.StartsWith("从身份证号码中提取出生日期信息操作")); });
+                Assert.StartsWith("从身份证号码中提取出生日期信息操作出错：", Assert.Single(texts));
+                Assert.Equal("从身份证号码中提取出生日期信息操作出错", label.Text);
             }
         });
 
