@@ -304,6 +304,7 @@ namespace NortaBex
             }
             catch (Exception ex)
             {
+                MessageBox.Show("无法启动处理：" + ex.Message, NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 ex.Data.Clear();
             }
         }

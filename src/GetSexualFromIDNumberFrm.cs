@@ -246,7 +246,8 @@ namespace NortaBex
             }
             catch (Exception exp)
             {
-                // Any failure while gathering the parameters is swallowed, and no run starts.
+                // Any failure while gathering the parameters is shown, and no run starts.
+                MessageBox.Show("无法启动处理：" + exp.Message, Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 exp.Data.Clear();
             }
         }

@@ -187,9 +187,15 @@ namespace NortaBex.Tests
                 Extract<GetBirthDayFromIDNumberFrm>(xl, "AddBirthdayColumnCbx", "从身份证号码中提取出生日期信息操作已完成");
                 Assert.Equal(new object[] { "1949年12月", "1985.03.07", null }, Column(xl, "C", 3));
 
+                // A sheet added after the workbook was opened offers no columns: the run does not start, and says why.
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                var f = Open<GetBirthDayFromIDNumberFrm>();
+                Pick(f, "SourceWsCbx", 1);
+                Assert.StartsWith("无法启动处理：", Assert.Single(Ui.Answering(() => f.Get<Button>("DealDataBtn").PerformClick())));
+
                 // Another workbook chosen in the list offers its own rows and columns, the sheet not picked again.
                 xl.App.Workbooks.Open(TestExcel.WriteCsv("more.csv", "编号,号码,籍贯", "1", "2", "3", "4"));
-                var f = Open<GetBirthDayFromIDNumberFrm>();
+                f = Open<GetBirthDayFromIDNumberFrm>();
                 Pick(f, "SourceWbCbx", 1);
                 Assert.Equal("5", f.Get<TextBox>("SourceDataEndRowTbx").Text);
                 Assert.Equal(new[] { "A-编号", "B-号码", "C-籍贯" }, f.Get<ComboBox>("IDCardNumberColumnCbx").Items.Cast<string>());
