@@ -163,9 +163,9 @@ namespace NortaBex
                     etmtmp.titleRowDict.TryGetValue(tmpWorksheet.Index, out nTitleRowNo);
                     nTitleRowNo = nTitleRowNo + 1;		// 数据区域起始于标题之下一行
                     SourceDataStartRowTbx.Text = nTitleRowNo.ToString();
-                    // UsedRange.Rows.Count is used as the end row, which equals the last used row
-                    // only when the used range begins at row 1.
-                    SourceDataEndRowTbx.Text = tmpWorksheet.UsedRange.Rows.Count.ToString();
+                    // The end row is the last used row: the used range's first row plus its row
+                    // count, less one (the used range need not begin at row 1).
+                    SourceDataEndRowTbx.Text = (tmpWorksheet.UsedRange.Row + tmpWorksheet.UsedRange.Rows.Count - 1).ToString();
 
                     /* 获取表格中的标题区域 */
                     String[] titles;

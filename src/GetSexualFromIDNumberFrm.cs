@@ -117,9 +117,9 @@ namespace NortaBex
                     nStartRowIndex += 1;
 
                     SourceDataStartRowTbx.Text = nStartRowIndex.ToString();
-                    // UsedRange.Rows.Count is a count of rows, not a row number. It equals the
-                    // last row only when the used range begins at row 1.
-                    SourceDataEndRowTbx.Text = titleWS.UsedRange.Rows.Count.ToString();
+                    // UsedRange.Rows.Count is a count of rows, not a row number; added to the used
+                    // range's first row (less one) it gives the last used row.
+                    SourceDataEndRowTbx.Text = (titleWS.UsedRange.Row + titleWS.UsedRange.Rows.Count - 1).ToString();
 
                     String[] titleLines;
                     // If there are no titles, titleLines is null and the sheet offers no columns.
