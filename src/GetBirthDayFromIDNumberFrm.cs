@@ -61,6 +61,23 @@ namespace NortaBex
             return strName;
         }
 
+        private object[,] GetRangeValues(Microsoft.Office.Interop.Excel.Range rng)
+        {
+            object oValue;
+            object[,] oValues;
+
+            // Value2 of a larger range is a 1-based object[rows, cols]; a one-cell range gives the
+            // value itself, which is put into such an array of one row and one column.
+            oValue = rng.Value2;
+            oValues = oValue as object[,];
+            if (oValues == null)
+            {
+                oValues = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                oValues[1, 1] = oValue;
+            }
+            return oValues;
+        }
+
         private void InitWorkbookInfo()
         {
             Microsoft.Office.Interop.Excel.Workbook tmpWorkbook;
@@ -146,9 +163,9 @@ namespace NortaBex
                     etmtmp.titleRowDict.TryGetValue(tmpWorksheet.Index, out nTitleRowNo);
                     nTitleRowNo = nTitleRowNo + 1;		// 数据区域起始于标题之下一行
                     SourceDataStartRowTbx.Text = nTitleRowNo.ToString();
-                    // UsedRange.Rows.Count is used as the end row, which equals the last used row
-                    // only when the used range begins at row 1.
-                    SourceDataEndRowTbx.Text = tmpWorksheet.UsedRange.Rows.Count.ToString();
+                    // The end row is the last used row: the used range's first row plus its row
+                    // count, less one (the used range need not begin at row 1).
+                    SourceDataEndRowTbx.Text = (tmpWorksheet.UsedRange.Row + tmpWorksheet.UsedRange.Rows.Count - 1).ToString();
 
                     /* 获取表格中的标题区域 */
                     String[] titles;
@@ -157,6 +174,12 @@ namespace NortaBex
                     /* 向选项框中添加标题列信息 */
                     IDCardNumberColumnCbx.Items.Clear();
                     AddBirthdayColumnCbx.Items.Clear();
+                    // A sheet without recorded titles (one added after the workbook was opened)
+                    // offers no columns.
+                    if (titles == null)
+                    {
+                        return;
+                    }
                     for (int i = 0; i < titles.Length; i++)
                     {
                         IDCardNumberColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1) + "-" + titles[i]);
@@ -281,6 +304,7 @@ namespace NortaBex
             }
             catch (Exception ex)
             {
+                MessageBox.Show("无法启动处理：" + ex.Message, NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 ex.Data.Clear();
             }
         }
@@ -312,19 +336,26 @@ namespace NortaBex
             String strRangeName;
             String strDateValue;
             String strCurIDCardNumber;
-            String[,] strAddRetValues;
+            object[,] strAddRetValues;
             // Scales row offset to 0..100 for ReportProgress. With rows 2..102 the span is 100, so
             // each row adds 1.0; the last row reaches (102-2)*1.0 = 100. When start equals end the
             // divisor is zero, and the double division yields infinity rather than throwing.
             dMultipleValue = 100.0f / (param.nEndRawNo - param.nStartRawNo);
             strRangeName = param.IDCardColumnName + param.nStartRawNo.ToString() +
                 ':' + param.IDCardColumnName + param.nEndRawNo.ToString();
-            // Value2 of a multi-cell range is a 1-based object[,] with one column, so row nRawNo
-            // maps to index nRawNo - nStartRawNo + 1.
-            object[,] oRets = (object[,])((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing).Value2;
+            // The values come as a 1-based object[,] with one column (a one-row range too), so row
+            // nRawNo maps to index nRawNo - nStartRawNo + 1.
+            object[,] oRets = GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing));
             // Result array is 0-based and sized to the full row span so it can be assigned to the
-            // target range in one write; rows skipped in the loop stay null.
-            strAddRetValues = new String[(param.nEndRawNo - param.nStartRawNo + 1), 1];
+            // target range in one write; it starts with what the target range holds, so rows
+            // skipped in the loop keep their contents.
+            strAddRetValues = new object[(param.nEndRawNo - param.nStartRawNo + 1), 1];
+            object[,] oOldValues = GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.AgeResultColumnName + param.nStartRawNo.ToString() +
+                ':' + param.AgeResultColumnName + param.nEndRawNo.ToString(), Type.Missing));
+            for (int i = 0; i < strAddRetValues.GetLength(0); i++)
+            {
+                strAddRetValues[i, 0] = oOldValues[i + 1, 1];
+            }
             for (int nRawNo = param.nStartRawNo; nRawNo <= param.nEndRawNo; nRawNo++)
             {
                 int nRowIndex = nRawNo-param.nStartRawNo+1; //用于读取二维数组时候的索引
@@ -346,8 +377,8 @@ namespace NortaBex
                     }
                     else
                     {
-                        // Any other length leaves this row's result slot null, so the target cell
-                        // is written empty when the array is assigned back.
+                        // Any other length leaves this row's result slot as the target cell held
+                        // it, so the cell is unchanged when the array is assigned back.
                         continue;
                     }
 
@@ -429,9 +460,8 @@ namespace NortaBex
                     {
                         BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");
                         e.Cancel = true;
-                        // After breaking out, the code below still writes the partial result
-                        // array, so dates already computed are stored and later rows are written
-                        // empty.
+                        // After breaking out, the code below still writes the result array, so
+                        // dates already computed are stored and later rows keep their contents.
                         break;
                     }
                 }
@@ -462,7 +492,15 @@ namespace NortaBex
 
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled == true)
+            if (e.Error != null)
+            {
+                this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate()
+                {
+                    this.ProgressInfoLbl.Text = "从身份证号码中提取出生日期信息操作出错";
+                }));
+                MessageBox.Show("从身份证号码中提取出生日期信息操作出错：" + e.Error.Message, NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            else if (e.Cancelled == true)
             {
                 this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate()
                 {
@@ -476,7 +514,8 @@ namespace NortaBex
                     this.ProgressInfoLbl.Text = "从身份证号码中提取出生日期信息操作已完成";
                 }));
             }
-            // The bar is filled to nMaxProgress on both completion and cancellation.
+            // The bar is filled to nMaxProgress whenever the worker ends: completed, cancelled or
+            // failed.
             this.BackgroupWorkPgb.Invoke(new MethodInvoker(delegate()
             {
                 this.BackgroupWorkPgb.Value = nMaxProgress;

@@ -32,6 +32,22 @@ namespace NortaBex
         }
 
         /// <summary>
+        /// Returns the range's Value2 as a 1-based object[rows, cols]. A one-cell range gives its value
+        /// itself, which is put into such an array of one row and one column.
+        /// </summary>
+        object[,] GetRangeValues(Excel.Range rng)
+        {
+            object value = rng.Value2;
+            object[,] values = value as object[,];
+            if (values == null)
+            {
+                values = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                values[1, 1] = value;
+            }
+            return values;
+        }
+
+        /// <summary>
         /// Fills the workbook list with entries of the form "index: name" and then the sheet list
         /// for the first workbook. SelectedIndex = 0 throws when no workbook is open.
         /// </summary>
@@ -101,16 +117,18 @@ namespace NortaBex
                     nStartRowIndex += 1;
 
                     SourceDataStartRowTbx.Text = nStartRowIndex.ToString();
-                    // UsedRange.Rows.Count is a count of rows, not a row number. It equals the
-                    // last row only when the used range begins at row 1.
-                    SourceDataEndRowTbx.Text = titleWS.UsedRange.Rows.Count.ToString();
+                    // UsedRange.Rows.Count is a count of rows, not a row number; added to the used
+                    // range's first row (less one) it gives the last used row.
+                    SourceDataEndRowTbx.Text = (titleWS.UsedRange.Row + titleWS.UsedRange.Rows.Count - 1).ToString();
 
                     String[] titleLines;
-                    // If there are no titles, titleLines is null and the loop below throws.
+                    // If there are no titles, titleLines is null and the sheet offers no columns.
                     etm2.titlesDict.TryGetValue(titleWS.Index, out titleLines);
 
                     IDCardNumberColumnCbx.Items.Clear();
                     AddSexualColumnCbx.Items.Clear();
+                    if (titleLines == null)
+                        return;
                     for (int i = 0; i < titleLines.Length; i++)
                     {
                         IDCardNumberColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + "-" + titleLines[i]);
@@ -228,7 +246,8 @@ namespace NortaBex
             }
             catch (Exception exp)
             {
-                // Any failure while gathering the parameters is swallowed, and no run starts.
+                // Any failure while gathering the parameters is shown, and no run starts.
+                MessageBox.Show("无法启动处理：" + exp.Message, Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 exp.Data.Clear();
             }
         }
@@ -283,14 +302,16 @@ namespace NortaBex
             String idx = getSexualParams.IDCardColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.IDCardColumnName + getSexualParams.nEndRawNo;
             String strIDNumber;
             String strSex = "";
-            // Value2 of a multi-cell range is a 1-based object[rows, cols] array, so row i of the
-            // sheet sits at values[i - nStartRawNo + 1, 1]. A one-cell range (start equal to end)
-            // returns a scalar instead, which this cast does not accept.
-            object[,] values = getSexualParams.ws.get_Range(idx, Type.Missing).Value2;
-            // One output slot per row, 0-based, unlike the 1-based input array. Rows that are
-            // skipped stay null and are written back as empty cells, clearing whatever the target
-            // column held in those rows.
-            String[,] values2 = new string[getSexualParams.nEndRawNo - getSexualParams.nStartRawNo + 1, 1];
+            // The values come as a 1-based object[rows, cols] array (a one-row range too), so row i
+            // of the sheet sits at values[i - nStartRawNo + 1, 1].
+            object[,] values = GetRangeValues(getSexualParams.ws.get_Range(idx, Type.Missing));
+            // One output slot per row, 0-based, unlike the 1-based input array. It starts with what
+            // the target column holds, so rows that are skipped keep their contents when it is
+            // written back.
+            object[,] values2 = new object[getSexualParams.nEndRawNo - getSexualParams.nStartRawNo + 1, 1];
+            object[,] oldValues = GetRangeValues(getSexualParams.ws.get_Range(getSexualParams.SexualResultColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRawNo, Type.Missing));
+            for (int k = 0; k < values2.GetLength(0); k++)
+                values2[k, 0] = oldValues[k + 1, 1];
 
             for (int i = getSexualParams.nStartRawNo; i <= getSexualParams.nEndRawNo; i++)
             {
@@ -331,8 +352,8 @@ namespace NortaBex
                     BGWorker.ReportProgress((int)((i - getSexualParams.nStartRawNo) * dbProgressNum), strIDNumber);
 
                     // Cancellation is only checked after a row that produced a result, so a run of
-                    // skipped rows is never interrupted. On cancel the loop breaks, but the
-                    // partial values2 is still written below.
+                    // skipped rows is never interrupted. On cancel the loop breaks, and values2 is
+                    // still written below: the rows done get their results, the rest keep theirs.
                     if (BGWorker.CancellationPending == true)
                     {
                         BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");
@@ -373,7 +394,12 @@ namespace NortaBex
 
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled == true)
+            if (e.Error != null)
+            {
+                this.ProgressInfoLbl.Invoke((MethodInvoker)(delegate { this.ProgressInfoLbl.Text = "从身份证号码中提取性别信息操作出错"; }));
+                MessageBox.Show("从身份证号码中提取性别信息操作出错：" + e.Error.Message, Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (e.Cancelled == true)
             {
                 this.ProgressInfoLbl.Invoke((MethodInvoker)(delegate { this.ProgressInfoLbl.Text = "后台线程已取消"; }));
             }
