@@ -237,16 +237,20 @@ namespace NortaBex
 
                     /* 填充当前工作簿相应工作表的标签列表 */
                     String[] strTitles;
-                    // A missing entry leaves strTitles null, and strTitles.Length then throws.
+                    // A missing entry (a sheet added after the workbook was opened) leaves
+                    // strTitles null, and the list then stays empty.
                     etTemp.titlesDict.TryGetValue(ws.Index, out strTitles);
                     TagsColumnCbx.Items.Clear();
-                    for (Int32 i = 0; i < strTitles.Length; ++i)
+                    if (null != strTitles)
                     {
-                        // Items read "column letters:title", for example "C:Name".
-                        // InsertDataBtn_Click keeps only the text before ':'.
-                        TagsColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + ":" + strTitles[i]);
+                        for (Int32 i = 0; i < strTitles.Length; ++i)
+                        {
+                            // Items read "column letters:title", for example "C:Name".
+                            // InsertDataBtn_Click keeps only the text before ':'.
+                            TagsColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + ":" + strTitles[i]);
+                        }
+                        TagsColumnCbx.SelectedIndex = 0;
                     }
-                    TagsColumnCbx.SelectedIndex = 0;
 
                     /* 使传给的数据为最大行序号 */
                     DataEndRowTbx.Text = ws.UsedRange.Rows.Count.ToString();
@@ -429,10 +433,9 @@ namespace NortaBex
             /********** 向init发送告示，指示detect启动 ************/
             BGWorker.ReportProgress(nSendMessageToSidebarCode, "----------记录分组操作启动----------");
 
-            // Progress step per row: the row span maps onto 0..nMaxProgress, so rows 2..52 give
-            // 100 / 50 = 2.0 per row. When start equals end the divisor is zero, and the double
-            // division yields Infinity instead of throwing.
-            double dRate = (double)nMaxProgress / (atpm.nEndRawNo - atpm.nStartRawNo);
+            // Progress step per row: the rows start..end map onto 0..nMaxProgress, so rows 2..51
+            // give 100 / 50 = 2.0 per row, and a single row gives 100.
+            double dRate = (double)nMaxProgress / (atpm.nEndRawNo - atpm.nStartRawNo + 1);
             string strRange;
             string strInfo;
             int nOKRowCount = 1; /* 记录共改变了多少行数据 */
@@ -448,9 +451,14 @@ namespace NortaBex
                 /* 获取文件中对应区域的值 */
                 Excel.Range rangeTemp = atpm.ws.Range[strRange];
                 // Value2 of a multi-cell range is a 1-based object[rows, columns] array, which is
-                // why the loop indexes [nOffset + 1, 1]. A single-cell range returns a scalar
-                // instead of an array, so this cast needs start and end to differ.
-                object[,] rngValue = (object[,])rangeTemp.Value2;
+                // why the loop indexes [nOffset + 1, 1]. A single-cell range returns a scalar,
+                // which is put into a 1-based array of one cell.
+                object[,] rngValue = rangeTemp.Value2 as object[,];
+                if (null == rngValue)
+                {
+                    rngValue = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                    rngValue[1, 1] = rangeTemp.Value2;
+                }
                 string strSQL = "insert into tags(tag) values(@tag)";
                 string[] strparamname = { "@tag" };
                 // For a one-column range the first dimension is the row count, so nWidth counts
@@ -490,6 +498,8 @@ namespace NortaBex
                             }
                         }
 
+                        //本次导入已插入的标签
+                        System.Collections.Generic.HashSet<string> setNewTags = new System.Collections.Generic.HashSet<string>();
                         //写入
                         for (int nOffset = 0; nOffset < nWidth; ++nOffset)
                         {
@@ -501,10 +511,6 @@ namespace NortaBex
                                 BGWorker.ReportProgress(nMaxProgress, "正在取消循环操作...");
                                 e.Cancel = true;
                                 break;
-                            }
-                            if (null != rngValue[nOffset + 1, 1])
-                            {
-                                MessageBox.Show(rngValue[nOffset + 1, 1].ToString());
                             }
                             //向UserData导入数据
                             if (null == rngValue[nOffset + 1, 1] || 0 == rngValue[nOffset + 1, 1].ToString().Length)
@@ -520,13 +526,13 @@ namespace NortaBex
                             //不跳过空值
                             strparamvalues[0] = rngValue[nOffset + 1, 1].ToString(); //tag
                             //检查单元值在编号序列中的值是否已经存在
-                            if (!bIsEmpty && null != astrOldTags && 0 != astrOldTags.Length)
+                            if ((!bIsEmpty && null != astrOldTags && 0 != astrOldTags.Length) || 0 != setNewTags.Count)
                             {
                                 // This is an exact, case-sensitive match against the tags loaded
-                                // before the loop. Tags inserted earlier in this same run are not
-                                // in astrOldTags, so a value repeated within the range is inserted
-                                // each time.
-                                if (Array.IndexOf<string>(astrOldTags, strparamvalues[0]) >= 0)
+                                // before the loop and those inserted earlier in this same run, so
+                                // a value repeated within the range is inserted once.
+                                if ((null != astrOldTags && Array.IndexOf<string>(astrOldTags, strparamvalues[0]) >= 0) ||
+                                    setNewTags.Contains(strparamvalues[0]))
                                 {
                                     strInfo = "第" + nOKRowCount + "条记录中的用户标识已存在，处理程序跳过此记录";
                                     // Adding nMaxProgress moves the report into the 101..200 band.
@@ -537,13 +543,19 @@ namespace NortaBex
                                     continue;
                                 }
                             }
-                            // When the insert returns false, no message is reported and
-                            // nOKRowCount does not advance. The numbering in later messages then
-                            // lags the sheet rows.
+                            // When the insert returns false, the failure is reported for that
+                            // row and nOKRowCount advances as for the other rows.
                             if (pm.ExecuteSQLWithPlaceHolder_S(strSQL, strparamname, strparamvalues))
                             {
+                                setNewTags.Add(strparamvalues[0]);
                                 strInfo = "已向数据库插入第" + nOKRowCount + "条记录";
                                 BGWorker.ReportProgress((int)(nOKRowCount * dRate), strInfo);
+                                nOKRowCount++;
+                            }
+                            else
+                            {
+                                strInfo = "第" + nOKRowCount + "条记录无法插入数据库，处理程序跳过此记录";
+                                BGWorker.ReportProgress((int)(nOKRowCount * dRate + nMaxProgress), strInfo);
                                 nOKRowCount++;
                             }
                         }
@@ -594,6 +606,11 @@ namespace NortaBex
                 {
                     BackgroupWorkInfoLab.Text = "后台线程已取消";
                 }));
+            }
+            else if (null != e.Error)
+            {
+                MessageBox.Show("处理过程中发生异常，处理过程中止！" + e.Error.Message,
+                    Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -662,8 +679,8 @@ namespace NortaBex
                 }
             }
             else
-            {
-                DBFilePathName = SourceFilePathNameCbx.Text.Trim();
+            {//“未选中任何文件”不是数据文件
+                DBFilePathName = SourceFilePathNameCbx.Text == "未选中任何文件" ? null : SourceFilePathNameCbx.Text.Trim();
             }
         }
         #endregion

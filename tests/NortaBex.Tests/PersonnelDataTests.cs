@@ -42,23 +42,31 @@ namespace NortaBex.Tests
             c.SelectedIndex = c.Items.IndexOf(item);
         }
 
-        /// <summary>Sets the rows, clicks 插入数据, confirms and waits until the worker is done.</summary>
-        private static void Insert(Form f, int start, int end)
+        /// <summary>Sets the rows, clicks 插入数据, confirms and waits until the worker is done; returns the message boxes' texts.</summary>
+        private static List<string> Insert(Form f, int start, int end)
         {
             f.Get<TextBox>("DataStartNoTbx").Text = start.ToString();
             f.Get<TextBox>("DataEndRowTbx").Text = end.ToString();
-            Ui.Answering(() =>
+            return Ui.Answering(() =>
             {
                 f.Get<Button>("InsertDataBtn").PerformClick();
                 Ui.PumpUntil(() => f.Get<Button>("InsertDataBtn").Enabled);
             });
         }
 
-        private static void ImportPeople(Form f, int start, int end)
+        private static List<string> ImportPeople(Form f, int start, int end)
         {
             Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
             Pick(f, "NameColumnCbx", "B:姓名");
-            Insert(f, start, end);
+            return Insert(f, start, end);
+        }
+
+        /// <summary>What a run that fails in its worker shows, and that no data file was made for the "未选中任何文件" entry.</summary>
+        private static void AssertFailedWithoutDataFile(List<string> texts)
+        {
+            Assert.StartsWith("处理过程中发生异常，处理过程中止！", texts.Last());
+            Assert.Empty(Directory.GetFiles(DataDir));
+            Assert.False(File.Exists("未选中任何文件"));
         }
 
         private static TestExcel People() => TestExcel.Start("身份证号,姓名", "a,张三", "b,", ",李四", "c,王五");
@@ -74,18 +82,21 @@ namespace NortaBex.Tests
         [Fact]
         public void AddTagsCreatesTheDefaultFileOnRequestAndAddsTheColumnsNewTags() => Ui.Run(() =>
         {
-            using (var xl = TestExcel.Start("序号,标签", "1,爱好书法", "2,", "3,缠访闹访人员", "4,喜欢钓鱼"))
+            using (var xl = TestExcel.Start("序号,标签", "1,爱好书法", "2,", "3,缠访闹访人员", "4,喜欢钓鱼", "5,爱好书法", "6,养花"))
             {
                 DataFiles();
-                Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(new AddTagsFrm(), 1));
-                Assert.Empty(Directory.GetFiles(DataDir));
+                var declined = new AddTagsFrm();
+                Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(declined, 1));
+                Pick(declined, "TagsColumnCbx", "B:标签");
+                AssertFailedWithoutDataFile(Insert(declined, 2, 5));
 
                 var f = new AddTagsFrm();
                 Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(f));
                 Pick(f, "TagsColumnCbx", "B:标签");
-                Insert(f, 2, 5);
+                Assert.Single(Insert(f, 2, 6));     // only the confirmation
+                Insert(f, 7, 7);
                 List<string> tags = Query("Default", "SELECT tag FROM tags");
-                Assert.Equal(new[] { "爱好书法", "喜欢钓鱼" }, tags.Skip(21));
+                Assert.Equal(new[] { "爱好书法", "喜欢钓鱼", "养花" }, tags.Skip(21));
                 Assert.Single(tags, "缠访闹访人员");
             }
         });
