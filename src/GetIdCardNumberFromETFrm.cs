@@ -182,15 +182,18 @@ namespace NortaBex
                     IDCardNumberColumnCbx.Items.Clear();
                     NameColumnCbx.Items.Clear();
                     // The lists are filled only when titles are recorded for this sheet index.
-                    for (int j = 0; j < strTitle.Length; j++)
+                    if (strTitle != null)
                     {
-                        // Items read "column letter:title", e.g. "C:Name". InsertDataBtn_Click
-                        // takes the part before ':' as the column letter for the range address.
-                        IDCardNumberColumnCbx.Items.Add(ETManager.GetColumnNameByNum(j + 1, "") + ":" + strTitle[j]);
-                        NameColumnCbx.Items.Add(ETManager.GetColumnNameByNum(j + 1, "") + ":" + strTitle[j]);
+                        for (int j = 0; j < strTitle.Length; j++)
+                        {
+                            // Items read "column letter:title", e.g. "C:Name". InsertDataBtn_Click
+                            // takes the part before ':' as the column letter for the range address.
+                            IDCardNumberColumnCbx.Items.Add(ETManager.GetColumnNameByNum(j + 1, "") + ":" + strTitle[j]);
+                            NameColumnCbx.Items.Add(ETManager.GetColumnNameByNum(j + 1, "") + ":" + strTitle[j]);
+                        }
+                        IDCardNumberColumnCbx.SelectedIndex = 0;
+                        NameColumnCbx.SelectedIndex = 0;
                     }
-                    IDCardNumberColumnCbx.SelectedIndex = 0;
-                    NameColumnCbx.SelectedIndex = 0;
                     // The used range's row count is offered as the default last row.
                     DataEndRowTbx.Text = aWorkSheet.UsedRange.Rows.Count.ToString();
                 }
@@ -389,9 +392,9 @@ namespace NortaBex
             // 1937 falls outside both ranges handled in BGWorker_ProgressChanged, so the bar and
             // label ignore this report.
             BGWorker.ReportProgress(nSendMessageToSidebarCode, "----------记录分组操作启动----------");
-            // Progress step per record, e.g. rows 2 to 102 give 100 / 100 = 1.0 percent per
-            // record.
-            double dPercent = (100.0) / (g2idp.nEndRawNo - g2idp.nStartRawNo);
+            // Progress step per record, e.g. rows 2 to 101 give 100 / 100 = 1.0 percent per
+            // record, and a single row gives 100.
+            double dPercent = (100.0) / (g2idp.nEndRawNo - g2idp.nStartRawNo + 1);
             string strReportString = null;
             int nGroup = 1;
 
@@ -403,15 +406,25 @@ namespace NortaBex
             // read under one known format.
             idField.NumberFormatLocal = "G/通用格式";
             // Value2 of a multi-cell range is a 1-based [row, column] array, which is why the loop
-            // reads [i + 1, 1].
-            object[,] idRawdatas = idField.Value2;
+            // reads [i + 1, 1]. A single cell gives a scalar, put into a 1-based array of one cell.
+            object[,] idRawdatas = idField.Value2 as object[,];
+            if (idRawdatas == null)
+            {
+                idRawdatas = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                idRawdatas[1, 1] = idField.Value2;
+            }
 
             //人员姓名起始列和终止列
             rng = g2idp.NameColumnName + g2idp.nStartRawNo +
                 ":" + g2idp.NameColumnName + g2idp.nEndRawNo;
             Excel.Range nField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
             nField.NumberFormatLocal = "G/通用格式";
-            object[,] nRawdatas = nField.Value2;
+            object[,] nRawdatas = nField.Value2 as object[,];
+            if (nRawdatas == null)
+            {
+                nRawdatas = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                nRawdatas[1, 1] = nField.Value2;
+            }
             //为了保证文本是以文本形式写入到数据库中，需要先将文本全部插入到Excel中
             //为了防止Excel转为数字，就在插入函数中进行了定制的格式化，使其匹配数据库插入方式
             string strInsertHuman = "insert into personnelInfo(personnelid, name, styleid) " +
@@ -445,7 +458,9 @@ namespace NortaBex
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    // IDs are compared only against those loaded before this loop starts.
+                    // IDs are compared against those loaded before this loop starts and those it
+                    // has inserted, so an ID repeated in the sheet is stored once.
+                    System.Collections.Generic.HashSet<string> InsertedCardIDSet = new System.Collections.Generic.HashSet<string>();
                     for (int i = 0; i < nRecordCount; i++)
                     {
                         if (BGWorker.CancellationPending)
@@ -468,8 +483,9 @@ namespace NortaBex
                         }
                         strHumans[0] = idRawdatas[i + 1, 1].ToString();
                         strHumans[1] = nRawdatas[i + 1, 1].ToString();
-                        if (!bEmptyDB && PersonnelCardIDArray != null && PersonnelCardIDArray.Length != 0 &&
-                            System.Array.IndexOf<string>(PersonnelCardIDArray, strHumans[0]) >= 0)
+                        if ((!bEmptyDB && PersonnelCardIDArray != null && PersonnelCardIDArray.Length != 0 &&
+                            System.Array.IndexOf<string>(PersonnelCardIDArray, strHumans[0]) >= 0) ||
+                            InsertedCardIDSet.Contains(strHumans[0]))
                         {
                             strReportString = "第" + nGroup + "条记录中的用户标识已存在，处理程序跳过此记录";
                             // Adding nMaxProgress moves this report into the 101-200 band, which
@@ -479,12 +495,19 @@ namespace NortaBex
                             nGroup++;
                             continue;
                         }
-                        // When the insert returns false, nGroup does not advance and nothing is
-                        // reported for that row.
+                        // When the insert fails, the failure is reported for that row and nGroup
+                        // advances as for the other rows.
                         if (pm.ExecuteSQLWithPlaceHolder_S(strInsertHuman, strHumanNames, strHumans))
                         {
+                            InsertedCardIDSet.Add(strHumans[0]);
                             strReportString = "已向数据库插入第" + nGroup + "条记录";
                             BGWorker.ReportProgress((int)(nGroup * dPercent), strReportString);
+                            nGroup++;
+                        }
+                        else
+                        {
+                            strReportString = "第" + nGroup + "条记录无法插入数据库，处理程序跳过此记录";
+                            BGWorker.ReportProgress((int)(nGroup * dPercent + nMaxProgress * 1), strReportString);
                             nGroup++;
                         }
                     }
@@ -520,11 +543,18 @@ namespace NortaBex
             {
                 BackgroupWorkInfoLab.BeginInvoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "后台线程已取消"; }));
             }
+            else if (e.Error != null)
+            {
+                MessageBox.Show("处理过程中发生异常，处理过程中止！" + e.Error.Message,
+                    NortaBex.Properties.Resources.Caption,
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+            }
             else
             {
                 BackgroupWorkInfoLab.BeginInvoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "检测已完成"; }));
             }
-            // The bar is filled to the end whether the run finished or was cancelled.
+            // The bar is filled to the end whether the run finished, failed or was cancelled.
             BackgroupWorkPgb.BeginInvoke((MethodInvoker)(() => { BackgroupWorkPgb.Value = nMaxProgress; }));
             this.ChangeWorkState(false);
         }
@@ -548,7 +578,7 @@ namespace NortaBex
         private void SourceFilePathNameCbx_SelectedValueChanged(object sender, EventArgs e)
         {
             // Only the trailing "select file" entry opens the dialog. Choosing any other entry
-            // makes it the data file.
+            // makes it the data file, the "未选中任何文件" placeholder none.
             if (SourceFilePathNameCbx.Text == strSelectFileTag)
             {
                 OpenFileDialog OFD = new OpenFileDialog();
@@ -576,8 +606,8 @@ namespace NortaBex
                 }
             }
             else
-            {
-                DBFilePathName = SourceFilePathNameCbx.Text.Trim();
+            {//“未选中任何文件”不是数据文件
+                DBFilePathName = SourceFilePathNameCbx.Text == "未选中任何文件" ? null : SourceFilePathNameCbx.Text.Trim();
             }
         }
     }

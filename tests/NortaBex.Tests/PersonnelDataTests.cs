@@ -117,17 +117,45 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void ImportPeopleStoresRowsWithBothIdAndName() => Ui.Run(() =>
+        public void ImportPeopleStoresRowsWithBothIdAndNameOncePerId() => Ui.Run(() =>
         {
             using (var xl = People())
             {
                 Ids(xl);
+                DataFiles();
+                var declined = new GetIdCardNumberFromETFrm();
+                Show(declined, 1);
+                AssertFailedWithoutDataFile(ImportPeople(declined, 2, 5));
+
                 DataFiles("Default");
+                xl["A4"].Value = "110101199001011234";
                 var f = new GetIdCardNumberFromETFrm();
                 Assert.Empty(Show(f));
                 ImportPeople(f, 2, 5);
                 Assert.Equal(new[] { "110101199001011234,张三,3", "11010119930303345X,王五,3" },
                     Query("Default", "SELECT personnelid, name, styleid FROM personnelInfo"));
+                xl["B3"].Value = "赵六";
+                ImportPeople(f, 3, 3);
+                Assert.Equal("110101199202022345,赵六", Query("Default", "SELECT personnelid, name FROM personnelInfo").Last());
+            }
+        });
+
+        [Fact]
+        public void ImportFormsOfferNoColumnsOnASheetAddedAfterOpening() => Ui.Run(() =>
+        {
+            using (var xl = People())
+            {
+                DataFiles("Default");
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                var people = new GetIdCardNumberFromETFrm();
+                Show(people);
+                people.Get<ComboBox>("WorksheetCbx").SelectedIndex = 1;
+                Assert.Empty(people.Get<ComboBox>("IDCardNumberColumnCbx").Items);
+                Assert.Empty(people.Get<ComboBox>("NameColumnCbx").Items);
+                var tags = new AddTagsFrm();
+                Show(tags);
+                tags.Get<ComboBox>("WorksheetCbx").SelectedIndex = 1;
+                Assert.Empty(tags.Get<ComboBox>("TagsColumnCbx").Items);
             }
         });
 
