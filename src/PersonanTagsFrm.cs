@@ -247,7 +247,6 @@ namespace NortaBex
         private void SourceFilePathNameCbx_SelectedValueChanged(object sender, EventArgs e)
         {
             strGlobalSourcePathName = SourceFilePathNameCbx.Text.Trim();
-            MessageBox.Show(strGlobalSourcePathName);
         }
     }
 }

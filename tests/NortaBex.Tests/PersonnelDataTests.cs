@@ -192,13 +192,13 @@ namespace NortaBex.Tests
                 first.Close();
 
                 var f = new PersonanTagsFrm();
-                Ui.Answering(() => Show(f));
+                Assert.Empty(Show(f));
                 var tags = f.Get<CheckedListBox>("TagsCLB");
                 var people = f.Get<ListBox>("IDCardNumberLbx");
                 Assert.Equal("(1)好勇斗狠、无故冲动（曾有打架斗殴、伤人、毁物行为）", tags.Items[0]);
                 Assert.Equal(new[] { "11010119930303345X(王五)" }, people.Items.Cast<string>());
 
-                Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other")));
+                Assert.Empty(Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other"))));
                 Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
                 var import = Ui.Find<GetIdCardNumberFromETFrm>();
                 ImportPeople(import, 2, 3);
