@@ -99,7 +99,7 @@ namespace NortaBex
             using (PersonnelManager userDataMgr = new PersonnelManager(strGlobalSourcePathName))
             {
                 TagsCLB.Items.Clear();
-               
+                IDCardNumberLbx.Items.Clear();      //文件中没有人员时不再列出此前读取的人员
                 if (userDataMgr.GetAllTags(out nIndexs, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)

@@ -200,6 +200,9 @@ namespace NortaBex.Tests
 
                 Assert.Empty(Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other"))));
                 Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
+                Ui.Answering(() => Ui.Find<GetIdCardNumberFromETFrm>().Close());
+                Assert.Empty(people.Items);     // Other holds no one yet
+                Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
                 var import = Ui.Find<GetIdCardNumberFromETFrm>();
                 ImportPeople(import, 2, 3);
                 Ui.Answering(() => import.Close());
