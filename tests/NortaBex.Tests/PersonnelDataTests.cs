@@ -207,6 +207,9 @@ namespace NortaBex.Tests
                 ImportPeople(import, 2, 3);
                 Ui.Answering(() => import.Close());
                 Assert.Equal(new[] { "110101199001011234(张三)" }, people.Items.Cast<string>());
+                var files = f.Get<ComboBox>("SourceFilePathNameCbx");
+                Assert.Equal(2, files.Items.Count);
+                Assert.Equal(DataFile("Other"), files.SelectedItem);
                 // Other has been opened several times by now: each built-in tag and style is stored and listed once.
                 Assert.Equal(21, tags.Items.Count);
                 Assert.Equal("(21)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[20]);
