@@ -444,8 +444,8 @@ namespace NortaBex
                     string[] PersonnelNameArray = null;
                     int[] PersonnelStyleIDArray = null;
                     bool bEmptyDB = false;
-                    // On an empty table the existing-ID list is not loaded, and the duplicate
-                    // check below is skipped.
+                    // On an empty table the existing-ID list is not loaded, and the check against it
+                    // below is skipped.
                     if (pm.GetRecordCount("personnelInfo") == 0)
                     {
                         bEmptyDB = true;
