@@ -42,23 +42,31 @@ namespace NortaBex.Tests
             c.SelectedIndex = c.Items.IndexOf(item);
         }
 
-        /// <summary>Sets the rows, clicks 插入数据, confirms and waits until the worker is done.</summary>
-        private static void Insert(Form f, int start, int end)
+        /// <summary>Sets the rows, clicks 插入数据, confirms and waits until the worker is done; returns the message boxes' texts.</summary>
+        private static List<string> Insert(Form f, int start, int end)
         {
             f.Get<TextBox>("DataStartNoTbx").Text = start.ToString();
             f.Get<TextBox>("DataEndRowTbx").Text = end.ToString();
-            Ui.Answering(() =>
+            return Ui.Answering(() =>
             {
                 f.Get<Button>("InsertDataBtn").PerformClick();
                 Ui.PumpUntil(() => f.Get<Button>("InsertDataBtn").Enabled);
             });
         }
 
-        private static void ImportPeople(Form f, int start, int end)
+        private static List<string> ImportPeople(Form f, int start, int end)
         {
             Pick(f, "IDCardNumberColumnCbx", "A:身份证号");
             Pick(f, "NameColumnCbx", "B:姓名");
-            Insert(f, start, end);
+            return Insert(f, start, end);
+        }
+
+        /// <summary>What a run that fails in its worker shows, and that no data file was made for the "未选中任何文件" entry.</summary>
+        private static void AssertFailedWithoutDataFile(List<string> texts)
+        {
+            Assert.StartsWith("处理过程中发生异常，处理过程中止！", texts.Last());
+            Assert.Empty(Directory.GetFiles(DataDir));
+            Assert.False(File.Exists("未选中任何文件"));
         }
 
         private static TestExcel People() => TestExcel.Start("身份证号,姓名", "a,张三", "b,", ",李四", "c,王五");
@@ -74,18 +82,21 @@ namespace NortaBex.Tests
         [Fact]
         public void AddTagsCreatesTheDefaultFileOnRequestAndAddsTheColumnsNewTags() => Ui.Run(() =>
         {
-            using (var xl = TestExcel.Start("序号,标签", "1,爱好书法", "2,", "3,缠访闹访人员", "4,喜欢钓鱼"))
+            using (var xl = TestExcel.Start("序号,标签", "1,爱好书法", "2,", "3,缠访闹访人员", "4,喜欢钓鱼", "5,爱好书法", "6,养花"))
             {
                 DataFiles();
-                Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(new AddTagsFrm(), 1));
-                Assert.Empty(Directory.GetFiles(DataDir));
+                var declined = new AddTagsFrm();
+                Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(declined, 1));
+                Pick(declined, "TagsColumnCbx", "B:标签");
+                AssertFailedWithoutDataFile(Insert(declined, 2, 5));
 
                 var f = new AddTagsFrm();
                 Assert.Equal(new[] { "未发现默认文件，是否创建新的数据文件？" }, Show(f));
                 Pick(f, "TagsColumnCbx", "B:标签");
-                Insert(f, 2, 5);
+                Assert.Single(Insert(f, 2, 6));     // only the confirmation
+                Insert(f, 7, 7);
                 List<string> tags = Query("Default", "SELECT tag FROM tags");
-                Assert.Equal(new[] { "爱好书法", "喜欢钓鱼" }, tags.Skip(21));
+                Assert.Equal(new[] { "爱好书法", "喜欢钓鱼", "养花" }, tags.Skip(21));
                 Assert.Single(tags, "缠访闹访人员");
             }
         });
@@ -106,17 +117,45 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void ImportPeopleStoresRowsWithBothIdAndName() => Ui.Run(() =>
+        public void ImportPeopleStoresRowsWithBothIdAndNameOncePerId() => Ui.Run(() =>
         {
             using (var xl = People())
             {
                 Ids(xl);
+                DataFiles();
+                var declined = new GetIdCardNumberFromETFrm();
+                Show(declined, 1);
+                AssertFailedWithoutDataFile(ImportPeople(declined, 2, 5));
+
                 DataFiles("Default");
+                xl["A4"].Value = "110101199001011234";
                 var f = new GetIdCardNumberFromETFrm();
                 Assert.Empty(Show(f));
                 ImportPeople(f, 2, 5);
                 Assert.Equal(new[] { "110101199001011234,张三,3", "11010119930303345X,王五,3" },
                     Query("Default", "SELECT personnelid, name, styleid FROM personnelInfo"));
+                xl["B3"].Value = "赵六";
+                ImportPeople(f, 3, 3);
+                Assert.Equal("110101199202022345,赵六", Query("Default", "SELECT personnelid, name FROM personnelInfo").Last());
+            }
+        });
+
+        [Fact]
+        public void ImportFormsOfferNoColumnsOnASheetAddedAfterOpening() => Ui.Run(() =>
+        {
+            using (var xl = People())
+            {
+                DataFiles("Default");
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                var people = new GetIdCardNumberFromETFrm();
+                Show(people);
+                people.Get<ComboBox>("WorksheetCbx").SelectedIndex = 1;
+                Assert.Empty(people.Get<ComboBox>("IDCardNumberColumnCbx").Items);
+                Assert.Empty(people.Get<ComboBox>("NameColumnCbx").Items);
+                var tags = new AddTagsFrm();
+                Show(tags);
+                tags.Get<ComboBox>("WorksheetCbx").SelectedIndex = 1;
+                Assert.Empty(tags.Get<ComboBox>("TagsColumnCbx").Items);
             }
         });
 
@@ -153,18 +192,24 @@ namespace NortaBex.Tests
                 first.Close();
 
                 var f = new PersonanTagsFrm();
-                Ui.Answering(() => Show(f));
+                Assert.Empty(Show(f));
                 var tags = f.Get<CheckedListBox>("TagsCLB");
                 var people = f.Get<ListBox>("IDCardNumberLbx");
                 Assert.Equal("(1)好勇斗狠、无故冲动（曾有打架斗殴、伤人、毁物行为）", tags.Items[0]);
                 Assert.Equal(new[] { "11010119930303345X(王五)" }, people.Items.Cast<string>());
 
-                Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other")));
+                Assert.Empty(Ui.Answering(() => Pick(f, "SourceFilePathNameCbx", DataFile("Other"))));
+                Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
+                Ui.Answering(() => Ui.Find<GetIdCardNumberFromETFrm>().Close());
+                Assert.Empty(people.Items);     // Other holds no one yet
                 Ui.Answering(() => f.Get<Button>("SetIDCardETBtn").PerformClick());
                 var import = Ui.Find<GetIdCardNumberFromETFrm>();
                 ImportPeople(import, 2, 3);
                 Ui.Answering(() => import.Close());
                 Assert.Equal(new[] { "110101199001011234(张三)" }, people.Items.Cast<string>());
+                var files = f.Get<ComboBox>("SourceFilePathNameCbx");
+                Assert.Equal(2, files.Items.Count);
+                Assert.Equal(DataFile("Other"), files.SelectedItem);
                 // Other has been opened several times by now: each built-in tag and style is stored and listed once.
                 Assert.Equal(21, tags.Items.Count);
                 Assert.Equal("(21)具有其他方面的异常行为，存在违法犯罪、滋事闹事潜在风险", tags.Items[20]);
