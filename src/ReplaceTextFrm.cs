@@ -24,11 +24,12 @@ namespace NortaBex
         private void ReplaceTextBtn_Click(object sender, EventArgs e)
         {
             // The find text is trimmed but the new text is not, so a typed space is kept only on
-            // the replace side; the preset names map to a space or a CR+LF line break.
+            // the replace side; the preset names map to a space or the line break that Excel keeps in
+            // a cell (Alt+Enter), a bare line feed.
             string oldString = FindTextCbx.Text.Trim();
             if (oldString == "分行符")
             {
-                oldString = "\r\n";
+                oldString = "\n";
             }
             else if (oldString == "空格符")
             {
@@ -37,7 +38,7 @@ namespace NortaBex
             string newString = ReplaceTextCbx.Text == null ? "" : ReplaceTextCbx.Text;
             if (newString == "分行符")
             {
-                newString = "\r\n";
+                newString = "\n";
             }
             else if (newString == "空格符")
             {
@@ -46,8 +47,14 @@ namespace NortaBex
             int index = 0;
             dynamic theSelectedObject = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range range = (Range)Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            // An empty find string makes string.Replace throw ArgumentException, so nothing here
-            // guards the "all" path against it.
+            // An empty find string (nothing typed, or only spaces) would make string.Replace throw
+            // with cells partly changed, so it is refused before any cell is touched.
+            if (oldString.Length == 0)
+            {
+                MessageBox.Show("您需要首先输入待查找的文本，替换操作才能正常执行。",
+                    Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (range.Cells.Count == 0)
             {
                 MessageBox.Show("您需要首先选中待插入单元格，插入操作才能正常执行。",
@@ -56,8 +63,8 @@ namespace NortaBex
             }
             foreach (Range cell in range.Cells)
             {
-                // Empty cells are skipped and left untouched; numbers and dates are rewritten as
-                // their ToString text.
+                // Empty cells are skipped and left untouched; a cell whose text the mode changes is
+                // rewritten as text, numbers and dates included.
                 if (cell.Value2 != null)
                 {
                     string cellValue = cell.Value2.ToString();
@@ -114,9 +121,12 @@ namespace NortaBex
                                 }
                                 break;
                         }
-                        // Written back even when nothing matched, so every non-empty cell is
-                        // rewritten.
-                        cell.Value2 = cellValue;
+                        // Written back only when the mode changed the text, so a cell without a match
+                        // keeps its number, date or formula.
+                        if (cellValue != cell.Value2.ToString())
+                        {
+                            cell.Value2 = cellValue;
+                        }
                     }
                 }
             }

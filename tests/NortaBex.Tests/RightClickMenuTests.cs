@@ -78,7 +78,7 @@ namespace NortaBex.Tests
         [Fact]
         public void ReplaceTextReplacesAppendsOrInsertsAtAllOrTheFirstMatch() => Ui.Run(() =>
         {
-            using (var xl = TestExcel.Start("a-b-c,a-b-c,a-b-c,a-b-c,a-b-c,a-b-c,abc"))
+            using (var xl = TestExcel.Start("a-b-c,a-b-c,a-b-c,a-b-c,a-b-c,a-b-c,abc,5"))
             {
                 xl.RightClickMenu(xl["A1"], "替换文本");
                 var frm = Ui.Find<ReplaceTextFrm>();
@@ -90,9 +90,20 @@ namespace NortaBex.Tests
                 Replace(xl, frm, "D1", 1, false);
                 Replace(xl, frm, "E1", 2, true);
                 Replace(xl, frm, "F1", 2, false);
-                Replace(xl, frm, "G1", 0, true);
-                Assert.Equal(new object[] { "a+b+c", "a+b-c", "a-+b-+c", "a-+b-c", "a+-b+-c", "a+-b-c", "abc" },
-                    ((object[,])xl["A1:G1"].Value).Cast<object>());
+                Replace(xl, frm, "G1:H1", 0, true);
+                Assert.Equal(new object[] { "a+b+c", "a+b-c", "a-+b-+c", "a-+b-c", "a+-b+-c", "a+-b-c", "abc", 5.0 },
+                    ((object[,])xl["A1:H1"].Value).Cast<object>());
+
+                // The line-break preset finds the bare line feed that Excel keeps in a cell.
+                xl["A2"].Value = "a\nb";
+                frm.Get<ComboBox>("FindTextCbx").Text = "分行符";
+                Replace(xl, frm, "A2", 0, true);
+                Assert.Equal("a+b", xl["A2"].Value);
+
+                frm.Get<ComboBox>("FindTextCbx").Text = "  ";
+                Assert.Equal(new[] { "您需要首先输入待查找的文本，替换操作才能正常执行。" },
+                    Ui.Answering(() => frm.Get<Button>("ReplaceTextBtn").PerformClick()));
+                Assert.Equal("a+b", xl["A2"].Value);
             }
         });
 
