@@ -52,6 +52,14 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Selection => active?.ActiveSheetObject?.Selection;
         public Range ActiveCell => active?.ActiveSheetObject?.Selection.Cells[1];
 
+        /// <summary>The cells that two ranges of one sheet share; null when they share none.</summary>
+        public Range Intersect(Range Arg1, Range Arg2)
+        {
+            Area[] areas = Arg1.Areas.SelectMany(a => Arg2.Areas.Where(a.Intersects).Select(b =>
+                new Area(Math.Max(a.Top, b.Top), Math.Max(a.Left, b.Left), Math.Min(a.Bottom, b.Bottom), Math.Min(a.Right, b.Right)))).ToArray();
+            return areas.Length == 0 ? null : new Range(Arg1.Sheet, areas);
+        }
+
         /// <summary>Counts every change of the model, so that the window knows when to redraw.</summary>
         internal long Changes => Interlocked.Read(ref changes);
         internal void Touch() => Interlocked.Increment(ref changes);

@@ -124,6 +124,24 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
+        /// <summary>
+        /// The stand-in has no formula engine: a cell holding text that starts with "=" counts as a
+        /// formula. True when every cell holds one, false when none does, null when mixed.
+        /// </summary>
+        public dynamic HasFormula
+        {
+            get
+            {
+                bool any = false, all = true;
+                foreach (Range c in Cells)
+                {
+                    bool formula = Sheet.GetValue(c.Row, c.Column) is string s && s.StartsWith("=");
+                    any |= formula; all &= formula;
+                }
+                return all ? true : any ? null : (object)false;
+            }
+        }
+
         private object ReadValue()
         {
             Area a = First;
