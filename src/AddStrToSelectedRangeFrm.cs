@@ -15,11 +15,12 @@ namespace NortaBex
         private void InsertTextBtn_Click(object sender, EventArgs e)
         {
             string strInsertText = InsertTextCbx.Text.Trim();
-            // The two combo box items stand for a line break and a space; any other text is
-            // inserted literally, with surrounding blanks trimmed.
+            // The two combo box items stand for a line break (the bare line feed that Excel keeps in
+            // a cell) and a space; any other text is inserted literally, with surrounding blanks
+            // trimmed.
             if (strInsertText == "分行符")
             {
-                strInsertText = "\r\n";
+                strInsertText = "\n";
             }
             else if (strInsertText == "空格符")
             {
@@ -52,6 +53,17 @@ namespace NortaBex
             // 解析单元格
             Worksheet activeSheet = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range SelectedRange = Globals.ThisAddIn.Application.ActiveWindow.Selection;
+            // Whole columns are cut to the used rows and whole rows to the used columns, so the loop
+            // walks the data and not a million empty cells (the cell count of a whole sheet does
+            // not even fit the int that Count returns).
+            if (SelectedRange.Rows.Count == activeSheet.Rows.Count)
+            {
+                SelectedRange = Globals.ThisAddIn.Application.Intersect(SelectedRange, activeSheet.UsedRange.EntireRow);
+            }
+            if (SelectedRange.Columns.Count == activeSheet.Columns.Count)
+            {
+                SelectedRange = Globals.ThisAddIn.Application.Intersect(SelectedRange, activeSheet.UsedRange.EntireColumn);
+            }
             // The count tells whether anything is selected before the loop.
             if (SelectedRange.Cells.Count == 0)
             {
@@ -63,11 +75,16 @@ namespace NortaBex
             string strInsertCell;
             foreach (Range cell in SelectedRange.Cells)
             {
-                // Value2 returns numbers and dates as raw values, so their text is what ToString
-                // gives, not what the cell displays.
+                // A formula is left as it is: text inserted into it would replace it with its result.
+                if (cell.HasFormula)
+                {
+                    continue;
+                }
+                // Text is what the cell displays, so a date or a formatted number keeps the form the
+                // user sees instead of its raw value.
                 if (cell.Value2 != null)
                 {
-                    strInsertCell = cell.Value2.ToString();
+                    strInsertCell = cell.Text;
                 }
                 else
                 {

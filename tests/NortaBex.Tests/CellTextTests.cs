@@ -88,10 +88,15 @@ namespace NortaBex.Tests
                 Assert.Equal(new object[] { " ab", " ", " x" }, Cells(xl, "A2:C2"));
                 Insert(xl, f, "A3:B3", "分行符", "尾部", true, false);
                 Insert(xl, f, "A3:B3", "分行符", "尾部", true, true);
-                Assert.Equal(new object[] { "cd\r\n", null }, Cells(xl, "A3:B3"));
+                Assert.Equal(new object[] { "cd\n", null }, Cells(xl, "A3:B3"));
 
                 Assert.Equal(new[] { "不能解析插入位置下拉列表框中的输入信息。" }, Insert(xl, f, "A1", "-", "第2位", true, false));
                 Assert.Equal("ab-cd", xl["A1"].Value);
+
+                // A formula stays; a whole row is cut to the used columns.
+                xl["D1"].Value = "=A1";
+                Insert(xl, f, "1:1", "x", "首部", false, false);
+                Assert.Equal(new object[] { "xab-cd", "xab-cd", "x12-", "=A1", null }, Cells(xl, "A1:E1"));
             }
         });
 
