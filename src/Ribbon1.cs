@@ -167,8 +167,9 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                // Empty cells are skipped, so they stay empty instead of becoming empty strings.
-                if (c.Value != null)
+                // Empty cells are skipped, so they stay empty instead of becoming empty strings;
+                // formulas are skipped too, since writing back their result would replace them.
+                if (c.Value != null && !c.HasFormula)
                 {
                     // Every non-empty value is written back as its string form, so numbers and
                     // dates are rewritten through ToString even when nothing was trimmed.
@@ -375,7 +376,7 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                if (c.Value != null)
+                if (c.Value != null && !c.HasFormula)
                 {
                     v = Convert.ToString(c.Value.ToString());
                     if (v != null && v.Length != 0)
@@ -405,7 +406,7 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                if (c.Value != null)
+                if (c.Value != null && !c.HasFormula)
                 {
                     v = Convert.ToString(c.Value.ToString());
                     if (v != null && v.Length != 0)
@@ -436,7 +437,7 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                if (c.Value != null)
+                if (c.Value != null && !c.HasFormula)
                 {
                     v = Convert.ToString(c.Value.ToString());
                     if (v != null && v.Length != 0)

@@ -159,24 +159,24 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void SpaceCleanersAndArrowsRewriteEveryNonEmptySelectedCell() => Ui.Run(() =>
+        public void SpaceCleanersSkipFormulasAndArrowsRewriteEveryNonEmptySelectedCell() => Ui.Run(() =>
         {
             using (var xl = TestExcel.Start("x,x,x,x,x,x"))
             {
                 var ribbon = Globals.Ribbons.Ribbon1;
                 var cases = new[]
                 {
-                    Tuple.Create(ribbon.ClearLeftSpaceBtn, "完成选中单元左侧空格的清理", new object[] { "a b\u3000\t", "5", null }),
-                    Tuple.Create(ribbon.ClearRightSpaceBtn, "完成选中单元右侧空格的清理", new object[] { " \ta b", "5", null }),
-                    Tuple.Create(ribbon.TrimAllBtn, "完成选中单元两侧空格的清理", new object[] { "a b", "5", null }),
-                    Tuple.Create(ribbon.ClearAllSpaceBtn, "完成选中单元全部空格的清理", new object[] { "\tab\u3000\t", "5", null }),
+                    Tuple.Create(ribbon.ClearLeftSpaceBtn, "完成选中单元左侧空格的清理", new object[] { "a b\u3000\t", "5", null, "=A1 " }),
+                    Tuple.Create(ribbon.ClearRightSpaceBtn, "完成选中单元右侧空格的清理", new object[] { " \ta b", "5", null, "=A1 " }),
+                    Tuple.Create(ribbon.TrimAllBtn, "完成选中单元两侧空格的清理", new object[] { "a b", "5", null, "=A1 " }),
+                    Tuple.Create(ribbon.ClearAllSpaceBtn, "完成选中单元全部空格的清理", new object[] { "\tab\u3000\t", "5", null, "=A1 " }),
                 };
                 foreach (var c in cases)
                 {
-                    xl["A1:C1"].Value = new object[] { " \ta b\u3000\t", 5.0, null };
-                    xl["A1:C1"].Select();
+                    xl["A1:D1"].Value = new object[] { " \ta b\u3000\t", 5.0, null, "=A1 " };
+                    xl["A1:D1"].Select();
                     Assert.Equal(new[] { c.Item2 }, Ui.Answering(() => Click(xl, c.Item1)));
-                    Assert.Equal(c.Item3, ((object[,])xl["A1:C1"].Value).Cast<object>());
+                    Assert.Equal(c.Item3, ((object[,])xl["A1:D1"].Value).Cast<object>());
                 }
 
                 xl["A1:C1"].Value = new object[] { "a", 5.0, null };
