@@ -1,5 +1,6 @@
 using Microsoft.Office.Tools.Ribbon;
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using System.Drawing;
@@ -8,6 +9,8 @@ namespace NortaBex
     public partial class Ribbon1
     {
         Worksheet lastWS = null;
+        // The range whose row and column the cross fill last painted on lastWS; null when none.
+        Range lastCross = null;
         private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
         {
 
@@ -200,9 +203,13 @@ namespace NortaBex
             }
             if (ETAssistant.Default.CrossEnable)
             {
-                // Resets the fill of every cell on the sheet, not just the previous cross. Any
-                // fill the user set by hand is lost each time the indicator moves.
-                lastWS.Cells.Interior.ColorIndex = 0;
+                // Resets only the rows and columns of the previous cross, so the fills the user set
+                // elsewhere on the sheet stay.
+                if (lastCross != null)
+                {
+                    lastCross.EntireRow.Interior.ColorIndex = 0;
+                    lastCross.EntireColumn.Interior.ColorIndex = 0;
+                }
                 // The stored colour is an ARGB int. Rebuilding it from R, G and B alone forces
                 // alpha to 255, so a saved alpha never reaches Excel.
                 rg.EntireRow.Interior.Color = Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
@@ -211,6 +218,7 @@ namespace NortaBex
                 rg.EntireColumn.Interior.Color = Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
                 Color.FromArgb(ETAssistant.Default.CrossMainColor).G,
                 Color.FromArgb(ETAssistant.Default.CrossMainColor).B);
+                lastCross = rg;
             }
             if (ETAssistant.Default.ArrowEnable)
             {
@@ -218,8 +226,9 @@ namespace NortaBex
                 try
                 {
                     // Removes the previous pair by name first, so at most one pair of indicator
-                    // arrows stays on the sheet. The names must match the ones set below.
-                    foreach (Shape s in lastWS.Shapes)
+                    // arrows stays on the sheet. The names must match the ones set below. The
+                    // shapes are listed before any is deleted, so a deletion skips none.
+                    foreach (Shape s in lastWS.Shapes.Cast<Shape>().ToList())
                     {
                         if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
                         {
@@ -292,14 +301,19 @@ namespace NortaBex
         {
             if (lastWS != null)
             {
-                foreach (Shape s in lastWS.Shapes)
+                foreach (Shape s in lastWS.Shapes.Cast<Shape>().ToList())
                 {
                     if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
                     {
                         s.Delete();
                     }
                 }
-                lastWS.Cells.Interior.ColorIndex = 0;
+                if (lastCross != null)
+                {
+                    lastCross.EntireRow.Interior.ColorIndex = 0;
+                    lastCross.EntireColumn.Interior.ColorIndex = 0;
+                    lastCross = null;
+                }
             }
         }
 

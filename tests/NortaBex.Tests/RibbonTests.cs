@@ -211,7 +211,7 @@ namespace NortaBex.Tests
                     Color cross = Color.FromArgb(200, 220, 0);
                     Assert.Equal((object)cross, (object)xl["D2"].Interior.Color);
                     Assert.Equal((object)cross, (object)xl["B4"].Interior.Color);
-                    Assert.Equal(0, xl["A1"].Interior.ColorIndex);
+                    Assert.Equal((object)255, (object)xl["A1"].Interior.Color);
                     var arrows = xl.Sheet.Shapes.Cast<Excel.Shape>().ToList();
                     Assert.Equal(new[] { "PointCellPosX", "PointCellPosY" }, arrows.Select(s => s.Name));
                     Assert.All(arrows, s => Assert.Equal(3f, s.Line.Weight));
@@ -227,12 +227,13 @@ namespace NortaBex.Tests
                     second.get_Range("C3").Select();
                     Assert.Equal(0, first.Shapes.Count);
                     Assert.Equal(0, first.get_Range("A4").Interior.ColorIndex);
+                    Assert.Equal((object)255, (object)first.get_Range("A1").Interior.Color);
                     Assert.Equal(2, second.Shapes.Count);
                     Assert.Equal((object)cross, (object)second.get_Range("A3").Interior.Color);
 
                     Click(xl, ribbon.PointPosTBtn);
                     Assert.Equal(0, xl.Sheet.Shapes.Count);
-                    Assert.Equal(0, xl["A4"].Interior.ColorIndex);
+                    Assert.Equal(0, xl["A3"].Interior.ColorIndex);
                     xl["C3"].Select();
                     Assert.Equal(0, xl.Sheet.Shapes.Count);
                     Assert.Equal(0, xl["A3"].Interior.ColorIndex);
