@@ -102,6 +102,11 @@ namespace NortaBex
             ETAssistant.Default.ArrowWidth = Convert.ToInt32(ArrowWidthTbx.Text.Trim());
             ETAssistant.Default.CrossMainColor = CrossMainColorBtn.BackColor.ToArgb();
             ETAssistant.Default.CrossBKColor = CrossBKColorBtn.BackColor.ToArgb();
+            // A changed highlight setting clears the active sheet's fills, as the warning above says.
+            if (bCrossEnable != ETAssistant.Default.CrossEnable)
+            {
+                ((Excel.Worksheet)Globals.ThisAddIn.Application.ActiveSheet).Cells.Interior.ColorIndex = 0;//将当前工作表的颜色还原
+            }
             ETAssistant.Default.ArrowEnable = bArrowEnable;
             ETAssistant.Default.CrossEnable = bCrossEnable;
             ETAssistant.Default.Save();
@@ -140,11 +145,9 @@ namespace NortaBex
         private void CrossEnableCbx_Click(object sender, EventArgs e)
         {
             bCrossEnable = !bCrossEnable;
-            // The active sheet's fills are cleared right away on every toggle, in either
-            // direction, even if the settings are never saved.
+            // The active sheet's fills are cleared only at save, after the warning there asks for
+            // consent.
             CrossEnableCbx.Checked = bCrossEnable;
-            ((Excel.Worksheet)Globals.ThisAddIn.Application.ActiveSheet).Cells.Interior.ColorIndex = 0;//将当前工作表的颜色还原
-
         }
     }
 }

@@ -32,11 +32,13 @@ namespace NortaBex.Tests
                     f.Get<TextBox>("ArrowWidthTbx").Text = "5";
                     Click(f.Get<CheckBox>("ArrowEnableCbx"));
                     Click(f.Get<CheckBox>("CrossEnableCbx"));
-                    Assert.Equal(0, xl["A1"].Interior.ColorIndex);
 
+                    // The sheet's fills are cleared only when the warning at save is answered Yes.
                     Assert.Single(Ui.Answering(() => f.Get<Button>("SaveParamBtn").PerformClick(), 1));
                     Assert.True(ETAssistant.Default.ArrowEnable);
+                    Assert.Equal((object)255, (object)xl["A1"].Interior.Color);
                     Ui.Answering(() => f.Get<Button>("SaveParamBtn").PerformClick());
+                    Assert.Equal(0, xl["A1"].Interior.ColorIndex);
                     Assert.True(f.IsDisposed);
                     Assert.Equal(Color.FromArgb(255, 30, 20, 10).ToArgb(), ETAssistant.Default.ArrowMainColor);
 
