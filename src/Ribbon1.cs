@@ -1,5 +1,6 @@
 using Microsoft.Office.Tools.Ribbon;
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using System.Drawing;
@@ -8,6 +9,8 @@ namespace NortaBex
     public partial class Ribbon1
     {
         Worksheet lastWS = null;
+        // The range whose row and column the cross fill last painted on lastWS; null when none.
+        Range lastCross = null;
         private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
         {
 
@@ -156,6 +159,17 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
+            // Whole columns are cut to the used rows and whole rows to the used columns, so the loop
+            // walks the data and not a million empty cells (the cell count of a whole sheet does
+            // not even fit the int that Count returns).
+            if (r.Rows.Count == ws.Rows.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
+            }
+            if (r.Columns.Count == ws.Columns.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
+            }
             string v;
             // Stops with an error message before anything is changed when the selection has no
             // cells.
@@ -167,8 +181,9 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                // Empty cells are skipped, so they stay empty instead of becoming empty strings.
-                if (c.Value != null)
+                // Empty cells are skipped, so they stay empty instead of becoming empty strings;
+                // formulas are skipped too, since writing back their result would replace them.
+                if (c.Value != null && !c.HasFormula)
                 {
                     // Every non-empty value is written back as its string form, so numbers and
                     // dates are rewritten through ToString even when nothing was trimmed.
@@ -199,9 +214,13 @@ namespace NortaBex
             }
             if (ETAssistant.Default.CrossEnable)
             {
-                // Resets the fill of every cell on the sheet, not just the previous cross. Any
-                // fill the user set by hand is lost each time the indicator moves.
-                lastWS.Cells.Interior.ColorIndex = 0;
+                // Resets only the rows and columns of the previous cross, so the fills the user set
+                // elsewhere on the sheet stay.
+                if (lastCross != null)
+                {
+                    lastCross.EntireRow.Interior.ColorIndex = 0;
+                    lastCross.EntireColumn.Interior.ColorIndex = 0;
+                }
                 // The stored colour is an ARGB int. Rebuilding it from R, G and B alone forces
                 // alpha to 255, so a saved alpha never reaches Excel.
                 rg.EntireRow.Interior.Color = Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
@@ -210,6 +229,7 @@ namespace NortaBex
                 rg.EntireColumn.Interior.Color = Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
                 Color.FromArgb(ETAssistant.Default.CrossMainColor).G,
                 Color.FromArgb(ETAssistant.Default.CrossMainColor).B);
+                lastCross = rg;
             }
             if (ETAssistant.Default.ArrowEnable)
             {
@@ -217,8 +237,9 @@ namespace NortaBex
                 try
                 {
                     // Removes the previous pair by name first, so at most one pair of indicator
-                    // arrows stays on the sheet. The names must match the ones set below.
-                    foreach (Shape s in lastWS.Shapes)
+                    // arrows stays on the sheet. The names must match the ones set below. The
+                    // shapes are listed before any is deleted, so a deletion skips none.
+                    foreach (Shape s in lastWS.Shapes.Cast<Shape>().ToList())
                     {
                         if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
                         {
@@ -291,14 +312,19 @@ namespace NortaBex
         {
             if (lastWS != null)
             {
-                foreach (Shape s in lastWS.Shapes)
+                foreach (Shape s in lastWS.Shapes.Cast<Shape>().ToList())
                 {
                     if (s.Name == "PointCellPosX" || s.Name == "PointCellPosY")
                     {
                         s.Delete();
                     }
                 }
-                lastWS.Cells.Interior.ColorIndex = 0;
+                if (lastCross != null)
+                {
+                    lastCross.EntireRow.Interior.ColorIndex = 0;
+                    lastCross.EntireColumn.Interior.ColorIndex = 0;
+                    lastCross = null;
+                }
             }
         }
 
@@ -366,6 +392,14 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
+            if (r.Rows.Count == ws.Rows.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
+            }
+            if (r.Columns.Count == ws.Columns.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
+            }
             string v;
             if (r.Cells.Count == 0)
             {
@@ -375,7 +409,7 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                if (c.Value != null)
+                if (c.Value != null && !c.HasFormula)
                 {
                     v = Convert.ToString(c.Value.ToString());
                     if (v != null && v.Length != 0)
@@ -396,6 +430,14 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
+            if (r.Rows.Count == ws.Rows.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
+            }
+            if (r.Columns.Count == ws.Columns.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
+            }
             string v;
             if (r.Cells.Count == 0)
             {
@@ -405,7 +447,7 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                if (c.Value != null)
+                if (c.Value != null && !c.HasFormula)
                 {
                     v = Convert.ToString(c.Value.ToString());
                     if (v != null && v.Length != 0)
@@ -427,6 +469,14 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
+            if (r.Rows.Count == ws.Rows.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
+            }
+            if (r.Columns.Count == ws.Columns.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
+            }
             string v;
             if (r.Cells.Count == 0)
             {
@@ -436,7 +486,7 @@ namespace NortaBex
             }
             foreach (Range c in r.Cells)
             {
-                if (c.Value != null)
+                if (c.Value != null && !c.HasFormula)
                 {
                     v = Convert.ToString(c.Value.ToString());
                     if (v != null && v.Length != 0)

@@ -159,24 +159,24 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void SpaceCleanersAndArrowsRewriteEveryNonEmptySelectedCell() => Ui.Run(() =>
+        public void SpaceCleanersSkipFormulasAndArrowsRewriteEveryNonEmptySelectedCell() => Ui.Run(() =>
         {
             using (var xl = TestExcel.Start("x,x,x,x,x,x"))
             {
                 var ribbon = Globals.Ribbons.Ribbon1;
                 var cases = new[]
                 {
-                    Tuple.Create(ribbon.ClearLeftSpaceBtn, "完成选中单元左侧空格的清理", new object[] { "a b\u3000\t", "5", null }),
-                    Tuple.Create(ribbon.ClearRightSpaceBtn, "完成选中单元右侧空格的清理", new object[] { " \ta b", "5", null }),
-                    Tuple.Create(ribbon.TrimAllBtn, "完成选中单元两侧空格的清理", new object[] { "a b", "5", null }),
-                    Tuple.Create(ribbon.ClearAllSpaceBtn, "完成选中单元全部空格的清理", new object[] { "\tab\u3000\t", "5", null }),
+                    Tuple.Create(ribbon.ClearLeftSpaceBtn, "完成选中单元左侧空格的清理", new object[] { "a b\u3000\t", "5", null, "=A1 " }),
+                    Tuple.Create(ribbon.ClearRightSpaceBtn, "完成选中单元右侧空格的清理", new object[] { " \ta b", "5", null, "=A1 " }),
+                    Tuple.Create(ribbon.TrimAllBtn, "完成选中单元两侧空格的清理", new object[] { "a b", "5", null, "=A1 " }),
+                    Tuple.Create(ribbon.ClearAllSpaceBtn, "完成选中单元全部空格的清理", new object[] { "\tab\u3000\t", "5", null, "=A1 " }),
                 };
                 foreach (var c in cases)
                 {
-                    xl["A1:C1"].Value = new object[] { " \ta b\u3000\t", 5.0, null };
-                    xl["A1:C1"].Select();
+                    xl["A1:D1"].Value = new object[] { " \ta b\u3000\t", 5.0, null, "=A1 " };
+                    xl["A1:D1"].Select();
                     Assert.Equal(new[] { c.Item2 }, Ui.Answering(() => Click(xl, c.Item1)));
-                    Assert.Equal(c.Item3, ((object[,])xl["A1:C1"].Value).Cast<object>());
+                    Assert.Equal(c.Item3, ((object[,])xl["A1:D1"].Value).Cast<object>());
                 }
 
                 xl["A1:C1"].Value = new object[] { "a", 5.0, null };
@@ -211,7 +211,7 @@ namespace NortaBex.Tests
                     Color cross = Color.FromArgb(200, 220, 0);
                     Assert.Equal((object)cross, (object)xl["D2"].Interior.Color);
                     Assert.Equal((object)cross, (object)xl["B4"].Interior.Color);
-                    Assert.Equal(0, xl["A1"].Interior.ColorIndex);
+                    Assert.Equal((object)255, (object)xl["A1"].Interior.Color);
                     var arrows = xl.Sheet.Shapes.Cast<Excel.Shape>().ToList();
                     Assert.Equal(new[] { "PointCellPosX", "PointCellPosY" }, arrows.Select(s => s.Name));
                     Assert.All(arrows, s => Assert.Equal(3f, s.Line.Weight));
@@ -227,12 +227,13 @@ namespace NortaBex.Tests
                     second.get_Range("C3").Select();
                     Assert.Equal(0, first.Shapes.Count);
                     Assert.Equal(0, first.get_Range("A4").Interior.ColorIndex);
+                    Assert.Equal((object)255, (object)first.get_Range("A1").Interior.Color);
                     Assert.Equal(2, second.Shapes.Count);
                     Assert.Equal((object)cross, (object)second.get_Range("A3").Interior.Color);
 
                     Click(xl, ribbon.PointPosTBtn);
                     Assert.Equal(0, xl.Sheet.Shapes.Count);
-                    Assert.Equal(0, xl["A4"].Interior.ColorIndex);
+                    Assert.Equal(0, xl["A3"].Interior.ColorIndex);
                     xl["C3"].Select();
                     Assert.Equal(0, xl.Sheet.Shapes.Count);
                     Assert.Equal(0, xl["A3"].Interior.ColorIndex);
