@@ -351,15 +351,15 @@ namespace NortaBex
                 tempSourceWS = templewb.Worksheets[templewb.Worksheets.Count];
                 //根据表名列设置表名
                 bool iswarn = true;
-                string txttemp;
+                string txttemp = "";
                 int n_warn_i = 0;//当有多张相同的工作表时的自增字符
                 do
                 {
                     try
                     {
                         // The sheet name is the name-column value plus "-" plus the group key.
-                        // Excel rejects duplicate and invalid names, and that failure drives the
-                        // retry below.
+                        // Excel rejects duplicate and invalid names; a duplicate drives the retry
+                        // below.
                         txttemp = Convert.ToString(rowLtmp.Value[WSNameColumnNo - 1]) + "-" + rowLtmp.Value[nGroupindecadeNo - 1];
                         if (!iswarn)//如果出现了警告则将其转换为新的名称再来试一次
                         {
@@ -369,19 +369,18 @@ namespace NortaBex
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk
                                 );
                             // Each retry appends the retry count to the base name, e.g. "A-1"
-                            // becomes "A-11", then "A-12". The loop repeats until Excel accepts a
-                            // name, so a name that is invalid for a reason other than being a
-                            // duplicate would keep the loop retrying.
+                            // becomes "A-11", then "A-12". The loop repeats while the name tried
+                            // is taken by another sheet.
                             txttemp += n_warn_i;
                         }
                         iswarn = true;
                         tempSourceWS.Name = txttemp;
                     }
-                    //如果设置失败（很可能原因是有相同的名称）则将警告标识符置为假，再次尝试
-                    //直到设置成功为止
+                    //如果设置失败且原因是有相同的名称，则将警告标识符置为假，再次尝试
+                    //直到设置成功为止；名称因过长或含有“/”等字符而无效时，再试也不会成功，工作表保留复制时的名称
                     catch (Exception)
                     {
-                        iswarn = false;
+                        iswarn = !templewb.Worksheets.Cast<Excel.Worksheet>().Any(s => string.Equals(s.Name, txttemp, StringComparison.OrdinalIgnoreCase));
                         n_warn_i++;
                     }
                 } while (!iswarn);

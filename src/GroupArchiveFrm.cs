@@ -163,7 +163,9 @@ namespace NortaBex
                             GroupHeadManIndicateValueCbx.Items.Add(System.Convert.ToString(analyzeCell.get_Value(Type.Missing)));
                         }
                     }
-                    GroupHeadManIndicateValueCbx.SelectedIndex = 0;
+                    // With no rows to read (start after end, e.g. a sheet holding only its title
+                    // row) the list stays empty and nothing is selected.
+                    if (GroupHeadManIndicateValueCbx.Items.Count > 0) GroupHeadManIndicateValueCbx.SelectedIndex = 0;
                 }
              }          
         }
@@ -421,7 +423,12 @@ namespace NortaBex
                     // The end row is filled with the row count of the used range.
                     SourceDataEndRowTbx.Text = ws.UsedRange.Rows.Count.ToString();
                     string[] titles;
-                    etm.titlesDict.TryGetValue(ws.Index, out titles);
+                    // A sheet added after the workbook was opened has no titles entry; the column
+                    // lists then keep what they hold.
+                    if (!etm.titlesDict.TryGetValue(ws.Index, out titles))
+                    {
+                        return;
+                    }
 
                     GroupIndicateColumnCbx.Items.Clear();
                     StyleIndicateColumnCbx.Items.Clear();

@@ -147,7 +147,22 @@ namespace NortaBex.Tests
                 cells[0].Value = false;
                 cells[1].Value = "3-4";
                 Assert.Equal(new[] { dropped, rowRule }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
-                Assert.Equal(new[] { "tpl" }, SheetNames(xl.App.Workbooks[2]));
+                Excel.Workbook tpl = xl.App.Workbooks[2];
+                Assert.Equal(new[] { "tpl" }, SheetNames(tpl));
+
+                // A leader's name that makes no sheet name leaves the copy the name Excel gave it.
+                Ws(xl.App.Workbooks[1], 1).get_Range("A2").Value = "张/三";
+                cells[1].Value = "1";
+                Assert.Equal(new[] { dropped }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
+                Assert.Equal(new object[] { "tpl", "tpl (2)", "张/三" }, SheetNames(tpl).Concat(Cells(Ws(tpl, 2), "A1")));
+
+                // The template's sheet holds only its title row; the copy has no titles kept.
+                f.Get<ComboBox>("SourceWbCbx").SelectedIndex = 1;
+                Pick(f.Get<ComboBox>("SourceWsCbx"), 0);
+                Assert.Equal(new[] { "2", "1" }, new[] { f.Get<TextBox>("SourceDataStartRowTbx").Text, f.Get<TextBox>("SourceDataEndRowTbx").Text });
+                Assert.Empty(f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items);
+                Pick(f.Get<ComboBox>("SourceWsCbx"), 1);
+                Assert.Equal(new[] { "A-成员" }, f.Get<ComboBox>("GroupIndicateColumnCbx").Items.Cast<string>());
             }
         });
 
