@@ -258,9 +258,9 @@ namespace NortaBex
             for (; nodes != null; nodes = nodes.Next)
             {
                 addr = "$B" + i + ":$" + ETManager.GetColumnNameByNum(strNames.Length + 1) + i;
-                // The whole record array is written. A row longer than strNames is cut to the
-                // header width, and a shorter one gets #N/A cells.
-                ws.get_Range(addr).set_Value(Type.Missing, nodes.Value);
+                // Only the chosen columns strNos are written, in their order, below their
+                // headers; e.g. strNos "C","A" write the record's third and first values.
+                ws.get_Range(addr).set_Value(Type.Missing, strNos.Select(no => nodes.Value[ETManager.GetColumnNumByName(no) - 1]).ToArray());
                 // Strings are compared with != here. In C# that compares their values, not their
                 // references.
                 if (nodes.Value[keyCol] != temp)//发生关键字变化
@@ -296,10 +296,28 @@ namespace NortaBex
                     }
                     falgIndex = i;
                 }
-                // Merging happens only on a key change, so the last group is never merged after
-                // the loop ends.
+                // Merging happens on a key change; the last group is merged after the loop.
                 ws.get_Range("$A" + (i)).set_Value(Type.Missing, groupNo);//每次写入组序号                             
                 i++;
+            }
+            //最后一组的合并，与前面各组相同
+            if (falgIndex != (i - 1))
+            {
+                for (int n = 0; n <= mergeCols.Count(); n++)
+                {
+                    if (n == mergeCols.Count())
+                    {
+                        addr = "$A" + falgIndex + ":$" + "A" + (i - 1);
+                    }
+                    else
+                    {
+                        addr = "$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + falgIndex + ":$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + (i - 1);
+                    }
+                    Excel.Range range = ws.get_Range(addr, System.Type.Missing);
+                    Globals.ThisAddIn.Application.DisplayAlerts = false;
+                    range.Merge(Type.Missing);
+                    Globals.ThisAddIn.Application.DisplayAlerts = true;
+                }
             }
             return;
         }
