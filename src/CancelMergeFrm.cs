@@ -36,7 +36,11 @@ namespace NortaBex
         private void CancelMergeBGWork_RunWorkerCompleted(
             object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Error != null)
+            {
+                ProgressInfoLbl.Text = "取消合并操作出错：" + e.Error.Message;
+            }
+            else if (e.Cancelled)
             {
                 #region "当线上下文中，安全更新Winform "
                 CancelMergeProgress.Invoke(new System.Windows.Forms.MethodInvoker(delegate()
@@ -95,15 +99,13 @@ namespace NortaBex
             string strCol;
             string strInsertKey;
             string strTabName;
-            // Progress per row, so that row (i - start) maps to a 0..100 percentage; e.g. start 2
-            // and end 52 give a step of 2.0, and row 27 reports 50. Equal start and end rows
-            // divide by zero, which in double arithmetic gives infinity rather than an exception;
-            // the loop below then runs zero times.
-            double dStep = (double)CancelMergeFrm.nMaxProgress / (arg.nDataEndNo - arg.nDataStartNo);
+            // Progress per row, so that the (i - start + 1)-th row maps to a 0..100 percentage;
+            // e.g. start 2 and end 51 give a step of 2.0, and row 26 reports 50.
+            double dStep = (double)CancelMergeFrm.nMaxProgress / (arg.nDataEndNo - arg.nDataStartNo + 1);
 
             #region "循环撤销单元格合并操作"
-            // The end row is exclusive, so the last row number entered is never processed.
-            for (int i = arg.nDataStartNo; i < arg.nDataEndNo; i++)
+            // Both the start and the end row entered are processed.
+            for (int i = arg.nDataStartNo; i <= arg.nDataEndNo; i++)
             {
                 // Cancellation is checked only once per row, so a row with many wide merged blocks
                 // finishes before a cancel takes effect.
@@ -118,8 +120,8 @@ namespace NortaBex
                 }
                 else
                 {
-                    strTabName = "正在执行第" + (i - arg.nDataStartNo).ToString() + "/" + (arg.nDataEndNo - arg.nDataStartNo).ToString() + "次循环操作...";
-                    CancelMergeBGWork.ReportProgress((int)((i - arg.nDataStartNo) * dStep), strTabName);
+                    strTabName = "正在执行第" + (i - arg.nDataStartNo + 1).ToString() + "/" + (arg.nDataEndNo - arg.nDataStartNo + 1).ToString() + "次循环操作...";
+                    CancelMergeBGWork.ReportProgress((int)((i - arg.nDataStartNo + 1) * dStep), strTabName);
                 }
 
                 for (int j = 0; j < arg.strDeMergeColumns.Length; j++)
@@ -274,10 +276,14 @@ namespace NortaBex
                     // number only when the used range starts at row 1.
                     DataEndRowTbx.Text = ws.UsedRange.Rows.Count.ToString();
                     string[] strTitles;
-                    etm.titlesDict.TryGetValue(ws.Index, out strTitles);
+                    // A sheet added after the workbook was opened has no titles entry; the column
+                    // lists then keep what they hold.
+                    if (!etm.titlesDict.TryGetValue(ws.Index, out strTitles))
+                    {
+                        return;
+                    }
                     lbSelectColumnsForMerge.Items.Clear();
                     lbSourceColumnsForMerge.Items.Clear();
-                    // If the sheet has no titles entry, strTitles is null here and Length throws.
                     for (int j = 0; j < strTitles.Length; j++)
                     {
                         // Each item is "column letter:title", with the letter taken from the

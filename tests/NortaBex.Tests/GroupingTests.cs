@@ -60,6 +60,24 @@ namespace NortaBex.Tests
                 Assert.All(new[] { "B2", "B3", "C4", "C5" }, c => Assert.Equal(c, Merge(xl, c)));
                 Assert.Equal(new object[] { "甲", "甲", "乙", "乙", "1", "1", "2", "2", "丙", 3.0 },
                     new[] { "B2", "B3", "B4", "B5", "C2", "C3", "C4", "C5", "B6", "C6" }.Select(c => xl[c].Value));
+
+                // The end row the form fills in is unmerged too; a run that fails says so.
+                var label = f.Get<Label>("ProgressInfoLbl");
+                xl["B6:C6"].Merge();
+                label.Text = "";
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => label.Text == "取消合并操作已完成");
+                Assert.Equal(new object[] { "B6", "C6", "丙", "丙" }, new[] { Merge(xl, "B6"), Merge(xl, "C6"), xl["B6"].Value, xl["C6"].Value });
+                f.Get<TextBox>("DataStartNoTbx").Text = "1048576";
+                f.Get<TextBox>("DataEndRowTbx").Text = "1048577";
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => label.Text == "取消合并操作出错：The range lies outside the sheet.");
+
+                // A sheet added later has no titles kept; picking it keeps the column lists.
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                f.Get<Button>("RefreshParamBtn").PerformClick();
+                f.Get<ComboBox>("WorksheetCbx").SelectedIndex = 1;
+                Assert.Equal(new[] { "A:姓名", "B:组别", "C:组号" }, f.Get<ListBox>("lbSourceColumnsForMerge").Items.Cast<string>());
             }
         });
 
