@@ -38,7 +38,12 @@ namespace NortaBex
         {
             if (e.Error != null)
             {
-                ProgressInfoLbl.Text = "取消合并操作出错：" + e.Error.Message;
+                #region "当线上下文中，安全更新Winform "
+                ProgressInfoLbl.Invoke(new System.Windows.Forms.MethodInvoker(delegate()
+                {
+                    ProgressInfoLbl.Text = "取消合并操作出错：" + e.Error.Message;
+                }));
+                #endregion
             }
             else if (e.Cancelled)
             {
