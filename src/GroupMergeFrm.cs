@@ -89,14 +89,19 @@ namespace NortaBex
                     DataStartNoTbx.Text = startRow.ToString();
                     //配置表头全称到表头名称字典
                     string[] titles;
-                    etm.titlesDict.TryGetValue(ws.Index, out titles);
+                    // A sheet added after the workbook was opened has no titles entry; the column
+                    // lists then keep what they hold.
+                    if (!etm.titlesDict.TryGetValue(ws.Index, out titles))
+                    {
+                        return;
+                    }
 
                     GroupDivisionColumnCbx.Items.Clear();
                     GroupNoColumnCbx.Items.Clear();
                     lbSelectColumnsForMerge.Items.Clear();
                     lbSourceColumnsForMerge.Items.Clear();
-                    // Titles must be non-null here. The header index i becomes column letters for
-                    // column i+1, so the first title is listed as column A.
+                    // The header index i becomes column letters for column i+1, so the first title
+                    // is listed as column A.
                     for (int title = 0; title < titles.Length; title++)
                     {
                         GroupDivisionColumnCbx.Items.Add(ETManager.GetColumnNameByNum(title + 1) + ":" + titles[title]);
@@ -514,8 +519,8 @@ namespace NortaBex
             int nTestedNum = 0;
 
             // The first pass skips leading rows whose group value is blank or whitespace, so the
-            // first group starts at the first non-blank row. It ends at the first non-blank row,
-            // when the range runs out, or on cancellation.
+            // first group starts at the first non-blank row. It ends at the first non-blank row;
+            // the worker exits when the range runs out or on cancellation.
             while (true)
             {
                 //如果检测到操作被取消，则发送一条异常消息，退出后续检测并强制退出循环
@@ -523,7 +528,7 @@ namespace NortaBex
                 {
                     BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");
                     e.Cancel = true;
-                    break;
+                    return;
                 }
                 //如果已经检测到最后一行还是没有找到非空值，则发送提示并退出
                 if (gmp.nStartRawNo + nTestedNum > gmp.nEndRawNo) 
@@ -564,9 +569,9 @@ namespace NortaBex
                 {
                     BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");
                     e.Cancel = true;
-                    // Breaking here still falls through to the final merge below. The partial run
-                    // that is open at cancellation is merged and numbered before the worker exits.
-                    break;
+                    // The worker exits here, so the final merge below is not reached and the rows
+                    // not yet scanned are left as they are.
+                    return;
                 }
 
                 strCell = gmp.GroupIndicateColumnName + (nRowNum).ToString();
@@ -668,6 +673,15 @@ namespace NortaBex
 
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                BackgroupWorkInfoLab.BeginInvoke(
+                    new MethodInvoker(
+                        () => BackgroupWorkInfoLab.Text = "检测出错：" + e.Error.Message
+                         )
+                    );
+                return;
+            }
             if (e.Cancelled)
             {
                 BackgroupWorkInfoLab.BeginInvoke(

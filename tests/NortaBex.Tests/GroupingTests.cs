@@ -101,6 +101,32 @@ namespace NortaBex.Tests
                 Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "检测已完成");
                 Assert.Equal(new[] { "B2", "C2", "B3:B4", "C3:C4" }, new[] { "B2", "C2", "B3", "C3" }.Select(c => Merge(xl, c)));
                 Assert.Equal(new object[] { null, "1" }, new[] { "C2", "C3" }.Select(c => xl[c].Value));
+
+                // Closing the form while it scans cancels the run: rows not yet scanned stay unmerged.
+                var label = f.Get<Label>("BackgroupWorkInfoLab");
+                var groups = new object[20000, 1];
+                for (int r = 0; r < 20000; r++) groups[r, 0] = r % 2 == 0 ? "乙" : "丙";
+                xl["B5:B20004"].Value2 = groups;
+                f.Get<TextBox>("DataStartNoTbx").Text = "5";
+                f.Get<TextBox>("DataEndRowTbx").Text = "20004";
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Assert.Single(Ui.Answering(() => f.Close()));
+                Ui.PumpUntil(() => label.Text == "后台线程已取消" || label.Text == "检测已完成");
+                Assert.Equal(new object[] { "B20004", "丙" }, new[] { Merge(xl, "B20004"), xl["B20004"].Value });
+
+                // A new workbook has no titles kept, so no sheet is set for the run: it says it failed.
+                xl.App.Workbooks.Add();
+                f.Get<Button>("RefreshParamBtn").PerformClick();
+                f.Get<ComboBox>("WorkbookPathNameCbx").SelectedIndex = 1;
+                Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
+                Ui.PumpUntil(() => label.Text.StartsWith("检测出错："));
+
+                // A sheet added later has no titles kept; picking it keeps the column lists.
+                Excel.Workbook data = xl.App.Workbooks[1];
+                data.Worksheets.Add(After: data.Worksheets[1]);
+                f.Get<ComboBox>("WorkbookPathNameCbx").SelectedIndex = 0;
+                f.Get<ComboBox>("WorksheetCbx").SelectedIndex = 1;
+                Assert.Equal(new[] { "A:姓名", "B:组别", "C:组号" }, f.Get<ComboBox>("GroupDivisionColumnCbx").Items.Cast<string>());
             }
         });
 
