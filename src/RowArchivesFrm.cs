@@ -68,7 +68,12 @@ namespace NortaBex
                     DataRowEndNoTbx.Text = sourceWs.UsedRange.Rows.Count.ToString();
 
                     string[] titles = null;
-                    singleEtm.titlesDict.TryGetValue(sourceWs.Index, out titles);
+                    // A sheet added after the workbook was opened has no titles entry; the list of
+                    // name columns then keeps what it holds.
+                    if (!singleEtm.titlesDict.TryGetValue(sourceWs.Index, out titles))
+                    {
+                        return;
+                    }
                     ArchiveWsNameCbx.Items.Clear();
                     for (int j =0;j < titles.Length;j++)
                     {

@@ -185,6 +185,13 @@ namespace NortaBex.Tests
                 cells[0].Value = "";
                 Assert.Equal(new[] { "必须要设置档案数据行的值，且按照Excel惯例，行序号只能是数字" }, Ui.Answering(click));
                 Assert.Equal(new[] { "data" }, SheetNames(xl.App.ActiveWorkbook));
+
+                // A sheet added later has no titles kept; picking it keeps the list of name columns.
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                f.Get<Button>("RefreshParamBtn").PerformClick();
+                f.Get<ComboBox>("SourceWsCbx").SelectedIndex = 0;
+                f.Get<ComboBox>("SourceWsCbx").SelectedIndex = 1;
+                Assert.Equal(new[] { "A-编号", "B-姓名" }, f.Get<ComboBox>("ArchiveWsNameCbx").Items.Cast<string>());
             }
         });
     }
