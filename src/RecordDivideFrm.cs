@@ -95,7 +95,12 @@ namespace NortaBex
                     this.lbSourceColumnsForMerge.Items.Clear();
 
                     string[] oTitles;
-                    e.titlesDict.TryGetValue(oWorksheet.Index, out oTitles);                  
+                    // A sheet added after the workbook was opened has no titles entry, so no
+                    // titles are listed for it.
+                    if (!e.titlesDict.TryGetValue(oWorksheet.Index, out oTitles))
+                    {
+                        return;
+                    }
                     this.cbGroupDivisionColumn.Items.Clear();
 
                     // Item text is "column letter-title". The add, remove and split code finds the
@@ -501,7 +506,7 @@ namespace NortaBex
             for (int i = 1; i <= arrStrs.Length; i++)
             {
                 oRg = oNowWorksheet.get_Range("$" + arrStrs[i - 1] + (int.Parse(this.cbTitleNo.Text.Trim()) + 1) + ":$" + arrStrs[i - 1] + oNowWorksheet.UsedRange.Rows.Count, Type.Missing);
-                Excel.Range oRg2 = oWorksheet.get_Range("$" + ETManager.GetColumnNameByNum(i + 1, string.Empty) + "2:$" + ETManager.GetColumnNameByNum(i + 1, string.Empty) + (oNowWorksheet.UsedRange.Rows.Count - int.Parse(this.cbTitleNo.Text.Trim())), Type.Missing);
+                Excel.Range oRg2 = oWorksheet.get_Range("$" + ETManager.GetColumnNameByNum(i + 1, string.Empty) + "2:$" + ETManager.GetColumnNameByNum(i + 1, string.Empty) + (oNowWorksheet.UsedRange.Rows.Count - int.Parse(this.cbTitleNo.Text.Trim()) + 1), Type.Missing);
                 oRg.Copy(Type.Missing);
                 oRg2.PasteSpecial(Excel.XlPasteType.xlPasteValues, Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, Type.Missing);
             }
@@ -585,6 +590,25 @@ namespace NortaBex
 
                 ((Excel.Range)oWorksheet.get_Range("$A" + iLeftRowNo, Type.Missing)).set_Value(Type.Missing, iNoOfGroup);
                 iLeftRowNo++;
+            }
+            //  合并最后一组的目标列，与前面各组相同
+            if (iRightRowNoForGroup != iLeftRowNo - 1)
+            {
+                for (int i = 0; i <= mergeCols.Count(); i++)
+                {
+                    if (i == mergeCols.Count())
+                    {
+                        strRange = "$A" + iRightRowNoForGroup + ":$A" + (iLeftRowNo - 1);
+                    }
+                    else
+                    {
+                        strRange = "$" + ETManager.GetColumnNameByNum(mergeCols[i] + 1, string.Empty) + iRightRowNoForGroup + ":$" + ETManager.GetColumnNameByNum(mergeCols[i] + 1, string.Empty) + (iLeftRowNo - 1);
+                    }
+                    Excel.Range oRange = (Excel.Range)oWorksheet.get_Range(strRange, Type.Missing);
+                    Globals.ThisAddIn.Application.DisplayAlerts = false;
+                    oRange.Merge(Type.Missing);
+                    Globals.ThisAddIn.Application.DisplayAlerts = true;
+                }
             }
         }
         /// <summary>
@@ -816,6 +840,12 @@ namespace NortaBex
             }
 
             keyCol = allObjs.FindIndex(v => v == strKeyCol);
+            // The group division column must be among the columns of the new file.
+            if (keyCol < 0)
+            {
+                MessageBox.Show("请选择新文件中的确定不同行属于同一分组的分组判别列", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
             return true;
         }
         /// <summary>
