@@ -288,8 +288,15 @@ namespace NortaBex
                 newWs = templetWb.Worksheets[templetWb.Worksheets.Count];
                 strBuf = string.Format("${0}{1}", strWsInsertPos, i);
                 // The sheet is named from the name column of the current row, read through an
-                // absolute address such as "$C5".
-                newWs.Name = Convert.ToString(sourceWs.Range[strBuf].Value);
+                // absolute address such as "$C5". A name Excel refuses (already taken, e.g. on a
+                // second run, or not valid) leaves the copy the name Excel gave it.
+                try
+                {
+                    newWs.Name = Convert.ToString(sourceWs.Range[strBuf].Value);
+                }
+                catch (Exception)
+                {
+                }
                 for (LinkedListNode<RowArchiveData> ItrRAD = ArchiveDatas.First; ItrRAD != null; ItrRAD = ItrRAD.Next)
                 {
                     rowArchiveBuf = ItrRAD.Value;

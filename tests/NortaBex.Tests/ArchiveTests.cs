@@ -121,6 +121,11 @@ namespace NortaBex.Tests
                 Assert.Empty(Ui.Answering(() => f.Get<Button>("CreateFileBtn").PerformClick()));
                 Assert.Equal(new[] { "tpl", "张三", "李四", "A01", "A02" }, SheetNames(tpl));
                 Assert.Equal(new object[] { "档案编号:A02", "李四", 2 }, Cells(Ws(tpl, 5), "A1", "B2", "B3"));
+
+                // Names already taken leave the copies the names Excel gives them; every row still gets its sheet.
+                Assert.Empty(Ui.Answering(() => f.Get<Button>("CreateFileBtn").PerformClick()));
+                Assert.Equal(new[] { "tpl", "张三", "李四", "A01", "A02", "tpl (2)", "tpl (3)" }, SheetNames(tpl));
+                Assert.Equal(new object[] { "档案编号:A02", "李四", 2 }, Cells(Ws(tpl, 7), "A1", "B2", "B3"));
             }
         });
 
