@@ -121,6 +121,11 @@ namespace NortaBex.Tests
                 Assert.Empty(Ui.Answering(() => f.Get<Button>("CreateFileBtn").PerformClick()));
                 Assert.Equal(new[] { "tpl", "张三", "李四", "A01", "A02" }, SheetNames(tpl));
                 Assert.Equal(new object[] { "档案编号:A02", "李四", 2 }, Cells(Ws(tpl, 5), "A1", "B2", "B3"));
+
+                // Names already taken leave the copies the names Excel gives them; every row still gets its sheet.
+                Assert.Empty(Ui.Answering(() => f.Get<Button>("CreateFileBtn").PerformClick()));
+                Assert.Equal(new[] { "tpl", "张三", "李四", "A01", "A02", "tpl (2)", "tpl (3)" }, SheetNames(tpl));
+                Assert.Equal(new object[] { "档案编号:A02", "李四", 2 }, Cells(Ws(tpl, 7), "A1", "B2", "B3"));
             }
         });
 
@@ -147,7 +152,22 @@ namespace NortaBex.Tests
                 cells[0].Value = false;
                 cells[1].Value = "3-4";
                 Assert.Equal(new[] { dropped, rowRule }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
-                Assert.Equal(new[] { "tpl" }, SheetNames(xl.App.Workbooks[2]));
+                Excel.Workbook tpl = xl.App.Workbooks[2];
+                Assert.Equal(new[] { "tpl" }, SheetNames(tpl));
+
+                // A leader's name that makes no sheet name leaves the copy the name Excel gave it.
+                Ws(xl.App.Workbooks[1], 1).get_Range("A2").Value = "张/三";
+                cells[1].Value = "1";
+                Assert.Equal(new[] { dropped }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
+                Assert.Equal(new object[] { "tpl", "tpl (2)", "张/三" }, SheetNames(tpl).Concat(Cells(Ws(tpl, 2), "A1")));
+
+                // The template's sheet holds only its title row; the copy has no titles kept.
+                f.Get<ComboBox>("SourceWbCbx").SelectedIndex = 1;
+                Pick(f.Get<ComboBox>("SourceWsCbx"), 0);
+                Assert.Equal(new[] { "2", "1" }, new[] { f.Get<TextBox>("SourceDataStartRowTbx").Text, f.Get<TextBox>("SourceDataEndRowTbx").Text });
+                Assert.Empty(f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items);
+                Pick(f.Get<ComboBox>("SourceWsCbx"), 1);
+                Assert.Equal(new[] { "A-成员" }, f.Get<ComboBox>("GroupIndicateColumnCbx").Items.Cast<string>());
             }
         });
 
@@ -170,6 +190,13 @@ namespace NortaBex.Tests
                 cells[0].Value = "";
                 Assert.Equal(new[] { "必须要设置档案数据行的值，且按照Excel惯例，行序号只能是数字" }, Ui.Answering(click));
                 Assert.Equal(new[] { "data" }, SheetNames(xl.App.ActiveWorkbook));
+
+                // A sheet added later has no titles kept; picking it keeps the list of name columns.
+                xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
+                f.Get<Button>("RefreshParamBtn").PerformClick();
+                f.Get<ComboBox>("SourceWsCbx").SelectedIndex = 0;
+                f.Get<ComboBox>("SourceWsCbx").SelectedIndex = 1;
+                Assert.Equal(new[] { "A-编号", "B-姓名" }, f.Get<ComboBox>("ArchiveWsNameCbx").Items.Cast<string>());
             }
         });
     }
