@@ -71,6 +71,14 @@ namespace NortaBex
         }
         private void VerifyBtn_Click(object sender, EventArgs e)
         {
+            // RunWorkerAsync throws while a run is still in progress, so a second click is refused
+            // before it clears that run's log.
+            if (VerifyIDCodeBGWorker.IsBusy)
+            {
+                MessageBox.Show("身份证验证正在后台进行，请等待其完成后再试。", NortaBex.Properties.Resources.Caption,
+                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             DealInfoShowTbx.Text = "";              //清除显示信息
             // The verification loop uses only the selection, not this sheet.
             Microsoft.Office.Interop.Excel.Worksheet worksheet = Globals.ThisAddIn.Application.ActiveSheet;
@@ -114,8 +122,6 @@ namespace NortaBex
                 "是否启动后台验证线程？", NortaBex.Properties.Resources.Caption,
              MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
                 return;
-            // RunWorkerAsync throws if the worker is already busy, and nothing here checks IsBusy
-            // first.
             VerifyIDCodeBGWorker.RunWorkerAsync(idt);                            //后台线程
         }
 
@@ -176,32 +182,32 @@ namespace NortaBex
                     case IDCardVerify.nNumberSizeErrorCode:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，总位数不是18或15位";
-                        rc.Cells.Interior.Color = ErrorIDCodeBGColor;
+                        rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
                     case IDCardVerify.nCharErrorCode:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，数字字符验证错误";
-                        rc.Cells.Interior.Color = ErrorIDCodeBGColor;
+                        rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
                     case IDCardVerify.nProvinceErrorCode:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，省份验证错误";
-                        rc.Cells.Interior.Color = ErrorIDCodeBGColor;
+                        rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
                     case IDCardVerify.nBrithdayErrorCode:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，出生日期不在指定范围内";
-                        rc.Cells.Interior.Color = ErrorIDCodeBGColor;
+                        rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
                     case IDCardVerify.nCheckCodeErrorCode:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，校验码验证错误";
-                        rc.Cells.Interior.Color = ErrorIDCodeBGColor;
+                        rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
                     default:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，其它错误类型";
-                        rc.Cells.Interior.Color = ErrorIDCodeBGColor;
+                        rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
                 }
                 // A failed cell is reported twice: once to the log only, and once as progress,
@@ -231,6 +237,13 @@ namespace NortaBex
 
         private void VerifyIDCodeBGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "身份证有效性验证操作出错"; }));
+                MessageBox.Show("身份证有效性验证操作出错：" + e.Error.Message, NortaBex.Properties.Resources.Caption,
+                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (e.Cancelled)
             {
                 BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "后台线程已取消"; }));

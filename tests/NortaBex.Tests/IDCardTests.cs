@@ -159,7 +159,7 @@ namespace NortaBex.Tests
                 foreach (string ok in new[] { "A2", "A6" })
                     Assert.Equal<object>(Excel.XlColorIndex.xlColorIndexNone, xl[ok].Interior.ColorIndex);
                 foreach (string bad in new[] { "A3", "A4", "A5", "A7" })
-                    Assert.Equal(Color.Blue.ToArgb(), ((Color)xl[bad].Interior.Color).ToArgb());
+                    Assert.Equal<object>(ColorTranslator.ToOle(Color.Blue), xl[bad].Interior.Color);
                 Assert.Equal(new[]
                 {
                     "(3, A)-不是合法的身份证号码，校验码验证错误",
@@ -172,7 +172,7 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void IDCardVerifyRefusesWithoutALengthOrWithAnEmptyDateRangeAndChecksOnlyTheTickedLengths() => Ui.Run(() =>
+        public void IDCardVerifyRefusesWithoutALengthWithAnEmptyDateRangeOrWhileRunningAndChecksOnlyTheTickedLengths() => Ui.Run(() =>
         {
             using (var xl = TestExcel.Start("身份证号"))
             {
@@ -194,8 +194,14 @@ namespace NortaBex.Tests
 
                 Assert.Single(Ui.Answering(() => verify.PerformClick()));
                 Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
-                Assert.Equal<object>(Color.Red, xl["A2"].Interior.Color);
+                Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A2"].Interior.Color);
                 Assert.StartsWith("(2, A)-不是合法的身份证号码，总位数不是18或15位\r\n", f.Get<TextBox>("DealInfoShowTbx").Text);
+
+                xl["A2:A3001"].Value = "11010519491231002X";
+                xl["A2:A3001"].Select(); // long enough to click again while it runs
+                Assert.Single(Ui.Answering(() => verify.PerformClick()));
+                Assert.Equal(new[] { "身份证验证正在后台进行，请等待其完成后再试。" }, Ui.Answering(() => verify.PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
             }
         });
 
