@@ -64,6 +64,9 @@ namespace NortaBex
                 this.SourceWsCbx.Items.Add(i + ": " + wb.Worksheets[i].Name);
             }
             this.SourceWsCbx.SelectedIndex = 0;
+            // Setting the index in code raises no SelectionChangeCommitted, so the first sheet's
+            // rows and columns are loaded here.
+            SourceWsCbx_SelectionChangeCommitted(this.SourceWsCbx, EventArgs.Empty);
         }
         private void SourceWsCbx_SelectionChangeCommitted(object sender, EventArgs e)
         {
@@ -93,8 +96,10 @@ namespace NortaBex
                     // 设置其他控件属性
                     this.IDCardNumberColumnCbx.Items.Clear();
                     this.AddAgeColumnCbx.Items.Clear();
-                    // If no titles are recorded for this sheet, fields stays null and this loop
-                    // throws.
+                    // No titles are recorded for a sheet added after the workbook was opened; its
+                    // column lists stay empty.
+                    if (fields == null)
+                        continue;
                     for (int i = 0; i < fields.Length; i++)
                     {
                         // Each item has the form "column letter-title". The letter before the
@@ -107,7 +112,9 @@ namespace NortaBex
                     this.AddAgeColumnCbx.Items.Add(ETManager.GetColumnNameByNum(fields.Length + 1, "") + "-空白列");
                     this.AddAgeColumnCbx.Items.Add(ETManager.GetColumnNameByNum(fields.Length + 2, "") + "-空白列");
                     this.IDCardNumberColumnCbx.SelectedIndex = 0;
-                    this.AddAgeColumnCbx.SelectedIndex = 0;
+                    // The first blank column is the default place for the age, so the defaults
+                    // never write over the ID numbers.
+                    this.AddAgeColumnCbx.SelectedIndex = fields.Length;
                 }
             }
         }
@@ -180,6 +187,11 @@ namespace NortaBex
                     gProcessParam.ws = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Worksheets[SplitGetNo(SourceWsCbx.Text.Trim())];
                 }
             }
+            if (this.IDCardNumberColumnCbx.SelectedIndex < 0 || this.AddAgeColumnCbx.SelectedIndex < 0)
+            {
+                MessageBox.Show("请先选择身份证号码列和添加年龄列！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             // Only the column letter is kept, taken from the text before the first "-".
             gProcessParam.IDCardColumnName = this.IDCardNumberColumnCbx.Text.Substring(0, this.IDCardNumberColumnCbx.Text.IndexOf("-")).Trim();
             gProcessParam.AgeResultColumnName = this.AddAgeColumnCbx.Text.Substring(0, this.AddAgeColumnCbx.Text.IndexOf("-")).Trim();
@@ -193,10 +205,13 @@ namespace NortaBex
                 MessageBox.Show("起始行或终止行无法转换为数字，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            if (gProcessParam.nStartRawNo > gProcessParam.nEndRawNo)
+            {
+                MessageBox.Show("起始行不能大于终止行，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             this.setWindowState(true);
 
-            // The start row is not checked against the end row here. The worker divides by their
-            // difference.
             this.BGWorker.RunWorkerAsync(gProcessParam);
         }
 
@@ -256,8 +271,9 @@ namespace NortaBex
 
             // Value2 of a multi-cell range is a 1-based two-dimensional array, so row i of the
             // sheet sits at index i - nStartRawNo + 1. When start and end are the same row, Value2
-            // is a single value rather than an array, and this cast needs at least two rows.
-            object[,] quaryValues = _processParam.ws.Range[strQueryRange].Value2;
+            // is the single value itself, which is put at [1, 1], where the loop reads that row.
+            object queryValue = _processParam.ws.Range[strQueryRange].Value2;
+            object[,] quaryValues = queryValue as object[,] ?? new object[,] { { null, null }, { null, queryValue } };
             // This array is 0-based, unlike the array read from the sheet, so results are stored
             // at actual - 1. Cells that are skipped stay null, and writing the array back leaves
             // their age cells empty.
@@ -351,6 +367,16 @@ namespace NortaBex
         // 线程结束
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate
+                {
+                    this.ProgressInfoLbl.Text = "从身份证号码中提取年龄信息操作出错";
+                }));
+                MessageBox.Show("从身份证号码中提取年龄信息操作出错：" + e.Error.Message, Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.setWindowState(false);
+                return;
+            }
             if (e.Cancelled)
             {
                 this.ProgressInfoLbl.Invoke(new MethodInvoker(delegate

@@ -105,15 +105,51 @@ namespace NortaBex.Tests
         }
 
         [Fact]
-        public void GetAgeWritesWholeYearsToday() => Ui.Run(() =>
+        public void GetAgeWritesWholeYearsTodayBesideTheDataAndReportsWhatItCannotRun() => Ui.Run(() =>
         {
             DateTime born = DateTime.Today.AddYears(-40), bornTomorrow = DateTime.Today.AddDays(1).AddYears(-40);
             using (var xl = TestExcel.Start("姓名,身份证号", "甲", "乙", "丙", "丁", "戊"))
             {
                 Ids(xl, "110105" + born.ToString("yyyyMMdd") + "0011", "110105" + bornTomorrow.ToString("yyyyMMdd") + "0011",
                     "110105491231003", "11010519491331002X", "1101");
-                Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", "从身份证号码中提取年龄信息操作已完成");
+                const string done = "从身份证号码中提取年龄信息操作已完成";
+                var f = Open<GetAgeFromIDNumberFrm>(); // run with the lists as the form opens
+                var label = f.Get<Label>("ProgressInfoLbl");
+                Assert.Empty(Ui.Answering(() =>
+                {
+                    f.Get<Button>("DealDataBtn").PerformClick();
+                    Ui.PumpUntil(() => label.Text == done);
+                }));
+                f.Close();
+                Assert.Equal(new object[] { "甲", "乙", "丙", "丁", "戊" }, Column(xl, "A", 5));
+
+                Assert.Empty(Ui.Answering(() => Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", done, g =>
+                {
+                    g.Get<TextBox>("SourceDataStartRowTbx").Text = "3";
+                    g.Get<TextBox>("SourceDataEndRowTbx").Text = "3";
+                })));
+                Assert.Equal(new object[] { null, "39", null, null, null }, Column(xl, "C", 5));
+                Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", done);
                 Assert.Equal(new object[] { "40", "39", Years(new DateTime(1949, 12, 31)).ToString(), null, null }, Column(xl, "C", 5));
+
+                xl.Sheet.Parent.Worksheets.Add(After: xl.Sheet); // no titles are known of a sheet added later
+                xl.App.Workbooks.Add(); // nor of a new workbook
+                f = Open<GetAgeFromIDNumberFrm>();
+                label = f.Get<Label>("ProgressInfoLbl");
+                var deal = f.Get<Button>("DealDataBtn");
+                Pick(f, "SourceWbCbx", 1);
+                string failed = Assert.Single(Ui.Answering(() =>
+                {
+                    deal.PerformClick();
+                    Ui.PumpUntil(() => label.Text == "从身份证号码中提取年龄信息操作出错");
+                }));
+                Assert.StartsWith("从身份证号码中提取年龄信息操作出错：", failed);
+                Pick(f, "SourceWbCbx", 0);
+                f.Get<TextBox>("SourceDataStartRowTbx").Text = "4";
+                f.Get<TextBox>("SourceDataEndRowTbx").Text = "3";
+                Assert.Equal(new[] { "起始行不能大于终止行，请检查修改！" }, Ui.Answering(() => deal.PerformClick()));
+                Pick(f, "SourceWsCbx", 1);
+                Assert.Equal(new[] { "请先选择身份证号码列和添加年龄列！" }, Ui.Answering(() => deal.PerformClick()));
             }
         });
 
