@@ -101,6 +101,8 @@ namespace NortaBex
             }
 
             SourceWsCbx.SelectedIndex = 0;
+            // 代码设置选中项不会引发SelectionChangeCommitted，在此载入首个工作表的行和列
+            SourceWsCbx_SelectionChangeCommitted(SourceWsCbx, EventArgs.Empty);
         }
 
         /// <summary>
@@ -127,6 +129,9 @@ namespace NortaBex
 
                     GroupIndicateColumnCbx.Items.Clear();
                     StyleIndicateColumnCbx.Items.Clear();
+                    //工作簿打开后新增的工作表没有记录标题，列表保持为空
+                    if (arrTitles == null)
+                        continue;
                     for (int i = 0; i < arrTitles.Length; i++)
                     {
                         GroupIndicateColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + "-" + arrTitles[i]);
@@ -180,7 +185,9 @@ namespace NortaBex
                         }
                     }
 
-                    GroupHeadManIndicateValueCbx.SelectedIndex = 0;
+                    //所选列在数据行中没有值时列表为空
+                    if (GroupHeadManIndicateValueCbx.Items.Count > 0)
+                        GroupHeadManIndicateValueCbx.SelectedIndex = 0;
                 }
             }
         }
@@ -279,11 +286,12 @@ namespace NortaBex
 
             strTempRgeName = pa.GroupIndicateColumnName + pa.nStartRawNo + ":" + pa.GroupIndicateColumnName + pa.nEndRawNo;
             rng = pa.ws.get_Range(strTempRgeName);
-            object[,] arrGrpColumnValues = rng.Value2 as object[,];
+            //单行区域的Value2是值本身，放在[1, 1]处，与多行区域首行的位置相同
+            object[,] arrGrpColumnValues = rng.Value2 as object[,] ?? new object[,] { { null, null }, { null, rng.Value2 } };
 
             strTempRgeName = pa.StyleIndicateColumnName + pa.nStartRawNo + ":" + pa.StyleIndicateColumnName + pa.nEndRawNo;
             rng = pa.ws.get_Range(strTempRgeName);
-            object[,] arrStyleColumnValues = rng.Value2 as object[,];
+            object[,] arrStyleColumnValues = rng.Value2 as object[,] ?? new object[,] { { null, null }, { null, rng.Value2 } };
 
             Dictionary<string, int> dicGrpNameAndAppearTimes = new Dictionary<string, int>();
 
@@ -376,7 +384,7 @@ namespace NortaBex
                         {
                             strTempRgeName = pa.GroupIndicateColumnName + j;
                             rng = pa.ws.get_Range(strTempRgeName);
-                            rng.Cells.Interior.Color = ErrorIDCodeBGColor;
+                            rng.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                             strMessage = "修改第" + nGroupAppearTimes + "组数据(" + de.Key + ")所在单元格底色。";
                             BGWorker.ReportProgress((int)(nGroupAppearTimes * dProgress + (nMaxProgress + nMaxProgress / 2)), strMessage);
                         }
@@ -384,7 +392,7 @@ namespace NortaBex
                         {
                             strTempRgeName = pa.GroupIndicateColumnName + j;
                             rng = pa.ws.get_Range(strTempRgeName);
-                            rng.Cells.Interior.Color = ErrorIDCodeBGColor;
+                            rng.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                             strMessage = "修改第" + nGroupAppearTimes + "组数据(" + de.Key + ")所在单元格底色。";
                             BGWorker.ReportProgress((int)(nGroupAppearTimes * dProgress + (nMaxProgress + nMaxProgress / 2)), strMessage);
                         }
@@ -437,6 +445,15 @@ namespace NortaBex
         /// </summary>
         private void BGWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                ProgressInfoLbl.BeginInvoke((MethodInvoker)delegate()
+                {
+                    ProgressInfoLbl.Text = "检测出错";
+                });
+                MessageBox.Show("检测出错：" + e.Error.Message, Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (e.Cancelled)
             {
                 ProgressInfoLbl.BeginInvoke((MethodInvoker)delegate()
@@ -476,6 +493,12 @@ namespace NortaBex
         /// </summary>
         private void StartVerifyBtn_Click(object sender, EventArgs e)
         {
+            //后台线程运行中再次启动会引发异常
+            if (BGWorker.IsBusy)
+            {
+                MessageBox.Show("验证正在后台进行，请等待其完成后再试。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             GroupCounterPartVerifyParam pa = new GroupCounterPartVerifyParam();
             foreach (ETManager em in Globals.ThisAddIn.etm)
             {
@@ -486,6 +509,11 @@ namespace NortaBex
                 }
             }
 
+            if (GroupIndicateColumnCbx.SelectedIndex < 0 || StyleIndicateColumnCbx.SelectedIndex < 0)
+            {
+                MessageBox.Show("请先选择组标志列和组内分类列！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             pa.GroupIndicateColumnName = GroupIndicateColumnCbx.Text.Substring(0, GroupIndicateColumnCbx.Text.IndexOf('-')).Trim();
             pa.StyleIndicateColumnName = StyleIndicateColumnCbx.Text.Substring(0, StyleIndicateColumnCbx.Text.IndexOf('-')).Trim();
             pa.GroupHeadManIndicateValue = GroupHeadManIndicateValueCbx.Text.Trim();
@@ -497,6 +525,11 @@ namespace NortaBex
             catch (Exception)
             {
                 MessageBox.Show("起始行或终止行无法转换为数字，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (pa.nStartRawNo > pa.nEndRawNo)
+            {
+                MessageBox.Show("起始行不能大于终止行，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             BGWorker.RunWorkerAsync(pa);

@@ -277,11 +277,13 @@ namespace NortaBex.Tests
                 Assert.Equal(new[] { "组长", "组员" }, f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items.Cast<string>());
                 Pick(f, "GroupHeadManIndicateValueCbx", 0);
                 var label = f.Get<Label>("ProgressInfoLbl");
-                f.Get<Button>("StartVerifyBtn").PerformClick();
+                var start = f.Get<Button>("StartVerifyBtn");
+                start.PerformClick();
+                Assert.Equal(new[] { "验证正在后台进行，请等待其完成后再试。" }, Ui.Answering(() => start.PerformClick()));
                 Ui.PumpUntil(() => label.Text == "检测已完成");
 
                 for (int r = 2; r <= 8; r++)
-                    Assert.Equal(r >= 4 && r <= 7, xl.Sheet.Cells[r, 1].Interior.Color is Color c && c.ToArgb() == Color.Blue.ToArgb());
+                    Assert.Equal(r >= 4 && r <= 7, Equals(ColorTranslator.ToOle(Color.Blue), (object)xl.Sheet.Cells[r, 1].Interior.Color));
                 Assert.Equal(new[]
                 {
                     "第1组数据(一组)的复检完成，未发现异常",
@@ -293,16 +295,25 @@ namespace NortaBex.Tests
                     "修改第3组数据(三组)所在单元格底色。",
                     "第4组数据(四组)的复检完成，未发现异常",
                 }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+
+                f.Get<TextBox>("SourceDataStartRowTbx").Text = "2"; // one row
+                f.Get<TextBox>("SourceDataEndRowTbx").Text = "2";
+                Assert.Empty(Ui.Answering(() =>
+                {
+                    start.PerformClick();
+                    Ui.PumpUntil(() => f.Get<TextBox>("DealInfoShowTbx").Text.EndsWith("四组)的复检完成，未发现异常\r\n第1组数据(一组)的复检完成，未发现异常\r\n"));
+                }));
             }
         });
         [Fact]
-        public void GroupCounterPartVerifyOffersEachLeaderValueAndCopesWithRowsWithoutGroup() => Ui.Run(() =>
+        public void GroupCounterPartVerifyOffersEachLeaderValueCopesWithRowsWithoutGroupAndReportsWhatItCannotRun() => Ui.Run(() =>
         {
-            using (var xl = TestExcel.Start("组名,姓名,职务", "一组,张三,组长助理", ",李四,组长"))
+            using (var xl = TestExcel.Start("组名,姓名,职务,备注", "一组,张三,组长助理,", ",李四,组长,"))
             {
-                var f = Open<GroupCounterPartVerifyFrm>();
-                Pick(f, "SourceWsCbx", 0);
+                var f = Open<GroupCounterPartVerifyFrm>(); // the sheet as the form opens
                 Pick(f, "GroupIndicateColumnCbx", 0);
+                Pick(f, "StyleIndicateColumnCbx", 3);
+                Assert.Empty(f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items);
                 Pick(f, "StyleIndicateColumnCbx", 2);
                 Assert.Equal(new[] { "组长助理", "组长" }, f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items.Cast<string>());
                 Pick(f, "GroupHeadManIndicateValueCbx", 1);
@@ -310,8 +321,8 @@ namespace NortaBex.Tests
                 f.Get<Button>("StartVerifyBtn").PerformClick();
                 Ui.PumpUntil(() => label.Text == "检测已完成");
 
-                Assert.Equal<object>(Color.Red, xl["A2"].Interior.Color);
-                Assert.Equal<object>(Color.Red, xl["A3"].Interior.Color);
+                Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A2"].Interior.Color);
+                Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A3"].Interior.Color);
                 Assert.Equal(new[]
                 {
                     "已跳过第2组数据()的初检",
@@ -319,6 +330,25 @@ namespace NortaBex.Tests
                     "修改第1组数据(一组)所在单元格底色。",
                     "修改第1组数据(一组)所在单元格底色。",
                 }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+
+                xl.Sheet.Parent.Worksheets.Add(After: xl.Sheet); // no titles are known of a sheet added later
+                xl.App.Workbooks.Add(); // nor of a new workbook
+                f = Open<GroupCounterPartVerifyFrm>();
+                label = f.Get<Label>("ProgressInfoLbl");
+                var start = f.Get<Button>("StartVerifyBtn");
+                Pick(f, "SourceWbCbx", 1);
+                string failed = Assert.Single(Ui.Answering(() =>
+                {
+                    start.PerformClick();
+                    Ui.PumpUntil(() => label.Text == "检测出错");
+                }));
+                Assert.StartsWith("检测出错：", failed);
+                Pick(f, "SourceWbCbx", 0);
+                f.Get<TextBox>("SourceDataStartRowTbx").Text = "3";
+                f.Get<TextBox>("SourceDataEndRowTbx").Text = "2";
+                Assert.Equal(new[] { "起始行不能大于终止行，请检查修改！" }, Ui.Answering(() => start.PerformClick()));
+                Pick(f, "SourceWsCbx", 1);
+                Assert.Equal(new[] { "请先选择组标志列和组内分类列！" }, Ui.Answering(() => start.PerformClick()));
             }
         });
     }
