@@ -163,9 +163,7 @@ namespace NortaBex
             long n = 0;
             if (Int64.TryParse(idNumber, out n) == false || n < Math.Pow(10, 14))
             {
-                // A non-digit 15-character value is reported here as a size error, not a character
-                // error.
-                return nNumberSizeErrorCode;//数字验证
+                return nCharErrorCode;//数字验证
             }
             string address = "11x22x35x44x53x12x23x36x45x54x13x31x37x46x61x14x32x41x50x62x15x33x42x51x63x21x34x43x52x64x65x71x81x82x91";
             if (address.IndexOf(idNumber.Remove(2)) == -1)
