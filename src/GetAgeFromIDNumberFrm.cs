@@ -87,9 +87,9 @@ namespace NortaBex
                     // title row is recorded, TryGetValue leaves 0 and data starts at row 1.
                     nSourceDataStartRow++;
                     this.SourceDataStartRowTbx.Text = nSourceDataStartRow.ToString();
-                    // UsedRange.Rows.Count is a count, not a row number. It equals the last row
-                    // only when the used range begins at row 1.
-                    this.SourceDataEndRowTbx.Text = ws.UsedRange.Rows.Count.ToString();
+                    // UsedRange.Rows.Count is a count, not a row number, so the last row is
+                    // counted from the used range's first row.
+                    this.SourceDataEndRowTbx.Text = (ws.UsedRange.Row + ws.UsedRange.Rows.Count - 1).ToString();
                     // 取出表格字段
                     string[] fields = null;
                     etItem.titlesDict.TryGetValue(ws.Index, out fields);

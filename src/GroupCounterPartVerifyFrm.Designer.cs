@@ -122,7 +122,7 @@ namespace NortaBex
                     nNo++;
                     SourceDataStartRowTbx.Text = nNo.ToString();
 
-                    SourceDataEndRowTbx.Text = ws.UsedRange.Rows.Count.ToString();
+                    SourceDataEndRowTbx.Text = (ws.UsedRange.Row + ws.UsedRange.Rows.Count - 1).ToString();
 
                     string[] arrTitles;
                     em.titlesDict.TryGetValue(ws.Index, out arrTitles);
