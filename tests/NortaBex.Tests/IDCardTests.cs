@@ -144,15 +144,51 @@ namespace NortaBex.Tests
         }
 
         [Fact]
-        public void GetAgeWritesWholeYearsToday() => Ui.Run(() =>
+        public void GetAgeWritesWholeYearsTodayBesideTheDataAndReportsWhatItCannotRun() => Ui.Run(() =>
         {
             DateTime born = DateTime.Today.AddYears(-40), bornTomorrow = DateTime.Today.AddDays(1).AddYears(-40);
             using (var xl = TestExcel.Start("姓名,身份证号", "甲", "乙", "丙", "丁", "戊"))
             {
                 Ids(xl, "110105" + born.ToString("yyyyMMdd") + "0011", "110105" + bornTomorrow.ToString("yyyyMMdd") + "0011",
                     "110105491231003", "11010519491331002X", "1101");
-                Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", "从身份证号码中提取年龄信息操作已完成");
+                const string done = "从身份证号码中提取年龄信息操作已完成";
+                var f = Open<GetAgeFromIDNumberFrm>(); // run with the lists as the form opens
+                var label = f.Get<Label>("ProgressInfoLbl");
+                Assert.Empty(Ui.Answering(() =>
+                {
+                    f.Get<Button>("DealDataBtn").PerformClick();
+                    Ui.PumpUntil(() => label.Text == done);
+                }));
+                f.Close();
+                Assert.Equal(new object[] { "甲", "乙", "丙", "丁", "戊" }, Column(xl, "A", 5));
+
+                Assert.Empty(Ui.Answering(() => Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", done, g =>
+                {
+                    g.Get<TextBox>("SourceDataStartRowTbx").Text = "3";
+                    g.Get<TextBox>("SourceDataEndRowTbx").Text = "3";
+                })));
+                Assert.Equal(new object[] { null, "39", null, null, null }, Column(xl, "C", 5));
+                Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", done);
                 Assert.Equal(new object[] { "40", "39", Years(new DateTime(1949, 12, 31)).ToString(), null, null }, Column(xl, "C", 5));
+
+                xl.Sheet.Parent.Worksheets.Add(After: xl.Sheet); // no titles are known of a sheet added later
+                xl.App.Workbooks.Add(); // nor of a new workbook
+                f = Open<GetAgeFromIDNumberFrm>();
+                label = f.Get<Label>("ProgressInfoLbl");
+                var deal = f.Get<Button>("DealDataBtn");
+                Pick(f, "SourceWbCbx", 1);
+                string failed = Assert.Single(Ui.Answering(() =>
+                {
+                    deal.PerformClick();
+                    Ui.PumpUntil(() => label.Text == "从身份证号码中提取年龄信息操作出错");
+                }));
+                Assert.StartsWith("从身份证号码中提取年龄信息操作出错：", failed);
+                Pick(f, "SourceWbCbx", 0);
+                f.Get<TextBox>("SourceDataStartRowTbx").Text = "4";
+                f.Get<TextBox>("SourceDataEndRowTbx").Text = "3";
+                Assert.Equal(new[] { "起始行不能大于终止行，请检查修改！" }, Ui.Answering(() => deal.PerformClick()));
+                Pick(f, "SourceWsCbx", 1);
+                Assert.Equal(new[] { "请先选择身份证号码列和添加年龄列！" }, Ui.Answering(() => deal.PerformClick()));
             }
         });
 
@@ -230,7 +266,7 @@ namespace NortaBex.Tests
                 foreach (string ok in new[] { "A2", "A6" })
                     Assert.Equal<object>(Excel.XlColorIndex.xlColorIndexNone, xl[ok].Interior.ColorIndex);
                 foreach (string bad in new[] { "A3", "A4", "A5", "A7" })
-                    Assert.Equal(Color.Blue.ToArgb(), ((Color)xl[bad].Interior.Color).ToArgb());
+                    Assert.Equal<object>(ColorTranslator.ToOle(Color.Blue), xl[bad].Interior.Color);
                 Assert.Equal(new[]
                 {
                     "(3, A)-不是合法的身份证号码，校验码验证错误",
@@ -243,7 +279,7 @@ namespace NortaBex.Tests
         });
 
         [Fact]
-        public void IDCardVerifyRefusesWithoutALengthOrWithAnEmptyDateRangeAndChecksOnlyTheTickedLengths() => Ui.Run(() =>
+        public void IDCardVerifyRefusesWithoutALengthWithAnEmptyDateRangeOrWhileRunningAndChecksOnlyTheTickedLengths() => Ui.Run(() =>
         {
             using (var xl = TestExcel.Start("身份证号"))
             {
@@ -265,8 +301,14 @@ namespace NortaBex.Tests
 
                 Assert.Single(Ui.Answering(() => verify.PerformClick()));
                 Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
-                Assert.Equal<object>(Color.Red, xl["A2"].Interior.Color);
+                Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A2"].Interior.Color);
                 Assert.StartsWith("(2, A)-不是合法的身份证号码，总位数不是18或15位\r\n", f.Get<TextBox>("DealInfoShowTbx").Text);
+
+                xl["A2:A3001"].Value = "11010519491231002X";
+                xl["A2:A3001"].Select(); // long enough to click again while it runs
+                Assert.Single(Ui.Answering(() => verify.PerformClick()));
+                Assert.Equal(new[] { "身份证验证正在后台进行，请等待其完成后再试。" }, Ui.Answering(() => verify.PerformClick()));
+                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
             }
         });
 
@@ -306,11 +348,13 @@ namespace NortaBex.Tests
                 Assert.Equal(new[] { "组长", "组员" }, f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items.Cast<string>());
                 Pick(f, "GroupHeadManIndicateValueCbx", 0);
                 var label = f.Get<Label>("ProgressInfoLbl");
-                f.Get<Button>("StartVerifyBtn").PerformClick();
+                var start = f.Get<Button>("StartVerifyBtn");
+                start.PerformClick();
+                Assert.Equal(new[] { "验证正在后台进行，请等待其完成后再试。" }, Ui.Answering(() => start.PerformClick()));
                 Ui.PumpUntil(() => label.Text == "检测已完成");
 
                 for (int r = 2; r <= 8; r++)
-                    Assert.Equal(r >= 4 && r <= 7, xl.Sheet.Cells[r, 1].Interior.Color is Color c && c.ToArgb() == Color.Blue.ToArgb());
+                    Assert.Equal(r >= 4 && r <= 7, Equals(ColorTranslator.ToOle(Color.Blue), (object)xl.Sheet.Cells[r, 1].Interior.Color));
                 Assert.Equal(new[]
                 {
                     "第1组数据(一组)的复检完成，未发现异常",
@@ -322,16 +366,25 @@ namespace NortaBex.Tests
                     "修改第3组数据(三组)所在单元格底色。",
                     "第4组数据(四组)的复检完成，未发现异常",
                 }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+
+                f.Get<TextBox>("SourceDataStartRowTbx").Text = "2"; // one row
+                f.Get<TextBox>("SourceDataEndRowTbx").Text = "2";
+                Assert.Empty(Ui.Answering(() =>
+                {
+                    start.PerformClick();
+                    Ui.PumpUntil(() => f.Get<TextBox>("DealInfoShowTbx").Text.EndsWith("四组)的复检完成，未发现异常\r\n第1组数据(一组)的复检完成，未发现异常\r\n"));
+                }));
             }
         });
         [Fact]
-        public void GroupCounterPartVerifyOffersEachLeaderValueAndCopesWithRowsWithoutGroup() => Ui.Run(() =>
+        public void GroupCounterPartVerifyOffersEachLeaderValueCopesWithRowsWithoutGroupAndReportsWhatItCannotRun() => Ui.Run(() =>
         {
-            using (var xl = TestExcel.Start("组名,姓名,职务", "一组,张三,组长助理", ",李四,组长"))
+            using (var xl = TestExcel.Start("组名,姓名,职务,备注", "一组,张三,组长助理,", ",李四,组长,"))
             {
-                var f = Open<GroupCounterPartVerifyFrm>();
-                Pick(f, "SourceWsCbx", 0);
+                var f = Open<GroupCounterPartVerifyFrm>(); // the sheet as the form opens
                 Pick(f, "GroupIndicateColumnCbx", 0);
+                Pick(f, "StyleIndicateColumnCbx", 3);
+                Assert.Empty(f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items);
                 Pick(f, "StyleIndicateColumnCbx", 2);
                 Assert.Equal(new[] { "组长助理", "组长" }, f.Get<ComboBox>("GroupHeadManIndicateValueCbx").Items.Cast<string>());
                 Pick(f, "GroupHeadManIndicateValueCbx", 1);
@@ -339,8 +392,8 @@ namespace NortaBex.Tests
                 f.Get<Button>("StartVerifyBtn").PerformClick();
                 Ui.PumpUntil(() => label.Text == "检测已完成");
 
-                Assert.Equal<object>(Color.Red, xl["A2"].Interior.Color);
-                Assert.Equal<object>(Color.Red, xl["A3"].Interior.Color);
+                Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A2"].Interior.Color);
+                Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A3"].Interior.Color);
                 Assert.Equal(new[]
                 {
                     "已跳过第2组数据()的初检",
@@ -348,6 +401,25 @@ namespace NortaBex.Tests
                     "修改第1组数据(一组)所在单元格底色。",
                     "修改第1组数据(一组)所在单元格底色。",
                 }, f.Get<TextBox>("DealInfoShowTbx").Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+
+                xl.Sheet.Parent.Worksheets.Add(After: xl.Sheet); // no titles are known of a sheet added later
+                xl.App.Workbooks.Add(); // nor of a new workbook
+                f = Open<GroupCounterPartVerifyFrm>();
+                label = f.Get<Label>("ProgressInfoLbl");
+                var start = f.Get<Button>("StartVerifyBtn");
+                Pick(f, "SourceWbCbx", 1);
+                string failed = Assert.Single(Ui.Answering(() =>
+                {
+                    start.PerformClick();
+                    Ui.PumpUntil(() => label.Text == "检测出错");
+                }));
+                Assert.StartsWith("检测出错：", failed);
+                Pick(f, "SourceWbCbx", 0);
+                f.Get<TextBox>("SourceDataStartRowTbx").Text = "3";
+                f.Get<TextBox>("SourceDataEndRowTbx").Text = "2";
+                Assert.Equal(new[] { "起始行不能大于终止行，请检查修改！" }, Ui.Answering(() => start.PerformClick()));
+                Pick(f, "SourceWsCbx", 1);
+                Assert.Equal(new[] { "请先选择组标志列和组内分类列！" }, Ui.Answering(() => start.PerformClick()));
             }
         });
     }
