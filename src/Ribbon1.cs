@@ -221,14 +221,14 @@ namespace NortaBex
                     lastCross.EntireRow.Interior.ColorIndex = 0;
                     lastCross.EntireColumn.Interior.ColorIndex = 0;
                 }
-                // The stored colour is an ARGB int. Rebuilding it from R, G and B alone forces
-                // alpha to 255, so a saved alpha never reaches Excel.
-                rg.EntireRow.Interior.Color = Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
+                // The stored colour is an ARGB int. Excel takes an OLE colour number, which is
+                // built from its R, G and B alone, so a saved alpha never reaches Excel.
+                rg.EntireRow.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
                 Color.FromArgb(ETAssistant.Default.CrossMainColor).G,
-                Color.FromArgb(ETAssistant.Default.CrossMainColor).B);
-                rg.EntireColumn.Interior.Color = Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
+                Color.FromArgb(ETAssistant.Default.CrossMainColor).B));
+                rg.EntireColumn.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(Color.FromArgb(ETAssistant.Default.CrossMainColor).R,
                 Color.FromArgb(ETAssistant.Default.CrossMainColor).G,
-                Color.FromArgb(ETAssistant.Default.CrossMainColor).B);
+                Color.FromArgb(ETAssistant.Default.CrossMainColor).B));
                 lastCross = rg;
             }
             if (ETAssistant.Default.ArrowEnable)

@@ -208,7 +208,8 @@ namespace NortaBex.Tests
                     xl["B2"].Select();
                     Click(xl, ribbon.PointPosTBtn);
                     Assert.True(ribbon.PointPosTBtn.Checked);
-                    Color cross = Color.FromArgb(200, 220, 0);
+                    // Excel takes OLE colour numbers, not System.Drawing.Color values.
+                    int cross = ColorTranslator.ToOle(Color.FromArgb(200, 220, 0));
                     Assert.Equal((object)cross, (object)xl["D2"].Interior.Color);
                     Assert.Equal((object)cross, (object)xl["B4"].Interior.Color);
                     Assert.Equal((object)255, (object)xl["A1"].Interior.Color);
