@@ -275,9 +275,13 @@ namespace NortaBex
             object queryValue = _processParam.ws.Range[strQueryRange].Value2;
             object[,] quaryValues = queryValue as object[,] ?? new object[,] { { null, null }, { null, queryValue } };
             // This array is 0-based, unlike the array read from the sheet, so results are stored
-            // at actual - 1. Cells that are skipped stay null, and writing the array back leaves
-            // their age cells empty.
-            string[,] resultValues = new string[_processParam.nEndRawNo - _processParam.nStartRawNo + 1, 1];
+            // at actual - 1. It starts with what the age cells hold, so cells that are skipped
+            // keep their contents when the array is written back.
+            object[,] resultValues = new object[_processParam.nEndRawNo - _processParam.nStartRawNo + 1, 1];
+            object oldValue = _processParam.ws.Range[_processParam.AgeResultColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRawNo.ToString()].Value2;
+            object[,] oldValues = oldValue as object[,] ?? new object[,] { { null, null }, { null, oldValue } };
+            for (int k = 0; k < resultValues.GetLength(0); k++)
+                resultValues[k, 0] = oldValues[k + 1, 1];
             for (int i = _processParam.nStartRawNo; i <= _processParam.nEndRawNo; i++)
             {
                 // actual is the 1-based position within the range. Example: with start row 5,
@@ -302,7 +306,7 @@ namespace NortaBex
                     else
                     {
                         // Values of any other length are left unparsed, and their age cell is left
-                        // blank.
+                        // as it was.
                         continue;
                     }
                     try
@@ -332,7 +336,7 @@ namespace NortaBex
                     // are skipped report nothing.
                     BGWorker.ReportProgress((int)((i - _processParam.nStartRawNo) * value), strQueryResult);
                     // If the work is cancelled, the loop stops but the results gathered so far are
-                    // still written back below. Rows not reached are written as blanks.
+                    // still written back below. Rows not reached keep their contents.
                     if (BGWorker.CancellationPending)
                     {
                         BGWorker.ReportProgress(nMaxProgress, "正在取消循环检测...");
@@ -342,8 +346,8 @@ namespace NortaBex
                 }
             }
             strQueryRange = _processParam.AgeResultColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRawNo.ToString();
-            // One bulk write to the sheet. This overwrites every cell in the result column across
-            // the whole row range.
+            // One bulk write to the sheet, over every cell in the result column across the whole
+            // row range; cells without a new age get back what they held.
             _processParam.ws.Range[strQueryRange].Value2 = resultValues;
 
         }

@@ -171,6 +171,25 @@ namespace NortaBex.Tests
                 Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", done);
                 Assert.Equal(new object[] { "40", "39", Years(new DateTime(1949, 12, 31)).ToString(), null, null }, Column(xl, "C", 5));
 
+                // A number neither 18 nor 15 long leaves the row's age cell as it was.
+                Ids(xl, "1101");
+                Extract<GetAgeFromIDNumberFrm>(xl, "AddAgeColumnCbx", done);
+                Assert.Equal(new object[] { "40", "39", Years(new DateTime(1949, 12, 31)).ToString(), null, null }, Column(xl, "C", 5));
+
+                // Closed while it runs: the run stops after its first row, and the rows after it keep their ages.
+                Ids(xl, "110105491231003");
+                f = Open<GetAgeFromIDNumberFrm>();
+                Pick(f, "IDCardNumberColumnCbx", 1);
+                Pick(f, "AddAgeColumnCbx", 2);
+                lock (xl.Sheet.GetType().GetField("Sync", Any).GetValue(xl.Sheet)) // the stand-in's lock on the cells holds the worker at its first read
+                {
+                    f.Get<Button>("DealDataBtn").PerformClick();
+                    Assert.Equal(new[] { "请等待后台线程取消成功。" }, Ui.Answering(() => f.Close()));
+                }
+                Ui.PumpUntil(() => f.Get<Label>("ProgressInfoLbl").Text == "后台线程已取消");
+                f.Close();
+                Assert.Equal(new object[] { Years(new DateTime(1949, 12, 31)).ToString(), "39", Years(new DateTime(1949, 12, 31)).ToString(), null, null }, Column(xl, "C", 5));
+
                 xl.Sheet.Parent.Worksheets.Add(After: xl.Sheet); // no titles are known of a sheet added later
                 xl.App.Workbooks.Add(); // nor of a new workbook
                 f = Open<GetAgeFromIDNumberFrm>();
