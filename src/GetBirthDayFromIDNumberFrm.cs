@@ -191,7 +191,9 @@ namespace NortaBex
                     AddBirthdayColumnCbx.Items.Add(ETManager.GetColumnNameByNum(titles.Length + 2) + "-空白列");
                     /* 自动选择第1个标题列 */
                     IDCardNumberColumnCbx.SelectedIndex = 0;
-                    AddBirthdayColumnCbx.SelectedIndex = 0;
+                    // The first blank column is the default place for the date, so the defaults
+                    // never write over the ID numbers.
+                    AddBirthdayColumnCbx.SelectedIndex = titles.Length;
                 }
             }
         }

@@ -140,7 +140,9 @@ namespace NortaBex
                     AddSexualColumnCbx.Items.Add(ETManager.GetColumnNameByNum(titleLines.Length + 2, "") + "-空白列");
 
                     IDCardNumberColumnCbx.SelectedIndex = 0;
-                    AddSexualColumnCbx.SelectedIndex = 0;
+                    // The first blank column is the default place for the result, so the defaults
+                    // never write over the ID numbers.
+                    AddSexualColumnCbx.SelectedIndex = titleLines.Length;
                 }
             }
         }

@@ -110,6 +110,7 @@ namespace NortaBex.Tests
                 // Closed while it runs: the run stops after its first row, and the rows after it keep their results.
                 Ids(xl, "11010519491231002X");
                 var f = Open<GetSexualFromIDNumberFrm>();
+                Assert.Equal("C-空白列", f.Get<ComboBox>("AddSexualColumnCbx").Text); // by default beside the data, not over the IDs
                 Pick(f, "IDCardNumberColumnCbx", 1);
                 Pick(f, "AddSexualColumnCbx", 2);
                 lock (xl.Sheet.GetType().GetField("Sync", Any).GetValue(xl.Sheet)) // the stand-in's lock on the cells holds the worker at its first read
@@ -153,6 +154,7 @@ namespace NortaBex.Tests
                     "110105491231003", "11010519491331002X", "1101");
                 const string done = "从身份证号码中提取年龄信息操作已完成";
                 var f = Open<GetAgeFromIDNumberFrm>(); // run with the lists as the form opens
+                Assert.Equal("C-空白列", f.Get<ComboBox>("AddAgeColumnCbx").Text); // beside the data, not over the IDs
                 var label = f.Get<Label>("ProgressInfoLbl");
                 Assert.Empty(Ui.Answering(() =>
                 {
@@ -245,6 +247,7 @@ namespace NortaBex.Tests
                 // A sheet added after the workbook was opened offers no columns: the run does not start, and says why.
                 xl.App.ActiveWorkbook.Worksheets.Add(After: xl.Sheet);
                 var f = Open<GetBirthDayFromIDNumberFrm>();
+                Assert.Equal("C-空白列", f.Get<ComboBox>("AddBirthdayColumnCbx").Text); // by default beside the data, not over the IDs
                 Pick(f, "SourceWsCbx", 1);
                 Assert.StartsWith("无法启动处理：", Assert.Single(Ui.Answering(() => f.Get<Button>("DealDataBtn").PerformClick())));
 
