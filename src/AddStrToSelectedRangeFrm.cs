@@ -53,17 +53,8 @@ namespace NortaBex
             // 解析单元格
             Worksheet activeSheet = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range SelectedRange = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            // Whole columns are cut to the used rows and whole rows to the used columns, so the loop
-            // walks the data and not a million empty cells (the cell count of a whole sheet does
-            // not even fit the int that Count returns).
-            if (SelectedRange.Rows.Count == activeSheet.Rows.Count)
-            {
-                SelectedRange = Globals.ThisAddIn.Application.Intersect(SelectedRange, activeSheet.UsedRange.EntireRow);
-            }
-            if (SelectedRange.Columns.Count == activeSheet.Columns.Count)
-            {
-                SelectedRange = Globals.ThisAddIn.Application.Intersect(SelectedRange, activeSheet.UsedRange.EntireColumn);
-            }
+            // Whole columns are cut to the used rows and whole rows to the used columns.
+            SelectedRange = ETManager.CutToUsedRange(activeSheet, SelectedRange);
             // The count tells whether anything is selected before the loop.
             if (SelectedRange.Cells.Count == 0)
             {

@@ -453,12 +453,7 @@ namespace NortaBex
                 // Value2 of a multi-cell range is a 1-based object[rows, columns] array, which is
                 // why the loop indexes [nOffset + 1, 1]. A single-cell range returns a scalar,
                 // which is put into a 1-based array of one cell.
-                object[,] rngValue = rangeTemp.Value2 as object[,];
-                if (null == rngValue)
-                {
-                    rngValue = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
-                    rngValue[1, 1] = rangeTemp.Value2;
-                }
+                object[,] rngValue = ETManager.GetRangeValues(rangeTemp);
                 string strSQL = "insert into tags(tag) values(@tag)";
                 string[] strparamname = { "@tag" };
                 // For a one-column range the first dimension is the row count, so nWidth counts

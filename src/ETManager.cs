@@ -317,6 +317,38 @@ namespace NortaBex
 
         }
         /// <summary>
+        /// Returns the range's Value2 as a 1-based object[rows, cols]. A one-cell range gives its value
+        /// itself, which is put into such an array of one row and one column.
+        /// </summary>
+        internal static object[,] GetRangeValues(Excel.Range rng)
+        {
+            object value = rng.Value2;
+            object[,] values = value as object[,];
+            if (values == null)
+            {
+                values = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                values[1, 1] = value;
+            }
+            return values;
+        }
+        /// <summary>
+        /// Cuts whole columns of the selection to the used rows and whole rows to the used columns,
+        /// so a loop walks the data and not a million empty cells (the cell count of a whole sheet
+        /// does not even fit the int that Count returns).
+        /// </summary>
+        internal static Excel.Range CutToUsedRange(Excel.Worksheet ws, Excel.Range r)
+        {
+            if (r.Rows.Count == ws.Rows.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
+            }
+            if (r.Columns.Count == ws.Columns.Count)
+            {
+                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
+            }
+            return r;
+        }
+        /// <summary>
         /// 合并区域
         /// </summary>
         /// <param name="Target"></param>

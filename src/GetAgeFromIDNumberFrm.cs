@@ -272,14 +272,12 @@ namespace NortaBex
             // Value2 of a multi-cell range is a 1-based two-dimensional array, so row i of the
             // sheet sits at index i - nStartRawNo + 1. When start and end are the same row, Value2
             // is the single value itself, which is put at [1, 1], where the loop reads that row.
-            object queryValue = _processParam.ws.Range[strQueryRange].Value2;
-            object[,] quaryValues = queryValue as object[,] ?? new object[,] { { null, null }, { null, queryValue } };
+            object[,] quaryValues = ETManager.GetRangeValues(_processParam.ws.Range[strQueryRange]);
             // This array is 0-based, unlike the array read from the sheet, so results are stored
             // at actual - 1. It starts with what the age cells hold, so cells that are skipped
             // keep their contents when the array is written back.
             object[,] resultValues = new object[_processParam.nEndRawNo - _processParam.nStartRawNo + 1, 1];
-            object oldValue = _processParam.ws.Range[_processParam.AgeResultColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRawNo.ToString()].Value2;
-            object[,] oldValues = oldValue as object[,] ?? new object[,] { { null, null }, { null, oldValue } };
+            object[,] oldValues = ETManager.GetRangeValues(_processParam.ws.Range[_processParam.AgeResultColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRawNo.ToString()]);
             for (int k = 0; k < resultValues.GetLength(0); k++)
                 resultValues[k, 0] = oldValues[k + 1, 1];
             for (int i = _processParam.nStartRawNo; i <= _processParam.nEndRawNo; i++)

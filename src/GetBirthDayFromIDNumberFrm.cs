@@ -61,23 +61,6 @@ namespace NortaBex
             return strName;
         }
 
-        private object[,] GetRangeValues(Microsoft.Office.Interop.Excel.Range rng)
-        {
-            object oValue;
-            object[,] oValues;
-
-            // Value2 of a larger range is a 1-based object[rows, cols]; a one-cell range gives the
-            // value itself, which is put into such an array of one row and one column.
-            oValue = rng.Value2;
-            oValues = oValue as object[,];
-            if (oValues == null)
-            {
-                oValues = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
-                oValues[1, 1] = oValue;
-            }
-            return oValues;
-        }
-
         private void InitWorkbookInfo()
         {
             Microsoft.Office.Interop.Excel.Workbook tmpWorkbook;
@@ -347,12 +330,12 @@ namespace NortaBex
                 ':' + param.IDCardColumnName + param.nEndRawNo.ToString();
             // The values come as a 1-based object[,] with one column (a one-row range too), so row
             // nRawNo maps to index nRawNo - nStartRawNo + 1.
-            object[,] oRets = GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing));
+            object[,] oRets = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing));
             // Result array is 0-based and sized to the full row span so it can be assigned to the
             // target range in one write; it starts with what the target range holds, so rows
             // skipped in the loop keep their contents.
             strAddRetValues = new object[(param.nEndRawNo - param.nStartRawNo + 1), 1];
-            object[,] oOldValues = GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.AgeResultColumnName + param.nStartRawNo.ToString() +
+            object[,] oOldValues = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.AgeResultColumnName + param.nStartRawNo.ToString() +
                 ':' + param.AgeResultColumnName + param.nEndRawNo.ToString(), Type.Missing));
             for (int i = 0; i < strAddRetValues.GetLength(0); i++)
             {

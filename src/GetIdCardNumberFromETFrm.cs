@@ -407,24 +407,14 @@ namespace NortaBex
             idField.NumberFormatLocal = "G/通用格式";
             // Value2 of a multi-cell range is a 1-based [row, column] array, which is why the loop
             // reads [i + 1, 1]. A single cell gives a scalar, put into a 1-based array of one cell.
-            object[,] idRawdatas = idField.Value2 as object[,];
-            if (idRawdatas == null)
-            {
-                idRawdatas = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
-                idRawdatas[1, 1] = idField.Value2;
-            }
+            object[,] idRawdatas = ETManager.GetRangeValues(idField);
 
             //人员姓名起始列和终止列
             rng = g2idp.NameColumnName + g2idp.nStartRawNo +
                 ":" + g2idp.NameColumnName + g2idp.nEndRawNo;
             Excel.Range nField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
             nField.NumberFormatLocal = "G/通用格式";
-            object[,] nRawdatas = nField.Value2 as object[,];
-            if (nRawdatas == null)
-            {
-                nRawdatas = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
-                nRawdatas[1, 1] = nField.Value2;
-            }
+            object[,] nRawdatas = ETManager.GetRangeValues(nField);
             //为了保证文本是以文本形式写入到数据库中，需要先将文本全部插入到Excel中
             //为了防止Excel转为数字，就在插入函数中进行了定制的格式化，使其匹配数据库插入方式
             string strInsertHuman = "insert into personnelInfo(personnelid, name, styleid) " +

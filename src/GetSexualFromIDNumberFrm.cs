@@ -32,22 +32,6 @@ namespace NortaBex
         }
 
         /// <summary>
-        /// Returns the range's Value2 as a 1-based object[rows, cols]. A one-cell range gives its value
-        /// itself, which is put into such an array of one row and one column.
-        /// </summary>
-        object[,] GetRangeValues(Excel.Range rng)
-        {
-            object value = rng.Value2;
-            object[,] values = value as object[,];
-            if (values == null)
-            {
-                values = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
-                values[1, 1] = value;
-            }
-            return values;
-        }
-
-        /// <summary>
         /// Fills the workbook list with entries of the form "index: name" and then the sheet list
         /// for the first workbook. SelectedIndex = 0 throws when no workbook is open.
         /// </summary>
@@ -306,12 +290,12 @@ namespace NortaBex
             String strSex = "";
             // The values come as a 1-based object[rows, cols] array (a one-row range too), so row i
             // of the sheet sits at values[i - nStartRawNo + 1, 1].
-            object[,] values = GetRangeValues(getSexualParams.ws.get_Range(idx, Type.Missing));
+            object[,] values = ETManager.GetRangeValues(getSexualParams.ws.get_Range(idx, Type.Missing));
             // One output slot per row, 0-based, unlike the 1-based input array. It starts with what
             // the target column holds, so rows that are skipped keep their contents when it is
             // written back.
             object[,] values2 = new object[getSexualParams.nEndRawNo - getSexualParams.nStartRawNo + 1, 1];
-            object[,] oldValues = GetRangeValues(getSexualParams.ws.get_Range(getSexualParams.SexualResultColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRawNo, Type.Missing));
+            object[,] oldValues = ETManager.GetRangeValues(getSexualParams.ws.get_Range(getSexualParams.SexualResultColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRawNo, Type.Missing));
             for (int k = 0; k < values2.GetLength(0); k++)
                 values2[k, 0] = oldValues[k + 1, 1];
 

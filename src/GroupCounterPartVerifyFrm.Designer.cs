@@ -287,11 +287,11 @@ namespace NortaBex
             strTempRgeName = pa.GroupIndicateColumnName + pa.nStartRawNo + ":" + pa.GroupIndicateColumnName + pa.nEndRawNo;
             rng = pa.ws.get_Range(strTempRgeName);
             //单行区域的Value2是值本身，放在[1, 1]处，与多行区域首行的位置相同
-            object[,] arrGrpColumnValues = rng.Value2 as object[,] ?? new object[,] { { null, null }, { null, rng.Value2 } };
+            object[,] arrGrpColumnValues = ETManager.GetRangeValues(rng);
 
             strTempRgeName = pa.StyleIndicateColumnName + pa.nStartRawNo + ":" + pa.StyleIndicateColumnName + pa.nEndRawNo;
             rng = pa.ws.get_Range(strTempRgeName);
-            object[,] arrStyleColumnValues = rng.Value2 as object[,] ?? new object[,] { { null, null }, { null, rng.Value2 } };
+            object[,] arrStyleColumnValues = ETManager.GetRangeValues(rng);
 
             Dictionary<string, int> dicGrpNameAndAppearTimes = new Dictionary<string, int>();
 

@@ -47,17 +47,8 @@ namespace NortaBex
             int index = 0;
             dynamic theSelectedObject = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range range = (Range)Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            // Whole columns are cut to the used rows and whole rows to the used columns, so the loop
-            // walks the data and not a million empty cells (the cell count of a whole sheet does
-            // not even fit the int that Count returns).
-            if (range.Rows.Count == theSelectedObject.Rows.Count)
-            {
-                range = Globals.ThisAddIn.Application.Intersect(range, theSelectedObject.UsedRange.EntireRow);
-            }
-            if (range.Columns.Count == theSelectedObject.Columns.Count)
-            {
-                range = Globals.ThisAddIn.Application.Intersect(range, theSelectedObject.UsedRange.EntireColumn);
-            }
+            // Whole columns are cut to the used rows and whole rows to the used columns.
+            range = ETManager.CutToUsedRange((Worksheet)theSelectedObject, range);
             // An empty find string (nothing typed, or only spaces) would make string.Replace throw
             // with cells partly changed, so it is refused before any cell is touched.
             if (oldString.Length == 0)

@@ -159,17 +159,8 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            // Whole columns are cut to the used rows and whole rows to the used columns, so the loop
-            // walks the data and not a million empty cells (the cell count of a whole sheet does
-            // not even fit the int that Count returns).
-            if (r.Rows.Count == ws.Rows.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
-            }
-            if (r.Columns.Count == ws.Columns.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
-            }
+            // Whole columns are cut to the used rows and whole rows to the used columns.
+            r = ETManager.CutToUsedRange(ws, r);
             string v;
             // Stops with an error message before anything is changed when the selection has no
             // cells.
@@ -392,14 +383,8 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            if (r.Rows.Count == ws.Rows.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
-            }
-            if (r.Columns.Count == ws.Columns.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
-            }
+            // Whole columns are cut to the used rows and whole rows to the used columns.
+            r = ETManager.CutToUsedRange(ws, r);
             string v;
             if (r.Cells.Count == 0)
             {
@@ -430,14 +415,8 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            if (r.Rows.Count == ws.Rows.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
-            }
-            if (r.Columns.Count == ws.Columns.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
-            }
+            // Whole columns are cut to the used rows and whole rows to the used columns.
+            r = ETManager.CutToUsedRange(ws, r);
             string v;
             if (r.Cells.Count == 0)
             {
@@ -469,14 +448,8 @@ namespace NortaBex
         {
             Worksheet ws = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range r = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            if (r.Rows.Count == ws.Rows.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireRow);
-            }
-            if (r.Columns.Count == ws.Columns.Count)
-            {
-                r = Globals.ThisAddIn.Application.Intersect(r, ws.UsedRange.EntireColumn);
-            }
+            // Whole columns are cut to the used rows and whole rows to the used columns.
+            r = ETManager.CutToUsedRange(ws, r);
             string v;
             if (r.Cells.Count == 0)
             {
