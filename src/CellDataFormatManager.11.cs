@@ -1,5 +1,0 @@
-namespace NortaBex {
-
-    internal partial class CellDataFormatManager {
-    }
-}
