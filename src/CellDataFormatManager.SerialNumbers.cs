@@ -14,8 +14,8 @@ namespace NortaBex
         internal static void CreateNumberSerialNo()
         {
             var worksheet = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
-            var rang = (Range)worksheet.Application.Selection;
-            if (rang == null)
+            var range = (Range)worksheet.Application.Selection;
+            if (range == null)
             {
                 System.Windows.Forms.MessageBox.Show("您需要首先选中待转换单元格，转换操作才能正常执行。", Resources.Caption,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -23,13 +23,13 @@ namespace NortaBex
             }
 
             var num = 1;
-            if (rang != null)
+            if (range != null)
                 try
                 {
                     // The first cell is the top-left of the selection. Convert.ToString turns an
                     // empty cell (null) into an empty string, which is why the empty-string branch
                     // handles blank cells.
-                    string text = Convert.ToString(worksheet.Cells[rang.Row, rang.Column].Value);
+                    string text = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
                     if (!string.IsNullOrEmpty(text))
                     {
                         // Throws for text like "3.5" or "abc" and for values outside the int
@@ -68,13 +68,13 @@ namespace NortaBex
 
             // A tie between row and column counts takes the vertical branch. Cells outside the
             // chosen line are left untouched.
-            if (rang.Rows.Count >= rang.Columns.Count)
+            if (range.Rows.Count >= range.Columns.Count)
             {
-                for (var i = 0; i < rang.Rows.Count; i++)
+                for (var i = 0; i < range.Rows.Count; i++)
                 {
                     // The first cell is overwritten with its own value, so a cell that held "007"
                     // becomes the number 7.
-                    worksheet.Cells[rang.Row + i, rang.Column].Value = num + i;
+                    worksheet.Cells[range.Row + i, range.Column].Value = num + i;
                     // The check runs after the write, so at most 2001 rows (i = 0..2000) are
                     // filled however large the selection is.
                     if (i >= 2000)
@@ -83,9 +83,9 @@ namespace NortaBex
             }
             else
             {
-                for (var j = 0; j < rang.Columns.Count; j++)
+                for (var j = 0; j < range.Columns.Count; j++)
                 {
-                    worksheet.Cells[rang.Row, rang.Column + j].Value = num + j;
+                    worksheet.Cells[range.Row, range.Column + j].Value = num + j;
                     // Likewise, at most 256 columns (j = 0..255) are filled.
                     if (j >= 255)
                         break;
@@ -103,8 +103,8 @@ namespace NortaBex
         internal static void CreateABCSerialNo()
         {
             var worksheet = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
-            var rang = (Range)worksheet.Application.Selection;
-            if (rang == null)
+            var range = (Range)worksheet.Application.Selection;
+            if (range == null)
             {
                 System.Windows.Forms.MessageBox.Show("您需要首先选中待转换单元格，转换操作才能正常执行。", Resources.Caption,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -112,15 +112,14 @@ namespace NortaBex
             }
 
             var num = 1;
-            var flag = true;
-            if (rang != null)
+            var isAllLetters = true;
+            if (range != null)
                 try
                 {
-                    string text = Convert.ToString(worksheet.Cells[rang.Row, rang.Column].Value);
+                    string text = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
                     if (!string.IsNullOrEmpty(text))
                     {
-                        var text2 = text;
-                        foreach (var c in text2)
+                        foreach (var c in text)
                         {
                             // char.IsLetter also accepts non-Latin letters such as CJK characters.
                             // Those pass this check and are handed to ETManager.GetColumnNumByName
@@ -129,10 +128,10 @@ namespace NortaBex
                                 continue;
                             // One non-letter anywhere clears the flag, so "A1" counts as
                             // non-letter text and the user is asked whether to restart at A.
-                            flag = false;
+                            isAllLetters = false;
                         }
 
-                        if (flag)
+                        if (isAllLetters)
                         {
                             num = ETManager.GetColumnNumByName(text);
                         }
@@ -174,22 +173,22 @@ namespace NortaBex
                     }
                 }
 
-            if (rang.Rows.Count >= rang.Columns.Count)
+            if (range.Rows.Count >= range.Columns.Count)
             {
-                for (var j = 0; j < rang.Rows.Count; j++)
+                for (var j = 0; j < range.Rows.Count; j++)
                 {
                     // Each written value is the label for num + j. For example, if the first cell
                     // is "Z", the following cells continue from the label after Z.
-                    worksheet.Cells[rang.Row + j, rang.Column].Value = ETManager.GetColumnNameByNum(num + j, "");
+                    worksheet.Cells[range.Row + j, range.Column].Value = ETManager.GetColumnNameByNum(num + j, "");
                     if (j >= 2000)
                         break;
                 }
             }
             else
             {
-                for (var k = 0; k < rang.Columns.Count; k++)
+                for (var k = 0; k < range.Columns.Count; k++)
                 {
-                    worksheet.Cells[rang.Row, rang.Column + k].Value = ETManager.GetColumnNameByNum(num + k, "");
+                    worksheet.Cells[range.Row, range.Column + k].Value = ETManager.GetColumnNameByNum(num + k, "");
                     if (k >= 255)
                         break;
                 }
@@ -207,8 +206,8 @@ namespace NortaBex
         internal static void CreateLMSerialNo()
         {
             var worksheet = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
-            var rang = (Range)worksheet.Application.Selection;
-            if (rang == null)
+            var range = (Range)worksheet.Application.Selection;
+            if (range == null)
             {
                 System.Windows.Forms.MessageBox.Show("您需要首先选中待转换单元格，转换操作才能正常执行。", Resources.Caption,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -216,25 +215,24 @@ namespace NortaBex
             }
 
             var num = 1;
-            var flag = true;
-            if (rang != null)
+            var isAllLetters = true;
+            if (range != null)
                 try
                 {
-                    string text = Convert.ToString(worksheet.Cells[rang.Row, rang.Column].Value);
+                    string text = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
                     if (!string.IsNullOrEmpty(text))
                     {
-                        var text2 = text;
-                        foreach (var c in text2)
+                        foreach (var c in text)
                         {
                             // Only the check for letters is done here. Whether the letters form a
                             // valid Roman numeral is left to GetNumberFormRoma; if it throws,
                             // control goes to the catch below.
                             if (char.IsLetter(c))
                                 continue;
-                            flag = false;
+                            isAllLetters = false;
                         }
 
-                        if (flag)
+                        if (isAllLetters)
                         {
                             num = ETManager.GetNumberFormRoma(text);
                         }
@@ -274,22 +272,22 @@ namespace NortaBex
                     }
                 }
 
-            if (rang.Rows.Count >= rang.Columns.Count)
+            if (range.Rows.Count >= range.Columns.Count)
             {
-                for (var j = 0; j < rang.Rows.Count; j++)
+                for (var j = 0; j < range.Rows.Count; j++)
                 {
                     // Each cell receives the Roman numeral for num + j. For example, starting from
                     // "IV" produces IV, V, VI...
-                    worksheet.Cells[rang.Row + j, rang.Column].Value = ETManager.GetRomaFormNumber(num + j);
+                    worksheet.Cells[range.Row + j, range.Column].Value = ETManager.GetRomaFormNumber(num + j);
                     if (j >= 2000)
                         break;
                 }
             }
             else
             {
-                for (var k = 0; k < rang.Columns.Count; k++)
+                for (var k = 0; k < range.Columns.Count; k++)
                 {
-                    worksheet.Cells[rang.Row, rang.Column + k].Value = ETManager.GetRomaFormNumber(num + k);
+                    worksheet.Cells[range.Row, range.Column + k].Value = ETManager.GetRomaFormNumber(num + k);
                     if (k >= 255)
                         break;
                 }
