@@ -34,7 +34,7 @@ namespace NortaBex
             selection.NumberFormatLocal = "[DBNum1]G/通用格式";
         }
 
-        internal static void ChinesePayBtn()
+        internal static void ChinesePay()
         {
             Worksheet activeSheet = Globals.ThisAddIn.Application.ActiveSheet;
             Range selection = Globals.ThisAddIn.Application.ActiveWindow.Selection;
@@ -67,7 +67,7 @@ namespace NortaBex
                 {
                     if (item.get_Value(Missing.Value) == null)
                         continue;
-                    strValue = Convert.ToString(item.get_Value(Missing.Value).ToString());
+                    strValue = item.get_Value(Missing.Value).ToString();
 
                     if (string.IsNullOrEmpty(strValue))
                     {
@@ -113,7 +113,7 @@ namespace NortaBex
                     // Empty cells are skipped, so they never receive a lone apostrophe.
                     if (item.get_Value(Missing.Value) == null)
                         continue;
-                    strValue = Convert.ToString(item.get_Value(Missing.Value).ToString());
+                    strValue = item.get_Value(Missing.Value).ToString();
 
                     if (string.IsNullOrEmpty(strValue))
                     {

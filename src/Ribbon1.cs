@@ -500,7 +500,7 @@ namespace NortaBex
 
         private void ChinesePayBtn_Click(object sender, RibbonControlEventArgs e)
         {
-            CellDataFormatManager.ChinesePayBtn();
+            CellDataFormatManager.ChinesePay();
         }
 
         private void String2NumberBtn_Click(object sender, RibbonControlEventArgs e)

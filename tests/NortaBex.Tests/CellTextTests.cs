@@ -25,7 +25,7 @@ namespace NortaBex.Tests
                 xl["B1"].Select();
                 CellDataFormatManager.ChangeToChineseH2();
                 xl["C1"].Select();
-                CellDataFormatManager.ChinesePayBtn();
+                CellDataFormatManager.ChinesePay();
                 Assert.Equal(new object[] { "[DBNum2]G/通用格式", "[DBNum1]G/通用格式", "[DBNum2][$RMB]G/通用格式" },
                     new[] { "A1", "B1", "C1" }.Select(a => (object)xl[a].NumberFormatLocal));
                 Assert.Equal(new object[] { 12.5, 3.0, 8.0 }, Cells(xl, "A1:C1"));
