@@ -38,19 +38,19 @@ namespace NortaBex
             }
 
             //检查是否设置了终止条件
-            bool IsValid = true;
-            bool IsValidT = true;
+            bool isSetTerminalValue = true;
+            bool isSetTerminalTimes = true;
             // A negative threshold means "no threshold"; a negative count means "no count". At
             // least one of the two must be non-negative.
             if (dTerminalValue < 0d)
             {
-                IsValid = false;
+                isSetTerminalValue = false;
             }
             if (nTerminalTimes < 0)
             {
-                IsValidT = false;
+                isSetTerminalTimes = false;
             }
-            if (!IsValidT && !IsValid)
+            if (!isSetTerminalTimes && !isSetTerminalValue)
             {
                 System.Windows.Forms.MessageBox.Show("必须设置终止条件，软件才能正常工作。",
                     Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -77,14 +77,14 @@ namespace NortaBex
                         oSheet.Cells[nStart_r, nStart_c].Value = Convert.ToString(A1);
                         
                         //开始循环计算
-                        if (IsValidT)//设置了终止计数
+                        if (isSetTerminalTimes)//设置了终止计数
                         {
                             // When both conditions are set, the threshold can end the series
                             // before N terms are reached.
                             for (int n = 1; n <= nTerminalTimes; n++)
                             {
                                 tmp = CalcuPoissonDistribution(n, a); 
-                                if (IsValid)
+                                if (isSetTerminalValue)
                                 { 
                                     // The series stops when it crosses the threshold between the
                                     // previous and current term, and the crossing term is not
@@ -131,12 +131,12 @@ namespace NortaBex
                         double A1 = CalcuPoissonDistribution(0, a); //首次计算泊松分布值
                         oSheet.Cells[nStart_r, nStart_c].Value = Convert.ToString(A1);
                         //开始循环计算
-                        if (IsValidT)//设置了终止计数
+                        if (isSetTerminalTimes)//设置了终止计数
                         {
                             for (int n = 1; n <= nTerminalTimes; n++)
                             {
                                 tmp = CalcuPoissonDistribution(n, a); 
-                                if (IsValid)
+                                if (isSetTerminalValue)
                                 { 
                                     if(((A1 <= dTerminalValue) && (tmp > dTerminalValue)) ||
                                         ((A1 >= dTerminalValue) && (tmp < dTerminalValue)))
@@ -192,7 +192,7 @@ namespace NortaBex
                 Fac *= i;
             }
             // 前项作为常系数;p(k) = e^(-1 * k) * (k^x / x!), 其中k就是a
-            return Math.Pow(2.718281828459045, -1 * a) * Math.Pow(a, n) / Fac;
+            return Math.Pow(Math.E, -1 * a) * Math.Pow(a, n) / Fac;
         }
 
         /// <summary>
@@ -228,17 +228,17 @@ namespace NortaBex
             }
 
             //检查是否设置了终止条件
-            bool IsValid = true;
-            bool IsValidT = true;
+            bool isSetTerminalValue = true;
+            bool isSetTerminalTimes = true;
             if (dTerminalValue < 0d)
             {
-                IsValid = false;
+                isSetTerminalValue = false;
             }
             if (nTerminalTimes < 0)
             {
-                IsValidT = false;
+                isSetTerminalTimes = false;
             }
-            if (!IsValidT && !IsValid)
+            if (!isSetTerminalTimes && !isSetTerminalValue)
             {
                 System.Windows.Forms.MessageBox.Show("必须设置终止条件，软件才能正常工作。",
                     Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -260,7 +260,7 @@ namespace NortaBex
                         oSheet.Cells[nStart_r, nStart_c].Value = A1;
 
                         //开始循环计算
-                        if (IsValidT)//设置了终止计数
+                        if (isSetTerminalTimes)//设置了终止计数
                         {
                             // Here the count is the total number of terms, including the first
                             // one. n starts at 2 and the row offset is n-1. With A1=3, a=2 and a
@@ -269,7 +269,7 @@ namespace NortaBex
                             for (int n = 2; n <= nTerminalTimes; n++)
                             {
                                 tmp = A1 * a;
-                                if (IsValid)
+                                if (isSetTerminalValue)
                                 {
                                     // The same crossing rule applies as for the Poisson series,
                                     // and the crossing term is not written. With A1=3, a=2 and a
@@ -313,12 +313,12 @@ namespace NortaBex
                     {
                         oSheet.Cells[nStart_r, nStart_c].Value = A1;
                         //开始循环计算
-                        if (IsValidT)//设置了终止计数
+                        if (isSetTerminalTimes)//设置了终止计数
                         {
                             for (int n = 2; n <= nTerminalTimes; n++)
                             {
                                 tmp = A1 * a;
-                                if (IsValid)
+                                if (isSetTerminalValue)
                                 {
                                     if (((A1 <= dTerminalValue) && (tmp > dTerminalValue)) ||
                                         ((A1 >= dTerminalValue) && (tmp < dTerminalValue)))
