@@ -24,7 +24,7 @@ namespace NortaBex
             {
                 MessageBox.Show("需要首先选中待转换单元格，转换操作才能正常执行", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            else if (strDate.Length != 0x1f)
+            else if (strDate.Length != 31)
             {
                 MessageBox.Show("如果以每月固定日期作为时间序列产生的条件，数组长度只能为31", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -53,8 +53,8 @@ namespace NortaBex
                             // Writing starts at the top-left cell of the selection. It is not
                             // limited to the selection's size, so it can run past the selected
                             // area.
-                            int row = (int)selection.Row;
-                            int column = (int)selection.Column;
+                            int row = selection.Row;
+                            int column = selection.Column;
                             DateTime previous = StartDT;
                             DateTime current = StartDT;
                             int offset;
@@ -91,7 +91,7 @@ namespace NortaBex
                                         break;
                                     }
                                 }
-                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 0xff));
+                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 255));
                             }
                             else
                             {
@@ -115,7 +115,7 @@ namespace NortaBex
                                         break;
                                     }
                                 }
-                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 0xff));
+                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 255));
                             }
                         }
                     }
@@ -163,8 +163,8 @@ namespace NortaBex
                     {
                         if (selection != null)
                         {
-                            int row = (int)selection.Row;
-                            int column = (int)selection.Column;
+                            int row = selection.Row;
+                            int column = selection.Column;
                             DateTime previous = StartDT;
                             DateTime current = StartDT;
                             int offset;
@@ -196,7 +196,7 @@ namespace NortaBex
                                         break;
                                     }
                                 }
-                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 0xff));
+                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 255));
                             }
                             else
                             {
@@ -220,7 +220,7 @@ namespace NortaBex
                                         break;
                                     }
                                 }
-                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 0xff));
+                                while (((previous.CompareTo(EndDT) * current.CompareTo(EndDT)) >= 0) && (offset <= 255));
                             }
                         }
                     }
