@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Excel = Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Tools.Ribbon;
 using System.Windows.Forms;
 
 namespace NortaBex

@@ -1,7 +1,6 @@
 namespace NortaBex
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     internal partial class CellDataFormatManager

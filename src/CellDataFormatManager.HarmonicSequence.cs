@@ -85,7 +85,7 @@ namespace NortaBex
                             do
                             {
                                 i++;
-                                dTempValue = a + h; ;
+                                dTempValue = a + h;
                                 if ((1 / a <= dTerminalValue && 1 / dTempValue > dTerminalValue) || (1 / a >= dTerminalValue && 1 / dTempValue < dTerminalValue))
                                     break;
                                 if (nDisplayStyle == 1)
@@ -126,7 +126,7 @@ namespace NortaBex
                             do
                             {
                                 i++;
-                                dTempValue = a + h; ;
+                                dTempValue = a + h;
                                 // With no term count, this crossing test is the only condition
                                 // that stops the loop before the cap.
                                 if ((1 / a <= dTerminalValue && 1 / dTempValue > dTerminalValue) || (1 / a >= dTerminalValue && 1 / dTempValue < dTerminalValue))
