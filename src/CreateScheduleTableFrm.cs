@@ -19,7 +19,6 @@ namespace NortaBex
     /// </summary>
     public class CreateScheduleTableFrm : System.Windows.Forms.Form
     {
-        //class_start
         #region
         /// <summary>
         /// 必需的设计器变量。
@@ -249,7 +248,6 @@ namespace NortaBex
 
         #endregion
         #endregion
-        //class_end
 
         public CreateScheduleTableFrm()
         {
