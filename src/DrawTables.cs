@@ -70,10 +70,10 @@ namespace NortaBex
             ws.get_Range("B5:B" + (rows + 4).ToString()).WrapText = true;
         }
 
-        public static string CreateTimeColWithSpan(DateTime StartDT, DateTime EndDT, int SpanDays, Excel.Worksheet ws, int nDateAfterCloumn = 5)
+        public static string CreateTimeColWithSpan(DateTime StartDT, DateTime EndDT, int SpanDays, Excel.Worksheet ws, int nDateAfterColumn = 5)
         {
-            int posY = nDateAfterCloumn + 1;
-            int posM = nDateAfterCloumn + 1;
+            int posY = nDateAfterColumn + 1;
+            int posM = nDateAfterColumn + 1;
             DateTime current = StartDT;
             DateTime pre = StartDT.AddDays(-1 * SpanDays);
             string startItem = string.Empty;
@@ -83,10 +83,10 @@ namespace NortaBex
                 // The first pass lands on StartDT, because pre starts one span before it. Each
                 // pass steps exactly SpanDays, so the last column can fall short of EndDT.
                 current = pre.AddDays(SpanDays);
-                nDateAfterCloumn++;
-                // Stops at the first date past EndDT. nDateAfterCloumn has already been
+                nDateAfterColumn++;
+                // Stops at the first date past EndDT. nDateAfterColumn has already been
                 // incremented for that date, which is why every range after the loop ends at
-                // nDateAfterCloumn - 1.
+                // nDateAfterColumn - 1.
                 if (current.CompareTo(EndDT) > 0)
                 {
                     break; 
@@ -95,56 +95,56 @@ namespace NortaBex
                 {
                     // On the first pass pre is one span before StartDT and no block is open yet, so
                     // a change of year or month closes a block only once it holds a column.
-                    if (current.Year != pre.Year && nDateAfterCloumn > posY)
+                    if (current.Year != pre.Year && nDateAfterColumn > posY)
                     {
-                        startItem = ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2";
+                        startItem = ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "2";
                         ws.get_Range(startItem).MergeCells = true;
                         startItem = ETManager.GetColumnNameByNum(posY) + 2.ToString();
                         ws.get_Range(startItem).Value = pre.Year.ToString() + "年";
                         // The next year or month block starts at the column holding current, whose
                         // day is written just below.
-                        posY = nDateAfterCloumn;
+                        posY = nDateAfterColumn;
                     }
-                    if (current.Month != pre.Month && nDateAfterCloumn > posM)
+                    if (current.Month != pre.Month && nDateAfterColumn > posM)
                     {
-                        startItem = ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3";
+                        startItem = ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "3";
                         ws.get_Range(startItem).MergeCells = true;
                         startItem = ETManager.GetColumnNameByNum(posM) + 3.ToString();
                         ws.get_Range(startItem).Value = pre.Month.ToString() + "月";
-                        posM = nDateAfterCloumn;
+                        posM = nDateAfterColumn;
                     }
-                    startItem = ETManager.GetColumnNameByNum(nDateAfterCloumn) + 4.ToString();
+                    startItem = ETManager.GetColumnNameByNum(nDateAfterColumn) + 4.ToString();
                     ws.get_Range(startItem).Value = current.Day.ToString();
                     pre = current;
                 }
             }
             // Closes the open year and month blocks. They run from the last change to the final
             // dated column and are labelled with the year and month of that last date.
-            ws.get_Range(ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2").MergeCells = true;
+            ws.get_Range(ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "2").MergeCells = true;
             ws.get_Range(ETManager.GetColumnNameByNum(posY) + "2").Value = (pre.Year).ToString() + "年";
-            ws.get_Range(ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3").MergeCells = true;
+            ws.get_Range(ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "3").MergeCells = true;
             ws.get_Range(ETManager.GetColumnNameByNum(posM) + "3").Value = (pre.Month).ToString() + "月";
 
             // Rows 2–4 of the timeline start at F here, so this matches only the default
-            // nDateAfterCloumn of 5.
-            ws.get_Range("F2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2").HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("F3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3").HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("F4:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "4").HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("F2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2").Font.Size = 11;
-            ws.get_Range("F3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3").Font.Size = 10;
-            ws.get_Range("F4:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "4").Font.Size = 8;
+            // nDateAfterColumn of 5.
+            ws.get_Range("F2:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "2").HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("F3:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "3").HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("F4:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "4").HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("F2:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "2").Font.Size = 11;
+            ws.get_Range("F3:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "3").Font.Size = 10;
+            ws.get_Range("F4:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "4").Font.Size = 8;
 
-            return ETManager.GetColumnNameByNum(nDateAfterCloumn - 1);
+            return ETManager.GetColumnNameByNum(nDateAfterColumn - 1);
         }
 
-        public static string CreateTimeColWithWeekday(DateTime StartDT, DateTime EndDT, int[] WeekDays, Excel.Worksheet ws, int nDateAfterCloumn = 2)
+        public static string CreateTimeColWithWeekday(DateTime StartDT, DateTime EndDT, int[] WeekDays, Excel.Worksheet ws, int nDateAfterColumn = 2)
         {
             if (WeekDays.Length != 7)
             {//本函数默认每周固定为7天
                 throw new ArgumentException("参数元素数量不符合要求");
             }
-            int posY = nDateAfterCloumn + 1;
-            int posM = nDateAfterCloumn + 1;
+            int posY = nDateAfterColumn + 1;
+            int posM = nDateAfterColumn + 1;
             // Walks one day at a time, but only days whose weekday entry is above -1 get a column.
             // pre starts equal to StartDT; the first written day can be later (StartDT's weekday
             // not kept), so a year or month block is closed only once it holds a column.
@@ -164,50 +164,50 @@ namespace NortaBex
                     // that weekday from the timeline.
                     if (WeekDays[Convert.ToInt32(current.DayOfWeek)] > -1)
                     {
-                        nDateAfterCloumn++;
+                        nDateAfterColumn++;
                         if (pre != current)
                         {
-                            if (current.Year != pre.Year && nDateAfterCloumn > posY)
+                            if (current.Year != pre.Year && nDateAfterColumn > posY)
                             {
-                                startItem = ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "2";
+                                startItem = ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "2";
                                 ws.get_Range(startItem).MergeCells = true;
                                 startItem = ETManager.GetColumnNameByNum(posY) + 2.ToString();
                                 ws.get_Range(startItem).Value = pre.Year.ToString() + "年";
-                                posY = nDateAfterCloumn;
+                                posY = nDateAfterColumn;
                             }
-                            if (current.Month != pre.Month && nDateAfterCloumn > posM)
+                            if (current.Month != pre.Month && nDateAfterColumn > posM)
                             {
-                                startItem = ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn - 1) + "3";
+                                startItem = ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterColumn - 1) + "3";
                                 ws.get_Range(startItem).MergeCells = true;
                                 startItem = ETManager.GetColumnNameByNum(posM) + 3.ToString();
                                 ws.get_Range(startItem).Value = pre.Month.ToString() + "月";
-                                posM = nDateAfterCloumn;
+                                posM = nDateAfterColumn;
                             }
                         }
-                        startItem = ETManager.GetColumnNameByNum(nDateAfterCloumn) + 4.ToString();
+                        startItem = ETManager.GetColumnNameByNum(nDateAfterColumn) + 4.ToString();
                         ws.get_Range(startItem).Value = current.Day.ToString();
                         pre = current;
                     }
                 }
             }
-            // Unlike CreateTimeColWithSpan, nDateAfterCloumn here already points at the last
+            // Unlike CreateTimeColWithSpan, nDateAfterColumn here already points at the last
             // written column, so no -1 is needed.
-            ws.get_Range(ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "2").MergeCells = true;
+            ws.get_Range(ETManager.GetColumnNameByNum(posY) + "2:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "2").MergeCells = true;
             ws.get_Range(ETManager.GetColumnNameByNum(posY) + "2").Value = (pre.Year).ToString() + "年";
-            ws.get_Range(ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "3").MergeCells = true;
+            ws.get_Range(ETManager.GetColumnNameByNum(posM) + "3:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "3").MergeCells = true;
             ws.get_Range(ETManager.GetColumnNameByNum(posM) + "3").Value = (pre.Month).ToString() + "月";
 
-            // Row formatting starts at C, which matches only the default nDateAfterCloumn of 2.
-            ws.get_Range("C2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "2").HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("C3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "3").HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("C4:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "4").HorizontalAlignment = Excel.Constants.xlCenter;
-            ws.get_Range("C2:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "2").Font.Size = 11;
-            ws.get_Range("C3:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "3").Font.Size = 10;
-            ws.get_Range("C4:" + ETManager.GetColumnNameByNum(nDateAfterCloumn) + "4").Font.Size = 8;
+            // Row formatting starts at C, which matches only the default nDateAfterColumn of 2.
+            ws.get_Range("C2:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "2").HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("C3:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "3").HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("C4:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "4").HorizontalAlignment = Excel.Constants.xlCenter;
+            ws.get_Range("C2:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "2").Font.Size = 11;
+            ws.get_Range("C3:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "3").Font.Size = 10;
+            ws.get_Range("C4:" + ETManager.GetColumnNameByNum(nDateAfterColumn) + "4").Font.Size = 8;
 
-            // If no day in the range matches, this returns the column given as nDateAfterCloumn,
+            // If no day in the range matches, this returns the column given as nDateAfterColumn,
             // and the blocks above merge a single cell.
-            return ETManager.GetColumnNameByNum(nDateAfterCloumn);
+            return ETManager.GetColumnNameByNum(nDateAfterColumn);
         }
 
 
@@ -240,10 +240,10 @@ namespace NortaBex
         /// first is the smaller one. Names outside that span, including A–E, return 2. Equal
         /// strings return 0 before any scan.
         /// </summary>
-        public static int CompartColIndex(string c1, string c2)
+        public static int CompareColIndex(string c1, string c2)
         {//字母相同返回0；c1<c2返回-1；c1>c2返回1;无效返回2
-            bool bexit1 = false, bexit2 = false;
-            int nExitEmpty = 2;
+            bool bexist1 = false, bexist2 = false;
+            int nExistEmpty = 2;
             string sNameTmp = string.Empty;
             if (c1 == c2)
             {
@@ -253,19 +253,19 @@ namespace NortaBex
             {
                 sNameTmp = ETManager.GetColumnNameByNum(i);
                 if (sNameTmp == c1)
-                { bexit1 = true; }
+                { bexist1 = true; }
                 if (sNameTmp == c2)
-                { bexit2 = true; }
-                if (bexit1 && (!bexit2))
+                { bexist2 = true; }
+                if (bexist1 && (!bexist2))
                 {
                     return -1;
                 }
-                else if ((!bexit1) && bexit2)
+                else if ((!bexist1) && bexist2)
                 {
                     return 1;
                 }
             }
-            return nExitEmpty;
+            return nExistEmpty;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace NortaBex
         /// <param name="cellw">X方向的间隔大小</param>
         /// <param name="argv">计入间隔的附加天数</param>
         /// <returns>float位移值</returns>
-        public static float GetPoxEx(DateTime t1, DateTime t2, int days, float cellw, int argv)
+        public static float GetPosEx(DateTime t1, DateTime t2, int days, float cellw, int argv)
         {
             // argv adds extra days to the span before conversion. With days == 1, each day is one
             // full cell width, so 10 days at cellw 20 gives 200.
