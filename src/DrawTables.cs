@@ -275,13 +275,13 @@ namespace NortaBex
         /// <param name="t2">结束日期</param>
         /// <param name="days">分割天数</param>
         /// <param name="cellw">X方向的间隔大小</param>
-        /// <param name="argv">计入间隔的附加天数</param>
+        /// <param name="extraDays">计入间隔的附加天数</param>
         /// <returns>float位移值</returns>
-        public static float GetPosEx(DateTime t1, DateTime t2, int days, float cellw, int argv)
+        public static float GetPosEx(DateTime t1, DateTime t2, int days, float cellw, int extraDays)
         {
-            // argv adds extra days to the span before conversion. With days == 1, each day is one
+            // extraDays is added to the span before conversion. With days == 1, each day is one
             // full cell width, so 10 days at cellw 20 gives 200.
-            int ndayspan = t2.Subtract(t1).Days + argv;
+            int ndayspan = t2.Subtract(t1).Days + extraDays;
             if (days == 1)
             {
                 return ndayspan * cellw;
@@ -373,7 +373,7 @@ namespace NortaBex
             // Starts at 2 for columns A and B, and adds one column per included day.
             int xPos = 2; int i = 0;
             string colLast = string.Empty; 
-            int endDays = rows+4;
+            int endRow = rows+4;
             bool everyDay = true;
 
             // everyDay stays true only when no weekday entry is negative. In that case the column
@@ -420,7 +420,7 @@ namespace NortaBex
             ws.get_Range("A2:A4").MergeCells = true;
             ws.get_Range("A2").Value = "序号"; ws.get_Range("A2").HorizontalAlignment = Excel.Constants.xlCenter; ws.get_Range("A2").VerticalAlignment = Excel.Constants.xlCenter;
             ws.get_Range("A2").WrapText = true; ws.get_Range("A2").Font.Size = 10;
-            ws.get_Range("A5:A" + endDays.ToString()).HorizontalAlignment = Excel.Constants.xlCenter; ws.get_Range("A5:A" + endDays.ToString()).Font.Size = 9;
+            ws.get_Range("A5:A" + endRow.ToString()).HorizontalAlignment = Excel.Constants.xlCenter; ws.get_Range("A5:A" + endRow.ToString()).Font.Size = 9;
             for (i = 5; i <= rows + 4; i++)
             {
                 ws.get_Range("A" + i).Value = (i - 4).ToString();
@@ -441,8 +441,8 @@ namespace NortaBex
             // Starts the timeline after column 2 (B), which matches the title width worked out
             // above.
             colLast = CreateTimeColWithWeekday(startDT,endDT,daysOfWeek,ws,2);
-            ws.get_Range("A2:" + colLast + endDays.ToString()).Borders.LineStyle = Excel.XlLineStyle.xlContinuous;//绘制表格外边框
-            ws.get_Range("B5:B" + endDays.ToString()).WrapText = true;//姓名自动换行
+            ws.get_Range("A2:" + colLast + endRow.ToString()).Borders.LineStyle = Excel.XlLineStyle.xlContinuous;//绘制表格外边框
+            ws.get_Range("B5:B" + endRow.ToString()).WrapText = true;//姓名自动换行
             // The legend takes the row after the last name row. rows + 4 is the last data row, so
             // this is rows + 5, and it sits outside the bordered area.
             ws.get_Range("A" + (4 + rows + 1).ToString() + ":" + colLast + (4 + rows + 1).ToString()).MergeCells = true; 
