@@ -306,7 +306,7 @@ namespace NortaBex
                 ndayspan -= d;
                 if (ndayspan > 0)
                 {
-                    n += Convert.ToInt32(d / days);
+                    n += d / days;
                     //each span columns
                     d = d % days;
                     if ((Convert.ToSingle(d) / Convert.ToSingle(days)) > 0.25f)
@@ -319,15 +319,15 @@ namespace NortaBex
                     // The target falls inside this month. Restores the remainder, adds its whole
                     // spans, and keeps the partial n1 days for a fraction of a cell.
                     ndayspan += d;
-                    n += Convert.ToInt32(ndayspan / days);
+                    n += ndayspan / days;
                     n1 = ndayspan % days;
                     // Landing exactly on the month's last counted day gives no partial cell.
                     if (ndayspan == d)
                     {
                         n1 = 0;
                     }
-                    d -= days * Convert.ToInt32(ndayspan / days);
-                    n2 = Convert.ToInt32(d / days);
+                    d -= days * (ndayspan / days);
+                    n2 = d / days;
                     if (n2 > 0)
                     {
                         n2 = days;
