@@ -20,7 +20,7 @@ namespace NortaBex
         private void DaysPerColCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 lists every day and clears the weekday boxes; index 1 fills seven boxes,
-            // Sunday first, to match the array index in the create handler.
+            // Sunday first, to match the daysOfWeek index in the create handler.
             switch (this.DaysPerColCbx.SelectedIndex)
             {
                 case 0:
@@ -32,7 +32,7 @@ namespace NortaBex
                     {
                         this.SelectDaysOfWeekClb.Enabled = true;
                         this.SelectDaysOfWeekClb.Items.Clear();
-                        string[] array = new string[]
+                        string[] weekDayNames = new string[]
                         {
                             "星期日",
                             "星期一",
@@ -42,9 +42,9 @@ namespace NortaBex
                             "星期五",
                             "星期六"
                         };
-                        for (int i = 0; i < array.Length; i++)
+                        for (int i = 0; i < weekDayNames.Length; i++)
                         {
-                            this.SelectDaysOfWeekClb.Items.Add(array[i]);
+                            this.SelectDaysOfWeekClb.Items.Add(weekDayNames[i]);
                         }
                         return;
                     }
@@ -59,16 +59,16 @@ namespace NortaBex
         /// </summary>
         private void CreateAttendanceTableBtn_Click(object sender, EventArgs e)
         {
-            int[] array = new int[7];
+            int[] daysOfWeek = new int[7];
             for (int i = 0; i < this.SelectDaysOfWeekClb.Items.Count; i++)
             {
                 if (this.SelectDaysOfWeekClb.GetItemChecked(i))
                 {
-                    array[i] = 1;
+                    daysOfWeek[i] = 1;
                 }
                 else
                 {
-                    array[i] = -1;
+                    daysOfWeek[i] = -1;
                 }
             }
             // Headcount, row height and column width must parse as numbers, and the start date may
@@ -89,7 +89,7 @@ namespace NortaBex
                 return;
             }
             DrawTables.DrawAttendanceTable(this.TitleTbx.Text.Trim(),
-                this.StartDateDtp.Value, this.EndDateDtp.Value, array,
+                this.StartDateDtp.Value, this.EndDateDtp.Value, daysOfWeek,
                 rows, height, width);
         }
 
