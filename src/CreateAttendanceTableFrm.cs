@@ -20,7 +20,7 @@ namespace NortaBex
         private void DaysPerColCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 lists every day and clears the weekday boxes; index 1 fills seven boxes,
-            // Sunday first, to match the array index in the create handler.
+            // Sunday first, to match the daysOfWeek index in the create handler.
             switch (this.DaysPerColCbx.SelectedIndex)
             {
                 case 0:
@@ -32,7 +32,7 @@ namespace NortaBex
                     {
                         this.SelectDaysOfWeekClb.Enabled = true;
                         this.SelectDaysOfWeekClb.Items.Clear();
-                        string[] array = new string[]
+                        string[] weekDayNames = new string[]
                         {
                             "星期日",
                             "星期一",
@@ -42,9 +42,9 @@ namespace NortaBex
                             "星期五",
                             "星期六"
                         };
-                        for (int i = 0; i < array.Length; i++)
+                        for (int i = 0; i < weekDayNames.Length; i++)
                         {
-                            this.SelectDaysOfWeekClb.Items.Add(array[i]);
+                            this.SelectDaysOfWeekClb.Items.Add(weekDayNames[i]);
                         }
                         return;
                     }
@@ -59,16 +59,16 @@ namespace NortaBex
         /// </summary>
         private void CreateAttendanceTableBtn_Click(object sender, EventArgs e)
         {
-            int[] array = new int[7];
+            int[] daysOfWeek = new int[7];
             for (int i = 0; i < this.SelectDaysOfWeekClb.Items.Count; i++)
             {
                 if (this.SelectDaysOfWeekClb.GetItemChecked(i))
                 {
-                    array[i] = 1;
+                    daysOfWeek[i] = 1;
                 }
                 else
                 {
-                    array[i] = -1;
+                    daysOfWeek[i] = -1;
                 }
             }
             // Headcount, row height and column width must parse as numbers, and the start date may
@@ -89,7 +89,7 @@ namespace NortaBex
                 return;
             }
             DrawTables.DrawAttendanceTable(this.TitleTbx.Text.Trim(),
-                this.StartDateDtp.Value, this.EndDateDtp.Value, array,
+                this.StartDateDtp.Value, this.EndDateDtp.Value, daysOfWeek,
                 rows, height, width);
         }
 
@@ -185,104 +185,104 @@ namespace NortaBex
             this.ParamSettingGbx.Dock = DockStyle.Top;
             this.ParamSettingGbx.Location = new Point(0, 0);
             this.ParamSettingGbx.Name = "ParamSettingGbx";
-            this.ParamSettingGbx.Size = new Size(0x269, 232);
+            this.ParamSettingGbx.Size = new Size(617, 232);
             this.ParamSettingGbx.TabIndex = 1;
             this.ParamSettingGbx.TabStop = false;
             this.ParamSettingGbx.Text = "设置参数";
 
             this.SelectDaysOfWeekClb.FormattingEnabled = true;
-            this.SelectDaysOfWeekClb.Location = new Point(6, 0x9a);
+            this.SelectDaysOfWeekClb.Location = new Point(6, 154);
             this.SelectDaysOfWeekClb.MultiColumn = true;
             this.SelectDaysOfWeekClb.Name = "SelectDaysOfWeekClb";
-            this.SelectDaysOfWeekClb.Size = new Size(0x25a, 0x49);
+            this.SelectDaysOfWeekClb.Size = new Size(602, 73);
             this.SelectDaysOfWeekClb.TabIndex = 16;
             this.DaysPerColCbx.DropDownStyle = ComboBoxStyle.DropDownList;
             this.DaysPerColCbx.FormattingEnabled = true;
-            this.DaysPerColCbx.Location = new Point(0x65, 0x57);
+            this.DaysPerColCbx.Location = new Point(101, 87);
             this.DaysPerColCbx.Name = "DaysPerColCbx";
-            this.DaysPerColCbx.Size = new Size(200, 0x1a);
+            this.DaysPerColCbx.Size = new Size(200, 26);
             this.DaysPerColCbx.TabIndex = 15;
             this.DaysPerColCbx.SelectedIndexChanged += new EventHandler(this.DaysPerColCbx_SelectedIndexChanged);
-            this.ColumnWidthTbx.Location = new Point(0x198, 0x76);
+            this.ColumnWidthTbx.Location = new Point(408, 118);
             this.ColumnWidthTbx.Name = "ColumnWidthTbx";
-            this.ColumnWidthTbx.Size = new Size(200, 0x1c);
+            this.ColumnWidthTbx.Size = new Size(200, 28);
             this.ColumnWidthTbx.TabIndex = 14;
             this.ColumnWidthTbx.Text = "2.25";
             this.DaysPerColLbl.AutoSize = true;
             this.DaysPerColLbl.Location = new Point(6, 90);
             this.DaysPerColLbl.Name = "DaysPerColLbl";
-            this.DaysPerColLbl.Size = new Size(0x59, 0x12);
+            this.DaysPerColLbl.Size = new Size(89, 18);
             this.DaysPerColLbl.TabIndex = 9;
             this.DaysPerColLbl.Text = "考勤类型:";
             this.ColumnWidthLbl.AutoSize = true;
-            this.ColumnWidthLbl.Location = new Point(0x139, 0x7b);
+            this.ColumnWidthLbl.Location = new Point(313, 123);
             this.ColumnWidthLbl.Name = "ColumnWidthLbl";
-            this.ColumnWidthLbl.Size = new Size(0x59, 0x12);
+            this.ColumnWidthLbl.Size = new Size(89, 18);
             this.ColumnWidthLbl.TabIndex = 13;
             this.ColumnWidthLbl.Text = "设置列宽:";
-            this.RowHeightTbx.Location = new Point(0x65, 120);
+            this.RowHeightTbx.Location = new Point(101, 120);
             this.RowHeightTbx.Name = "RowHeightTbx";
-            this.RowHeightTbx.Size = new Size(200, 0x1c);
+            this.RowHeightTbx.Size = new Size(200, 28);
             this.RowHeightTbx.TabIndex = 12;
             this.RowHeightTbx.Text = "20";
             this.RowHeightLbl.AutoSize = true;
-            this.RowHeightLbl.Location = new Point(6, 0x7c);
+            this.RowHeightLbl.Location = new Point(6, 124);
             this.RowHeightLbl.Name = "RowHeightLbl";
-            this.RowHeightLbl.Size = new Size(0x59, 0x12);
+            this.RowHeightLbl.Size = new Size(89, 18);
             this.RowHeightLbl.TabIndex = 11;
             this.RowHeightLbl.Text = "设置行高:";
-            this.DataRowsCountTbx.Location = new Point(0x198, 0x54);
+            this.DataRowsCountTbx.Location = new Point(408, 84);
             this.DataRowsCountTbx.Name = "DataRowsCountTbx";
-            this.DataRowsCountTbx.Size = new Size(200, 0x1c);
+            this.DataRowsCountTbx.Size = new Size(200, 28);
             this.DataRowsCountTbx.TabIndex = 8;
             this.DataRowsCountTbx.Text = "30";
             this.DataRowsCountLbl.AutoSize = true;
-            this.DataRowsCountLbl.Location = new Point(0x139, 0x58);
+            this.DataRowsCountLbl.Location = new Point(313, 88);
             this.DataRowsCountLbl.Name = "DataRowsCountLbl";
-            this.DataRowsCountLbl.Size = new Size(0x59, 0x12);
+            this.DataRowsCountLbl.Size = new Size(89, 18);
             this.DataRowsCountLbl.TabIndex = 7;
             this.DataRowsCountLbl.Text = "考勤人数:";
             this.RowsCountLbl.AutoSize = true;
-            this.RowsCountLbl.Location = new Point(12, 0x58);
+            this.RowsCountLbl.Location = new Point(12, 88);
             this.RowsCountLbl.Name = "RowsCountLbl";
-            this.RowsCountLbl.Size = new Size(0, 0x12);
+            this.RowsCountLbl.Size = new Size(0, 18);
             this.RowsCountLbl.TabIndex = 6;
-            this.TitleTbx.Location = new Point(0x65, 0x13);
+            this.TitleTbx.Location = new Point(101, 19);
             this.TitleTbx.Name = "TitleTbx";
-            this.TitleTbx.Size = new Size(0x1fb, 0x1c);
+            this.TitleTbx.Size = new Size(507, 28);
             this.TitleTbx.TabIndex = 5;
             this.TitleTbx.Text = "**村夜校国通语培训终中级（1）班考勤表";
             this.TitleLbl.AutoSize = true;
-            this.TitleLbl.Location = new Point(6, 0x18);
+            this.TitleLbl.Location = new Point(6, 24);
             this.TitleLbl.Name = "TitleLbl";
-            this.TitleLbl.Size = new Size(0x59, 0x12);
+            this.TitleLbl.Size = new Size(89, 18);
             this.TitleLbl.TabIndex = 4;
             this.TitleLbl.Text = "设置标题:";
-            this.EndDateDtp.Location = new Point(0x198, 0x34);
+            this.EndDateDtp.Location = new Point(408, 52);
             this.EndDateDtp.Name = "EndDateDtp";
-            this.EndDateDtp.Size = new Size(200, 0x1c);
+            this.EndDateDtp.Size = new Size(200, 28);
             this.EndDateDtp.TabIndex = 3;
-            this.EndDateDtp.Value = new DateTime(0x7e9, 3, 0x1f, 0, 0, 0, 0);
+            this.EndDateDtp.Value = new DateTime(2025, 3, 31, 0, 0, 0, 0);
             this.EndDTLbl.AutoSize = true;
-            this.EndDTLbl.Location = new Point(0x139, 0x39);
+            this.EndDTLbl.Location = new Point(313, 57);
             this.EndDTLbl.Name = "EndDTLbl";
-            this.EndDTLbl.Size = new Size(0x59, 0x12);
+            this.EndDTLbl.Size = new Size(89, 18);
             this.EndDTLbl.TabIndex = 2;
             this.EndDTLbl.Text = "结束日期:";
-            this.StartDateDtp.Location = new Point(0x65, 0x34);
+            this.StartDateDtp.Location = new Point(101, 52);
             this.StartDateDtp.Name = "StartDateDtp";
-            this.StartDateDtp.Size = new Size(200, 0x1c);
+            this.StartDateDtp.Size = new Size(200, 28);
             this.StartDateDtp.TabIndex = 1;
-            this.StartDateDtp.Value = new DateTime(0x7e9, 3, 1, 0, 0, 0, 0);
+            this.StartDateDtp.Value = new DateTime(2025, 3, 1, 0, 0, 0, 0);
             this.StartDTLbl.AutoSize = true;
-            this.StartDTLbl.Location = new Point(6, 0x39);
+            this.StartDTLbl.Location = new Point(6, 57);
             this.StartDTLbl.Name = "StartDTLbl";
-            this.StartDTLbl.Size = new Size(0x59, 0x12);
+            this.StartDTLbl.Size = new Size(89, 18);
             this.StartDTLbl.TabIndex = 0;
             this.StartDTLbl.Text = "开始日期:";
-            this.CreateAttendanceTableBtn.Location = new Point(0x1c9, 0xe9);
+            this.CreateAttendanceTableBtn.Location = new Point(457, 233);
             this.CreateAttendanceTableBtn.Name = "CreateAttendanceTableBtn";
-            this.CreateAttendanceTableBtn.Size = new Size(0x97, 0x2d);
+            this.CreateAttendanceTableBtn.Size = new Size(151, 45);
             this.CreateAttendanceTableBtn.TabIndex = 2;
             this.CreateAttendanceTableBtn.Text = "创建考勤表(&C)";
             this.CreateAttendanceTableBtn.UseVisualStyleBackColor = true;
@@ -290,7 +290,7 @@ namespace NortaBex
 
             base.AutoScaleDimensions = new SizeF(9f, 18f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x269, 0x11d);
+            base.ClientSize = new Size(617, 285);
             base.Controls.Add(this.CreateAttendanceTableBtn);
             base.Controls.Add(this.ParamSettingGbx);
             base.MaximizeBox = false;
