@@ -12,7 +12,7 @@ namespace NortaBex
         public const int nNumberSizeErrorCode = 1;
         public const int nCharErrorCode = 2;
         public const int nProvinceErrorCode = 3;
-        public const int nBrithdayErrorCode = 4;
+        public const int nBirthdayErrorCode = 4;
         public const int nCheckCodeErrorCode = 5;
         public static bool CheckIDCard(string idNumber)
         {
@@ -27,18 +27,18 @@ namespace NortaBex
             return false;
         }
         //返回0代表验证成功，返回其它值出现错误，验证失败
-        public static int CheckIDCard(string idNumber, DateTime EarlyDate, DateTime LaterTime, 
+        public static int CheckIDCard(string idNumber, DateTime EarlyDate, DateTime LaterDate, 
             bool bCheck18, bool bCheck15)
         {
             // The non-short-circuit & still means a length is accepted only when its checkbox is
             // set; an unchecked length falls through to the size error.
             if (idNumber.Length == 18 & bCheck18)
             {
-                return CheckIDCard18(idNumber, EarlyDate, LaterTime);
+                return CheckIDCard18(idNumber, EarlyDate, LaterDate);
             }
             if (idNumber.Length == 15 & bCheck15)
             {
-                return CheckIDCard15(idNumber, EarlyDate, LaterTime);
+                return CheckIDCard15(idNumber, EarlyDate, LaterDate);
             }
             return nNumberSizeErrorCode;
         }
@@ -75,7 +75,7 @@ namespace NortaBex
             }
             // Indexed by the weighted sum mod 11; a remainder of 2 requires the final character to
             // be "x".
-            string[] arrVarifyCode = ("1,0,x,9,8,7,6,5,4,3,2").Split(',');
+            string[] arrVerifyCode = ("1,0,x,9,8,7,6,5,4,3,2").Split(',');
             // The weights for positions 1 to 17. For example, a first digit of 1 adds 7 to the
             // sum.
             string[] wi = ("7,9,10,5,8,4,2,1,6,3,7,9,10,5,8,4,2").Split(',');
@@ -88,13 +88,13 @@ namespace NortaBex
             int y = -1;
             Math.DivRem(sum, 11, out y);
             // The final character is lowercased, so X and x are both accepted.
-            if (arrVarifyCode[y] != idNumber.Substring(17, 1).ToLower())
+            if (arrVerifyCode[y] != idNumber.Substring(17, 1).ToLower())
             {
                 return false;//校验码验证
             }
             return true;//符合GB11643-1999标准
         }
-        private static int CheckIDCard18(string idNumber, DateTime EarlyDate, DateTime LaterTime)
+        private static int CheckIDCard18(string idNumber, DateTime EarlyDate, DateTime LaterDate)
         {
             long n = 0;
             if (Int64.TryParse(idNumber.Remove(17), out n) == false || n < Math.Pow(10, 16) ||
@@ -109,14 +109,14 @@ namespace NortaBex
             }
             string birth = idNumber.Substring(6, 8).Insert(6, "-").Insert(4, "-");
             DateTime time = new DateTime();
-            // EarlyDate and LaterTime are both exclusive, so a birth date equal to either bound
+            // EarlyDate and LaterDate are both exclusive, so a birth date equal to either bound
             // fails.
-            if (DateTime.TryParse(birth, out time) == false || time.CompareTo(LaterTime) >= 0 ||
+            if (DateTime.TryParse(birth, out time) == false || time.CompareTo(LaterDate) >= 0 ||
                 time.CompareTo(EarlyDate) <= 0)
             {
-                return nBrithdayErrorCode;//生日验证
+                return nBirthdayErrorCode;//生日验证
             }
-            string[] arrVarifyCode = ("1,0,x,9,8,7,6,5,4,3,2").Split(',');
+            string[] arrVerifyCode = ("1,0,x,9,8,7,6,5,4,3,2").Split(',');
             string[] wi = ("7,9,10,5,8,4,2,1,6,3,7,9,10,5,8,4,2").Split(',');
             char[] ai = idNumber.Remove(17).ToCharArray();
             int sum = 0;
@@ -126,7 +126,7 @@ namespace NortaBex
             }
             int y = -1;
             Math.DivRem(sum, 11, out y);
-            if (arrVarifyCode[y] != idNumber.Substring(17, 1).ToLower())
+            if (arrVerifyCode[y] != idNumber.Substring(17, 1).ToLower())
             {
                 return nCheckCodeErrorCode;//校验码验证
             }
@@ -158,7 +158,7 @@ namespace NortaBex
             }
             return true;//符合15位身份证标准
         }
-        private static int CheckIDCard15(string idNumber, DateTime EarlyDate, DateTime LaterTime)
+        private static int CheckIDCard15(string idNumber, DateTime EarlyDate, DateTime LaterDate)
         {
             long n = 0;
             if (Int64.TryParse(idNumber, out n) == false || n < Math.Pow(10, 14))
@@ -172,10 +172,10 @@ namespace NortaBex
             }
             string birth = "19" + idNumber.Substring(6, 6).Insert(4, "-").Insert(2, "-");
             DateTime time = new DateTime();
-            if (DateTime.TryParse(birth, out time) == false || time.CompareTo(LaterTime) >= 0 ||
+            if (DateTime.TryParse(birth, out time) == false || time.CompareTo(LaterDate) >= 0 ||
                 time.CompareTo(EarlyDate) <= 0)
             {
-                return nBrithdayErrorCode;//生日验证
+                return nBirthdayErrorCode;//生日验证
             }
             return nSuccessCode;//符合15位身份证标准
         }

@@ -194,7 +194,7 @@ namespace NortaBex
                             ")-不是合法的身份证号码，省份验证错误";
                         rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);
                         break;
-                    case IDCardVerify.nBrithdayErrorCode:
+                    case IDCardVerify.nBirthdayErrorCode:
                         sret = "(" + rc.Row + ", " + ETManager.GetColumnNameByNum(rc.Column) +
                             ")-不是合法的身份证号码，出生日期不在指定范围内";
                         rc.Cells.Interior.Color = ColorTranslator.ToOle(ErrorIDCodeBGColor);

@@ -343,8 +343,8 @@ namespace NortaBex.Tests
                 int Check(string id) => IDCardVerify.CheckIDCard(id, early, later, true, true);
                 Assert.Equal(IDCardVerify.nSuccessCode, Check("11010519491231002x"));
                 Assert.Equal(IDCardVerify.nCharErrorCode, Check("11010519491231A02X"));
-                Assert.Equal(IDCardVerify.nBrithdayErrorCode, Check("110105194902300011")); // 30 February
-                Assert.Equal(IDCardVerify.nBrithdayErrorCode, IDCardVerify.CheckIDCard("11010519491231002X", new DateTime(1949, 12, 31), later, true, true));
+                Assert.Equal(IDCardVerify.nBirthdayErrorCode, Check("110105194902300011")); // 30 February
+                Assert.Equal(IDCardVerify.nBirthdayErrorCode, IDCardVerify.CheckIDCard("11010519491231002X", new DateTime(1949, 12, 31), later, true, true));
                 Assert.Equal(IDCardVerify.nSuccessCode, Check("320102280615001")); // born 1928, not 2028
                 CultureInfo culture = Thread.CurrentThread.CurrentCulture;
                 try
