@@ -39,8 +39,8 @@ namespace NortaBex
             this.IDCard18Cbx = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
             this.DealInfoShowTbx = new System.Windows.Forms.TextBox();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
-            this.BackgroupWorkInfoLab = new System.Windows.Forms.Label();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkInfoLab = new System.Windows.Forms.Label();
             this.SelectedExceptionColorBtn = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.ErrorIDCodeCDlg = new System.Windows.Forms.ColorDialog();
@@ -97,8 +97,8 @@ namespace NortaBex
             this.groupBox1.Controls.Add(this.IDCard18Cbx);
             this.groupBox1.Controls.Add(this.label4);
             this.groupBox1.Controls.Add(this.DealInfoShowTbx);
-            this.groupBox1.Controls.Add(this.BackgroupWorkPgb);
-            this.groupBox1.Controls.Add(this.BackgroupWorkInfoLab);
+            this.groupBox1.Controls.Add(this.BackgroundWorkPgb);
+            this.groupBox1.Controls.Add(this.BackgroundWorkInfoLab);
             this.groupBox1.Controls.Add(this.SelectedExceptionColorBtn);
             this.groupBox1.Controls.Add(this.label3);
             this.groupBox1.Controls.Add(this.LaterDateDtp);
@@ -152,21 +152,21 @@ namespace NortaBex
             this.DealInfoShowTbx.Size = new System.Drawing.Size(349, 238);
             this.DealInfoShowTbx.TabIndex = 11;
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(15, 229);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(324, 23);
-            this.BackgroupWorkPgb.TabIndex = 9;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(15, 229);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(324, 23);
+            this.BackgroundWorkPgb.TabIndex = 9;
             // 
-            // BackgroupWorkInfoLab
+            // BackgroundWorkInfoLab
             // 
-            this.BackgroupWorkInfoLab.AutoSize = true;
-            this.BackgroupWorkInfoLab.Location = new System.Drawing.Point(15, 199);
-            this.BackgroupWorkInfoLab.Name = "BackgroupWorkInfoLab";
-            this.BackgroupWorkInfoLab.Size = new System.Drawing.Size(89, 18);
-            this.BackgroupWorkInfoLab.TabIndex = 8;
-            this.BackgroupWorkInfoLab.Text = "处理进度:";
+            this.BackgroundWorkInfoLab.AutoSize = true;
+            this.BackgroundWorkInfoLab.Location = new System.Drawing.Point(15, 199);
+            this.BackgroundWorkInfoLab.Name = "BackgroundWorkInfoLab";
+            this.BackgroundWorkInfoLab.Size = new System.Drawing.Size(89, 18);
+            this.BackgroundWorkInfoLab.TabIndex = 8;
+            this.BackgroundWorkInfoLab.Text = "处理进度:";
             // 
             // SelectedExceptionColorBtn
             // 
@@ -230,8 +230,8 @@ namespace NortaBex
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.DateTimePicker LaterDateDtp;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
-        private System.Windows.Forms.Label BackgroupWorkInfoLab;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
+        private System.Windows.Forms.Label BackgroundWorkInfoLab;
         private System.Windows.Forms.Button SelectedExceptionColorBtn;
         private System.Windows.Forms.Label label3;
         private System.Drawing.Color ErrorIDCodeBGColor = System.Drawing.Color.Red;

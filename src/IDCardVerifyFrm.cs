@@ -65,7 +65,7 @@ namespace NortaBex
             EarlyDateDtp.Value = dtmin;
             LaterDateDtp.Value = dtc;
             SelectedExceptionColorBtn.BackColor = this.ErrorIDCodeBGColor;
-            BackgroupWorkPgb.Maximum = nMaxProgress;          //设置进度条最大值
+            BackgroundWorkPgb.Maximum = nMaxProgress;          //设置进度条最大值
             IDCard18Cbx.Checked = true;
             IDCard15Cbx.Checked = true;
         }
@@ -226,8 +226,8 @@ namespace NortaBex
         {
             if (e.ProgressPercentage >= 0 && e.ProgressPercentage <= nMaxProgress)
             {
-                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = e.UserState.ToString(); }));
-                BackgroupWorkPgb.Invoke((MethodInvoker)(() => { BackgroupWorkPgb.Value = e.ProgressPercentage; }));
+                BackgroundWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroundWorkInfoLab.Text = e.UserState.ToString(); }));
+                BackgroundWorkPgb.Invoke((MethodInvoker)(() => { BackgroundWorkPgb.Value = e.ProgressPercentage; }));
             }
             else if (e.ProgressPercentage == nListBoxMessageCode)
             {
@@ -239,23 +239,23 @@ namespace NortaBex
         {
             if (e.Error != null)
             {
-                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "身份证有效性验证操作出错"; }));
+                BackgroundWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroundWorkInfoLab.Text = "身份证有效性验证操作出错"; }));
                 MessageBox.Show("身份证有效性验证操作出错：" + e.Error.Message, NortaBex.Properties.Resources.Caption,
                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             if (e.Cancelled)
             {
-                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "后台线程已取消"; }));
+                BackgroundWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroundWorkInfoLab.Text = "后台线程已取消"; }));
                 DealInfoShowTbx.Invoke((MethodInvoker)(() => { DealInfoShowTbx.Text += "后台线程已取消\r\n"; }));
             }
             else
             {
-                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "身份证有效性验证操作已完成"; }));
+                BackgroundWorkInfoLab.Invoke((MethodInvoker)(() => { BackgroundWorkInfoLab.Text = "身份证有效性验证操作已完成"; }));
                 DealInfoShowTbx.Invoke((MethodInvoker)(() => { DealInfoShowTbx.Text += "身份证有效性验证操作已完成\r\n"; }));
             }
             // Fills the bar in both cases, because the per-cell reports never reach 100.
-            BackgroupWorkPgb.Invoke((MethodInvoker)(() => { BackgroupWorkPgb.Value = nMaxProgress; }));
+            BackgroundWorkPgb.Invoke((MethodInvoker)(() => { BackgroundWorkPgb.Value = nMaxProgress; }));
         }
 
         /// <summary>

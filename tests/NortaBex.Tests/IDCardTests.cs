@@ -280,7 +280,7 @@ namespace NortaBex.Tests
                 var f = Open<IDCardVerifyFrm>();
                 ChooseColour(f, Color.Blue);
                 xl["A2:A7"].Select();
-                var label = f.Get<Label>("BackgroupWorkInfoLab");
+                var label = f.Get<Label>("BackgroundWorkInfoLab");
                 Assert.Equal(new[] { "身份证验证是一种耗时操作，请检查参数是否设置正确！\r\n是否启动后台验证线程？" },
                     Ui.Answering(() => f.Get<Button>("VerifyBtn").PerformClick()));
                 Ui.PumpUntil(() => label.Text == "身份证有效性验证操作已完成");
@@ -322,7 +322,7 @@ namespace NortaBex.Tests
                 Assert.Equal<object>(Excel.XlColorIndex.xlColorIndexNone, xl["A2"].Interior.ColorIndex);
 
                 Assert.Single(Ui.Answering(() => verify.PerformClick()));
-                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
+                Ui.PumpUntil(() => f.Get<Label>("BackgroundWorkInfoLab").Text == "身份证有效性验证操作已完成");
                 Assert.Equal<object>(ColorTranslator.ToOle(Color.Red), xl["A2"].Interior.Color);
                 Assert.StartsWith("(2, A)-不是合法的身份证号码，总位数不是18或15位\r\n", f.Get<TextBox>("DealInfoShowTbx").Text);
 
@@ -330,7 +330,7 @@ namespace NortaBex.Tests
                 xl["A2:A3001"].Select(); // long enough to click again while it runs
                 Assert.Single(Ui.Answering(() => verify.PerformClick()));
                 Assert.Equal(new[] { "身份证验证正在后台进行，请等待其完成后再试。" }, Ui.Answering(() => verify.PerformClick()));
-                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "身份证有效性验证操作已完成");
+                Ui.PumpUntil(() => f.Get<Label>("BackgroundWorkInfoLab").Text == "身份证有效性验证操作已完成");
             }
         });
 
