@@ -52,7 +52,7 @@ namespace NortaBex
         private void GetAgeFromIDNumberFrm_Load(object sender, EventArgs e)
         {
             InitWorkbookInfo();
-            this.BackgroupWorkPgb.Maximum = nMaxProgress;
+            this.BackgroundWorkPgb.Maximum = nMaxProgress;
         }
         private void SourceWbCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -197,15 +197,15 @@ namespace NortaBex
             gProcessParam.AgeResultColumnName = this.AddAgeColumnCbx.Text.Substring(0, this.AddAgeColumnCbx.Text.IndexOf("-")).Trim();
             try
             {
-                gProcessParam.nStartRawNo = Convert.ToInt32(this.SourceDataStartRowTbx.Text.Trim());
-                gProcessParam.nEndRawNo = Convert.ToInt32(this.SourceDataEndRowTbx.Text.Trim());
+                gProcessParam.nStartRowNo = Convert.ToInt32(this.SourceDataStartRowTbx.Text.Trim());
+                gProcessParam.nEndRowNo = Convert.ToInt32(this.SourceDataEndRowTbx.Text.Trim());
             }
             catch (System.Exception)
             {
                 MessageBox.Show("起始行或终止行无法转换为数字，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (gProcessParam.nStartRawNo > gProcessParam.nEndRawNo)
+            if (gProcessParam.nStartRowNo > gProcessParam.nEndRowNo)
             {
                 MessageBox.Show("起始行不能大于终止行，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -260,34 +260,34 @@ namespace NortaBex
             BGWorker.ReportProgress(0, "参数转换完成");
 
             // 线程核心处理流程部分
-            double value = (double)nMaxProgress / (_processParam.nEndRawNo - _processParam.nStartRawNo);      // 进度条步进值
+            double value = (double)nMaxProgress / (_processParam.nEndRowNo - _processParam.nStartRowNo);      // 进度条步进值
             string strQueryRange = "";              // 处理数据区域查询字符串
 
-            strQueryRange = _processParam.IDCardColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.IDCardColumnName + _processParam.nEndRawNo.ToString();
+            strQueryRange = _processParam.IDCardColumnName + _processParam.nStartRowNo.ToString() + ":" + _processParam.IDCardColumnName + _processParam.nEndRowNo.ToString();
             string strQueryResult = "";             // 查询子字符串
-            string idcardNo, birthDay;              // 身份证号码、身份证号码中解析出的出生日期
+            string birthDay;                        // 身份证号码中解析出的出生日期
             DateTime birthDate, nowDate = DateTime.Today;
             int age, actual;
 
             // Value2 of a multi-cell range is a 1-based two-dimensional array, so row i of the
-            // sheet sits at index i - nStartRawNo + 1. When start and end are the same row, Value2
+            // sheet sits at index i - nStartRowNo + 1. When start and end are the same row, Value2
             // is the single value itself, which is put at [1, 1], where the loop reads that row.
-            object[,] quaryValues = ETManager.GetRangeValues(_processParam.ws.Range[strQueryRange]);
+            object[,] queryValues = ETManager.GetRangeValues(_processParam.ws.Range[strQueryRange]);
             // This array is 0-based, unlike the array read from the sheet, so results are stored
             // at actual - 1. It starts with what the age cells hold, so cells that are skipped
             // keep their contents when the array is written back.
-            object[,] resultValues = new object[_processParam.nEndRawNo - _processParam.nStartRawNo + 1, 1];
-            object[,] oldValues = ETManager.GetRangeValues(_processParam.ws.Range[_processParam.AgeResultColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRawNo.ToString()]);
+            object[,] resultValues = new object[_processParam.nEndRowNo - _processParam.nStartRowNo + 1, 1];
+            object[,] oldValues = ETManager.GetRangeValues(_processParam.ws.Range[_processParam.AgeResultColumnName + _processParam.nStartRowNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRowNo.ToString()]);
             for (int k = 0; k < resultValues.GetLength(0); k++)
                 resultValues[k, 0] = oldValues[k + 1, 1];
-            for (int i = _processParam.nStartRawNo; i <= _processParam.nEndRawNo; i++)
+            for (int i = _processParam.nStartRowNo; i <= _processParam.nEndRowNo; i++)
             {
                 // actual is the 1-based position within the range. Example: with start row 5,
                 // sheet row 5 maps to 1 and row 7 maps to 3.
-                actual = i - _processParam.nStartRawNo + 1;
-                if (quaryValues[actual, 1] != null)
+                actual = i - _processParam.nStartRowNo + 1;
+                if (queryValues[actual, 1] != null)
                 {
-                    strQueryResult = quaryValues[actual, 1].ToString();
+                    strQueryResult = queryValues[actual, 1].ToString();
                     // 解析身份证号码得到出生年月日
                     if (strQueryResult.Length == 18)
                     {
@@ -332,7 +332,7 @@ namespace NortaBex
                     strQueryResult = "已完成第" + actual.ToString() + "组数据(" + strQueryResult + ")的检测";
                     // Progress and the cancel check only run for rows that were parsed. Rows that
                     // are skipped report nothing.
-                    BGWorker.ReportProgress((int)((i - _processParam.nStartRawNo) * value), strQueryResult);
+                    BGWorker.ReportProgress((int)((i - _processParam.nStartRowNo) * value), strQueryResult);
                     // If the work is cancelled, the loop stops but the results gathered so far are
                     // still written back below. Rows not reached keep their contents.
                     if (BGWorker.CancellationPending)
@@ -343,7 +343,7 @@ namespace NortaBex
                     }
                 }
             }
-            strQueryRange = _processParam.AgeResultColumnName + _processParam.nStartRawNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRawNo.ToString();
+            strQueryRange = _processParam.AgeResultColumnName + _processParam.nStartRowNo.ToString() + ":" + _processParam.AgeResultColumnName + _processParam.nEndRowNo.ToString();
             // One bulk write to the sheet, over every cell in the result column across the whole
             // row range; cells without a new age get back what they held.
             _processParam.ws.Range[strQueryRange].Value2 = resultValues;
@@ -360,9 +360,9 @@ namespace NortaBex
                 {
                     this.ProgressInfoLbl.Text = e.UserState.ToString();
                 }));
-                this.BackgroupWorkPgb.Invoke(new MethodInvoker(delegate
+                this.BackgroundWorkPgb.Invoke(new MethodInvoker(delegate
                 {
-                    this.BackgroupWorkPgb.Value = e.ProgressPercentage;
+                    this.BackgroundWorkPgb.Value = e.ProgressPercentage;
                 }));
             }
         }
@@ -393,9 +393,9 @@ namespace NortaBex
                     this.ProgressInfoLbl.Text = "从身份证号码中提取年龄信息操作已完成";
                 }));
             }
-            this.BackgroupWorkPgb.Invoke(new MethodInvoker(delegate
+            this.BackgroundWorkPgb.Invoke(new MethodInvoker(delegate
             {
-                this.BackgroupWorkPgb.Value = nMaxProgress;
+                this.BackgroundWorkPgb.Value = nMaxProgress;
             }));
             this.setWindowState(false);
         }
@@ -418,8 +418,8 @@ namespace NortaBex
             public Microsoft.Office.Interop.Excel.Worksheet ws = null;
             public string IDCardColumnName = "";
             public string AgeResultColumnName = "";
-            public int nStartRawNo = 0;
-            public int nEndRawNo = 0;
+            public int nStartRowNo = 0;
+            public int nEndRowNo = 0;
         }
     }
 }
