@@ -20,7 +20,7 @@ namespace NortaBex
             this.DateFormatStyleCbx = new System.Windows.Forms.ComboBox();
             this.label6 = new System.Windows.Forms.Label();
             this.ProgressInfoLbl = new System.Windows.Forms.Label();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
             this.SourceDataStartRowTbx = new System.Windows.Forms.TextBox();
             this.SourceDataEndRowTbx = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
@@ -52,7 +52,7 @@ namespace NortaBex
             this.groupBox1.Controls.Add(this.DateFormatStyleCbx);
             this.groupBox1.Controls.Add(this.label6);
             this.groupBox1.Controls.Add(this.ProgressInfoLbl);
-            this.groupBox1.Controls.Add(this.BackgroupWorkPgb);
+            this.groupBox1.Controls.Add(this.BackgroundWorkPgb);
             this.groupBox1.Controls.Add(this.SourceDataStartRowTbx);
             this.groupBox1.Controls.Add(this.SourceDataEndRowTbx);
             this.groupBox1.Controls.Add(this.label12);
@@ -100,12 +100,12 @@ namespace NortaBex
             this.ProgressInfoLbl.TabIndex = 38;
             this.ProgressInfoLbl.Text = "处理进度显示";
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(11, 187);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(693, 23);
-            this.BackgroupWorkPgb.TabIndex = 37;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(11, 187);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(693, 23);
+            this.BackgroundWorkPgb.TabIndex = 37;
             // 
             // SourceDataStartRowTbx
             // 
@@ -194,7 +194,7 @@ namespace NortaBex
             this.SourceWsCbx.Name = "SourceWsCbx";
             this.SourceWsCbx.Size = new System.Drawing.Size(233, 26);
             this.SourceWsCbx.TabIndex = 28;
-            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWsCbx_SelectionChangeCommitted);
+            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWsCbx_SelectedIndexChanged);
             // 
             // label2
             // 
@@ -260,7 +260,7 @@ namespace NortaBex
         private System.Windows.Forms.Button DealDataBtn;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label ProgressInfoLbl;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
         private System.Windows.Forms.TextBox SourceDataStartRowTbx;
         private System.Windows.Forms.TextBox SourceDataEndRowTbx;
         private System.Windows.Forms.Label label12;

@@ -11,18 +11,18 @@ namespace NortaBex
         {
             public Microsoft.Office.Interop.Excel.Worksheet ws;
             public String IDCardColumnName;
-            public String AgeResultColumnName;
-            public Int32 nStartRawNo;
-            public Int32 nEndRawNo;
+            public String BirthdayResultColumnName;
+            public Int32 nStartRowNo;
+            public Int32 nEndRowNo;
             public Int32 nDateFormatStyle;
 
             public GetBirthDayFromIDNumberParam()
             {
                 ws = null;
                 IDCardColumnName = "";
-                AgeResultColumnName = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                BirthdayResultColumnName = "";
+                nStartRowNo = 0;
+                nEndRowNo = 0;
                 nDateFormatStyle = 0;
             }
         }
@@ -121,7 +121,7 @@ namespace NortaBex
             }
         }
 
-        private void SourceWsCbx_SelectionChangeCommitted(object sender, EventArgs e)
+        private void SourceWsCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             Microsoft.Office.Interop.Excel.Workbook tmpWorkbook;
             Microsoft.Office.Interop.Excel.Worksheet tmpWorksheet;
@@ -271,11 +271,11 @@ namespace NortaBex
 
                 /* 收集其他相关参数信息 */
                 param.IDCardColumnName = IDCardNumberColumnCbx.Text.Substring(0, IDCardNumberColumnCbx.Text.IndexOf('-')).Trim();
-                param.AgeResultColumnName = AddBirthdayColumnCbx.Text.Substring(0, AddBirthdayColumnCbx.Text.IndexOf('-')).Trim();
+                param.BirthdayResultColumnName = AddBirthdayColumnCbx.Text.Substring(0, AddBirthdayColumnCbx.Text.IndexOf('-')).Trim();
                 try
                 {
-                    param.nStartRawNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
-                    param.nEndRawNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
+                    param.nStartRowNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
+                    param.nEndRowNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
                 }
                 catch (Exception)
                 {
@@ -325,25 +325,25 @@ namespace NortaBex
             // Scales row offset to 0..100 for ReportProgress. With rows 2..102 the span is 100, so
             // each row adds 1.0; the last row reaches (102-2)*1.0 = 100. When start equals end the
             // divisor is zero, and the double division yields infinity rather than throwing.
-            dMultipleValue = 100.0f / (param.nEndRawNo - param.nStartRawNo);
-            strRangeName = param.IDCardColumnName + param.nStartRawNo.ToString() +
-                ':' + param.IDCardColumnName + param.nEndRawNo.ToString();
+            dMultipleValue = 100.0f / (param.nEndRowNo - param.nStartRowNo);
+            strRangeName = param.IDCardColumnName + param.nStartRowNo.ToString() +
+                ':' + param.IDCardColumnName + param.nEndRowNo.ToString();
             // The values come as a 1-based object[,] with one column (a one-row range too), so row
-            // nRawNo maps to index nRawNo - nStartRawNo + 1.
+            // nRowNo maps to index nRowNo - nStartRowNo + 1.
             object[,] oRets = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing));
             // Result array is 0-based and sized to the full row span so it can be assigned to the
             // target range in one write; it starts with what the target range holds, so rows
             // skipped in the loop keep their contents.
-            strAddRetValues = new object[(param.nEndRawNo - param.nStartRawNo + 1), 1];
-            object[,] oOldValues = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.AgeResultColumnName + param.nStartRawNo.ToString() +
-                ':' + param.AgeResultColumnName + param.nEndRawNo.ToString(), Type.Missing));
+            strAddRetValues = new object[(param.nEndRowNo - param.nStartRowNo + 1), 1];
+            object[,] oOldValues = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
+                ':' + param.BirthdayResultColumnName + param.nEndRowNo.ToString(), Type.Missing));
             for (int i = 0; i < strAddRetValues.GetLength(0); i++)
             {
                 strAddRetValues[i, 0] = oOldValues[i + 1, 1];
             }
-            for (int nRawNo = param.nStartRawNo; nRawNo <= param.nEndRawNo; nRawNo++)
+            for (int nRowNo = param.nStartRowNo; nRowNo <= param.nEndRowNo; nRowNo++)
             {
-                int nRowIndex = nRawNo-param.nStartRawNo+1; //用于读取二维数组时候的索引
+                int nRowIndex = nRowNo-param.nStartRowNo+1; //用于读取二维数组时候的索引
                 if (oRets[nRowIndex, 1] != null)
                 {
                     strCurIDCardNumber = (String)oRets[nRowIndex, 1].ToString();
@@ -438,7 +438,7 @@ namespace NortaBex
                     /* 更新进度条 */
                     strCurIDCardNumber = "已完成第" + nRowIndex + "组数据(" + strCurIDCardNumber + ")的检测";
                     BGWorker.ReportProgress(
-                        (Int32)((nRawNo - param.nStartRawNo) * dMultipleValue), strCurIDCardNumber);
+                        (Int32)((nRowNo - param.nStartRowNo) * dMultipleValue), strCurIDCardNumber);
                     // Cancellation is checked only after a row that produced a date; null or
                     // wrong-length rows are skipped without checking.
                     if (BGWorker.CancellationPending == true)
@@ -453,8 +453,8 @@ namespace NortaBex
             }
             // The target range covers the same rows as the source range, matching the array
             // height.
-            strRangeName = param.AgeResultColumnName + param.nStartRawNo.ToString() +
-                ':' + param.AgeResultColumnName + param.nEndRawNo.ToString();
+            strRangeName = param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
+                ':' + param.BirthdayResultColumnName + param.nEndRowNo.ToString();
             ((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing).Value2 = strAddRetValues;
         }
 
@@ -468,9 +468,9 @@ namespace NortaBex
                 {
                     this.ProgressInfoLbl.Text = e.UserState.ToString();
                 }));
-                this.BackgroupWorkPgb.Invoke(new MethodInvoker(delegate()
+                this.BackgroundWorkPgb.Invoke(new MethodInvoker(delegate()
                 {
-                    this.BackgroupWorkPgb.Value = e.ProgressPercentage;
+                    this.BackgroundWorkPgb.Value = e.ProgressPercentage;
                 }));
             }
         }
@@ -501,9 +501,9 @@ namespace NortaBex
             }
             // The bar is filled to nMaxProgress whenever the worker ends: completed, cancelled or
             // failed.
-            this.BackgroupWorkPgb.Invoke(new MethodInvoker(delegate()
+            this.BackgroundWorkPgb.Invoke(new MethodInvoker(delegate()
             {
-                this.BackgroupWorkPgb.Value = nMaxProgress;
+                this.BackgroundWorkPgb.Value = nMaxProgress;
             }));
         }
 
