@@ -75,7 +75,7 @@ namespace NortaBex
             SourceWbCbx.SelectedIndex = 0;
             /* 将当前激活的工作簿下的所有工作表信息附加到列表中 */
             SourceWsCbx.Items.Clear();
-            tmpWorkbook = (Microsoft.Office.Interop.Excel.Workbook)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
+            tmpWorkbook = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
             for (int i = 1; i <= tmpWorkbook.Worksheets.Count; i++)
             {
                 SourceWsCbx.Items.Add(i.ToString() + ": " + ((Microsoft.Office.Interop.Excel.Worksheet)tmpWorkbook.Worksheets[i]).Name);
@@ -107,7 +107,7 @@ namespace NortaBex
             SourceWsCbx.Items.Clear();
             try
             {
-                tmpWorkbook = (Microsoft.Office.Interop.Excel.Workbook)
+                tmpWorkbook =
                     Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
                 for (int i = 1; i <= tmpWorkbook.Worksheets.Count; i++)
                 {
@@ -129,13 +129,13 @@ namespace NortaBex
             String workbookID;
 
             /* 重置自动检测结果表格信息 */
-            tmpWorkbook = (Microsoft.Office.Interop.Excel.Workbook)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
+            tmpWorkbook = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
             // Sheet details come only from the ETManager whose workbookID equals the workbook's
             // Path + "\" + Name; if none matches, the row boxes and column lists are left
             // unchanged.
             foreach (ETManager etmtmp in Globals.ThisAddIn.etm)
             {
-                workbookID = (String)((Microsoft.Office.Interop.Excel.Workbook)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())]).Path + "\\" + 
+                workbookID = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" + 
                     Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Name;
                 if (etmtmp.workbookID == workbookID)
                 {
@@ -187,7 +187,7 @@ namespace NortaBex
             String strNum;
 
             /*修改时用户是有可能将被修改文本框中的文本删除形成空字符串的，需要增加一个中间函数*/
-            strNum = (string)SourceDataStartRowTbx.Text.Trim();
+            strNum = SourceDataStartRowTbx.Text.Trim();
             // An empty string passes this loop; Convert.ToInt32 returns 0 for it, which the zero
             // check below rejects.
             foreach (char c in strNum)
@@ -223,7 +223,7 @@ namespace NortaBex
             String strNum;
 
             /*修改时用户是有可能将被修改文本框中的文本删除形成空字符串的，需要增加一个中间函数*/
-            strNum = (string)SourceDataEndRowTbx.Text.Trim();
+            strNum = SourceDataEndRowTbx.Text.Trim();
             foreach (char c in strNum)
             {
                 if (c < '0' || c > '9')
@@ -258,12 +258,12 @@ namespace NortaBex
             {
                 /* 获取需要操作数据的表格 */
                 param = new GetBirthDayFromIDNumberParam();
-                tmpWorkbook = (Microsoft.Office.Interop.Excel.Workbook)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
+                tmpWorkbook = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())];
                 foreach (ETManager etmtmp in Globals.ThisAddIn.etm)
                 {
                     // param.ws is set only on a workbookID match; otherwise it stays null from the
                     // constructor.
-                    if (etmtmp.workbookID == (String)((Microsoft.Office.Interop.Excel.Workbook)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())]).Path + "\\" + Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Name)
+                    if (etmtmp.workbookID == Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" + Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Name)
                     {
                         param.ws = (Microsoft.Office.Interop.Excel.Worksheet)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Worksheets[SplitGetNo(SourceWsCbx.Text.Trim())];
                     }
@@ -330,12 +330,12 @@ namespace NortaBex
                 ':' + param.IDCardColumnName + param.nEndRowNo.ToString();
             // The values come as a 1-based object[,] with one column (a one-row range too), so row
             // nRowNo maps to index nRowNo - nStartRowNo + 1.
-            object[,] oRets = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing));
+            object[,] oRets = ETManager.GetRangeValues(param.ws.get_Range(strRangeName, Type.Missing));
             // Result array is 0-based and sized to the full row span so it can be assigned to the
             // target range in one write; it starts with what the target range holds, so rows
             // skipped in the loop keep their contents.
             strAddRetValues = new object[(param.nEndRowNo - param.nStartRowNo + 1), 1];
-            object[,] oOldValues = ETManager.GetRangeValues(((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
+            object[,] oOldValues = ETManager.GetRangeValues(param.ws.get_Range(param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
                 ':' + param.BirthdayResultColumnName + param.nEndRowNo.ToString(), Type.Missing));
             for (int i = 0; i < strAddRetValues.GetLength(0); i++)
             {
@@ -346,7 +346,7 @@ namespace NortaBex
                 int nRowIndex = nRowNo-param.nStartRowNo+1; //用于读取二维数组时候的索引
                 if (oRets[nRowIndex, 1] != null)
                 {
-                    strCurIDCardNumber = (String)oRets[nRowIndex, 1].ToString();
+                    strCurIDCardNumber = oRets[nRowIndex, 1].ToString();
                     if (strCurIDCardNumber.Length == 18)
                     {
                         // For 18-character numbers the birth date is the 8 characters starting at
@@ -455,7 +455,7 @@ namespace NortaBex
             // height.
             strRangeName = param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
                 ':' + param.BirthdayResultColumnName + param.nEndRowNo.ToString();
-            ((Microsoft.Office.Interop.Excel._Worksheet)param.ws).get_Range(strRangeName, Type.Missing).Value2 = strAddRetValues;
+            param.ws.get_Range(strRangeName, Type.Missing).Value2 = strAddRetValues;
         }
 
         private void BGWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
