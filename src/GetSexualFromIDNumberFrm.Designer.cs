@@ -17,7 +17,7 @@ namespace NortaBex
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.ProgressInfoLbl = new System.Windows.Forms.Label();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
             this.SourceDataStartRowTbx = new System.Windows.Forms.TextBox();
             this.SourceDataEndRowTbx = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
@@ -38,7 +38,7 @@ namespace NortaBex
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.ProgressInfoLbl);
-            this.groupBox1.Controls.Add(this.BackgroupWorkPgb);
+            this.groupBox1.Controls.Add(this.BackgroundWorkPgb);
             this.groupBox1.Controls.Add(this.SourceDataStartRowTbx);
             this.groupBox1.Controls.Add(this.SourceDataEndRowTbx);
             this.groupBox1.Controls.Add(this.label12);
@@ -66,12 +66,12 @@ namespace NortaBex
             this.ProgressInfoLbl.TabIndex = 38;
             this.ProgressInfoLbl.Text = "处理进度显示";
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(11, 153);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(693, 23);
-            this.BackgroupWorkPgb.TabIndex = 37;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(11, 153);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(693, 23);
+            this.BackgroundWorkPgb.TabIndex = 37;
             // 
             // SourceDataStartRowTbx
             // 
@@ -160,7 +160,7 @@ namespace NortaBex
             this.SourceWsCbx.Name = "SourceWsCbx";
             this.SourceWsCbx.Size = new System.Drawing.Size(233, 26);
             this.SourceWsCbx.TabIndex = 28;
-            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWsCbx_SelectionChangeCommitted);
+            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWsCbx_SelectedIndexChanged);
             // 
             // label2
             // 
@@ -247,7 +247,7 @@ namespace NortaBex
         private System.Windows.Forms.ComboBox SourceWbCbx;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label ProgressInfoLbl;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
         private System.Windows.Forms.Button DealDataBtn;
         private System.ComponentModel.BackgroundWorker BGWorker;
     }

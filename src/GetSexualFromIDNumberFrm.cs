@@ -82,7 +82,7 @@ namespace NortaBex
             }
         }
 
-        private void SourceWsCbx_SelectionChangeCommitted(object sender, EventArgs e)
+        private void SourceWsCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             Excel.Workbook swb = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(this.SourceWbCbx.Text.Trim())];
 
@@ -216,8 +216,8 @@ namespace NortaBex
                 gpm.SexualResultColumnName = this.AddSexualColumnCbx.Text.Substring(0, this.AddSexualColumnCbx.Text.IndexOf('-')).Trim();
                 try
                 {
-                    gpm.nStartRawNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
-                    gpm.nEndRawNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
+                    gpm.nStartRowNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
+                    gpm.nEndRowNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
                 }
                 catch (Exception)
                 {
@@ -243,16 +243,16 @@ namespace NortaBex
             public Excel.Worksheet ws;
             public string IDCardColumnName;
             public string SexualResultColumnName;
-            public int nStartRawNo;
-            public int nEndRawNo;
+            public int nStartRowNo;
+            public int nEndRowNo;
 
             public GetSexualFromIDNumberParam()
             {
                 ws = null;
                 IDCardColumnName = "";
                 SexualResultColumnName = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                nStartRowNo = 0;
+                nEndRowNo = 0;
             }
         }
 
@@ -284,24 +284,24 @@ namespace NortaBex
             // Percent added per row. Rows 2..102 give 100 / 100 = 1.0 per row. When start equals
             // end this divides by zero in double arithmetic and yields Infinity rather than
             // throwing.
-            double dbProgressNum = (double)nMaxProgress / (getSexualParams.nEndRawNo - getSexualParams.nStartRawNo);
-            String idx = getSexualParams.IDCardColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.IDCardColumnName + getSexualParams.nEndRawNo;
+            double dbProgressNum = (double)nMaxProgress / (getSexualParams.nEndRowNo - getSexualParams.nStartRowNo);
+            String strRangeName = getSexualParams.IDCardColumnName + getSexualParams.nStartRowNo + ":" + getSexualParams.IDCardColumnName + getSexualParams.nEndRowNo;
             String strIDNumber;
             String strSex = "";
             // The values come as a 1-based object[rows, cols] array (a one-row range too), so row i
-            // of the sheet sits at values[i - nStartRawNo + 1, 1].
-            object[,] values = ETManager.GetRangeValues(getSexualParams.ws.get_Range(idx, Type.Missing));
+            // of the sheet sits at values[i - nStartRowNo + 1, 1].
+            object[,] values = ETManager.GetRangeValues(getSexualParams.ws.get_Range(strRangeName, Type.Missing));
             // One output slot per row, 0-based, unlike the 1-based input array. It starts with what
             // the target column holds, so rows that are skipped keep their contents when it is
             // written back.
-            object[,] values2 = new object[getSexualParams.nEndRawNo - getSexualParams.nStartRawNo + 1, 1];
-            object[,] oldValues = ETManager.GetRangeValues(getSexualParams.ws.get_Range(getSexualParams.SexualResultColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRawNo, Type.Missing));
-            for (int k = 0; k < values2.GetLength(0); k++)
-                values2[k, 0] = oldValues[k + 1, 1];
+            object[,] resultValues = new object[getSexualParams.nEndRowNo - getSexualParams.nStartRowNo + 1, 1];
+            object[,] oldValues = ETManager.GetRangeValues(getSexualParams.ws.get_Range(getSexualParams.SexualResultColumnName + getSexualParams.nStartRowNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRowNo, Type.Missing));
+            for (int k = 0; k < resultValues.GetLength(0); k++)
+                resultValues[k, 0] = oldValues[k + 1, 1];
 
-            for (int i = getSexualParams.nStartRawNo; i <= getSexualParams.nEndRawNo; i++)
+            for (int i = getSexualParams.nStartRowNo; i <= getSexualParams.nEndRowNo; i++)
             {
-                int j = i - getSexualParams.nStartRawNo + 1;
+                int j = i - getSexualParams.nStartRowNo + 1;
 
                 if (values[j, 1] != null)
                 {
@@ -331,14 +331,14 @@ namespace NortaBex
 
                     // An odd digit maps to 男 and an even one, including 0, to 女.
                     if (nSexNo % 2 == 0)
-                        values2[j-1, 0] = "女";
+                        resultValues[j-1, 0] = "女";
                     else
-                        values2[j-1, 0] = "男";
+                        resultValues[j-1, 0] = "男";
                     strIDNumber = "已完成第" + j.ToString() + "组数据(" + strIDNumber + ")的检测";
-                    BGWorker.ReportProgress((int)((i - getSexualParams.nStartRawNo) * dbProgressNum), strIDNumber);
+                    BGWorker.ReportProgress((int)((i - getSexualParams.nStartRowNo) * dbProgressNum), strIDNumber);
 
                     // Cancellation is only checked after a row that produced a result, so a run of
-                    // skipped rows is never interrupted. On cancel the loop breaks, and values2 is
+                    // skipped rows is never interrupted. On cancel the loop breaks, and resultValues is
                     // still written below: the rows done get their results, the rest keep theirs.
                     if (BGWorker.CancellationPending == true)
                     {
@@ -349,10 +349,10 @@ namespace NortaBex
                 }
             }
 
-            // The target range spans the same rows as the source, so values2 lines up with it row
+            // The target range spans the same rows as the source, so resultValues lines up with it row
             // for row.
-            idx = getSexualParams.SexualResultColumnName + getSexualParams.nStartRawNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRawNo;
-            getSexualParams.ws.get_Range(idx, System.Type.Missing).Value2 = values2;
+            strRangeName = getSexualParams.SexualResultColumnName + getSexualParams.nStartRowNo + ":" + getSexualParams.SexualResultColumnName + getSexualParams.nEndRowNo;
+            getSexualParams.ws.get_Range(strRangeName, System.Type.Missing).Value2 = resultValues;
         }
 
         private void setWindowState(bool startThread)
@@ -374,7 +374,7 @@ namespace NortaBex
             if (e.ProgressPercentage >= 0 && e.ProgressPercentage <= nMaxProgress)
             {
                 this.ProgressInfoLbl.Invoke((MethodInvoker)(delegate { this.ProgressInfoLbl.Text = e.UserState.ToString(); }));
-                this.BackgroupWorkPgb.Invoke((MethodInvoker)(delegate { this.BackgroupWorkPgb.Value = e.ProgressPercentage; }));
+                this.BackgroundWorkPgb.Invoke((MethodInvoker)(delegate { this.BackgroundWorkPgb.Value = e.ProgressPercentage; }));
             }
         }
 
@@ -393,7 +393,7 @@ namespace NortaBex
             {
                 this.ProgressInfoLbl.Invoke((MethodInvoker)(delegate { this.ProgressInfoLbl.Text = "从身份证号码中提取性别信息操作已完成"; }));
             }
-            this.BackgroupWorkPgb.Invoke((MethodInvoker)(delegate { this.BackgroupWorkPgb.Value = nMaxProgress; }));
+            this.BackgroundWorkPgb.Invoke((MethodInvoker)(delegate { this.BackgroundWorkPgb.Value = nMaxProgress; }));
             setWindowState(false);
         }
 
