@@ -26,9 +26,9 @@ namespace NortaBex
 
             public string GroupHeadManIndicateValue;
 
-            public int nStartRawNo;
+            public int nStartRowNo;
 
-            public int nEndRawNo;
+            public int nEndRowNo;
 
             public GroupCounterPartVerifyParam()
             {
@@ -36,8 +36,8 @@ namespace NortaBex
                 GroupIndicateColumnName = "";
                 StyleIndicateColumnName = "";
                 GroupHeadManIndicateValue = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                nStartRowNo = 0;
+                nEndRowNo = 0;
             }
         }
         #endregion
@@ -112,7 +112,7 @@ namespace NortaBex
         {
             foreach (ETManager em in Globals.ThisAddIn.etm)
             {
-                if (em.workbookID == @Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" +
+                if (em.workbookID == Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" +
                     Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Name)
                 {
                     Excel.Worksheet ws = (Excel.Worksheet)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Worksheets[SplitGetNo(SourceWsCbx.Text.Trim())];
@@ -151,7 +151,7 @@ namespace NortaBex
         {
             foreach (ETManager em in Globals.ThisAddIn.etm)
             {
-                if (em.workbookID == @Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" +
+                if (em.workbookID == Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" +
                     Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Name)
                 {
                     Excel.Worksheet ws = (Excel.Worksheet)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Worksheets[SplitGetNo(SourceWsCbx.Text.Trim())];
@@ -159,20 +159,20 @@ namespace NortaBex
                     string strTempColumnName = "$" + StyleIndicateColumnCbx.Text.Substring(0, StyleIndicateColumnCbx.Text.IndexOf('-'));
 
                     GroupHeadManIndicateValueCbx.Items.Clear();
-                    int s = 0;
-                    if (!int.TryParse(SourceDataStartRowTbx.Text.Trim(), out s))
+                    int nStartRow = 0;
+                    if (!int.TryParse(SourceDataStartRowTbx.Text.Trim(), out nStartRow))
                     {
                         MessageBox.Show("数据起始行序号设置不正确，请修改正确后重新开始。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    int e2 = 0;
-                    if (!int.TryParse(SourceDataEndRowTbx.Text.Trim(), out e2))
+                    int nEndRow = 0;
+                    if (!int.TryParse(SourceDataEndRowTbx.Text.Trim(), out nEndRow))
                     {
                         MessageBox.Show("数据结束行序号设置不正确，请修改正确后重新开始。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
 
-                    for (int i = s; i <= e2; i++)
+                    for (int i = nStartRow; i <= nEndRow; i++)
                     {
                         rng = ws.get_Range(strTempColumnName + i);
                         if (rng.Value != null && rng.Value.ToString().Trim().Length > 0)
@@ -282,14 +282,14 @@ namespace NortaBex
 
             Excel.Range rng;
             string strTempRgeName = "";
-            double dProgress = (double)50 / (pa.nEndRawNo - pa.nStartRawNo);
+            double dProgress = (double)50 / (pa.nEndRowNo - pa.nStartRowNo);
 
-            strTempRgeName = pa.GroupIndicateColumnName + pa.nStartRawNo + ":" + pa.GroupIndicateColumnName + pa.nEndRawNo;
+            strTempRgeName = pa.GroupIndicateColumnName + pa.nStartRowNo + ":" + pa.GroupIndicateColumnName + pa.nEndRowNo;
             rng = pa.ws.get_Range(strTempRgeName);
             //单行区域的Value2是值本身，放在[1, 1]处，与多行区域首行的位置相同
             object[,] arrGrpColumnValues = ETManager.GetRangeValues(rng);
 
-            strTempRgeName = pa.StyleIndicateColumnName + pa.nStartRawNo + ":" + pa.StyleIndicateColumnName + pa.nEndRawNo;
+            strTempRgeName = pa.StyleIndicateColumnName + pa.nStartRowNo + ":" + pa.StyleIndicateColumnName + pa.nEndRowNo;
             rng = pa.ws.get_Range(strTempRgeName);
             object[,] arrStyleColumnValues = ETManager.GetRangeValues(rng);
 
@@ -297,7 +297,7 @@ namespace NortaBex
 
             int nRowInArray, nGroupAppearTimes;
             string strMessage;
-            for (int i = pa.nStartRawNo; i <= pa.nEndRawNo; i++)
+            for (int i = pa.nStartRowNo; i <= pa.nEndRowNo; i++)
             {
                 if (BGWorker.CancellationPending)
                 {
@@ -307,28 +307,28 @@ namespace NortaBex
                 }
 
                 //i表示当前工作表的行序号
-                nRowInArray = i - pa.nStartRawNo + 1;
+                nRowInArray = i - pa.nStartRowNo + 1;
                 if (arrGrpColumnValues[nRowInArray, 1] == null || arrGrpColumnValues[nRowInArray, 1].ToString().Trim().Length == 0)
                 {
                     strMessage = "已跳过第" + nRowInArray + "组数据(" + Convert.ToString(arrGrpColumnValues[nRowInArray, 1]).Trim() + ")的初检";
-                    BGWorker.ReportProgress((int)((i - pa.nStartRawNo) * dProgress + nMaxProgress), strMessage);
+                    BGWorker.ReportProgress((int)((i - pa.nStartRowNo) * dProgress + nMaxProgress), strMessage);
                     continue;
                 }
 
                 if (dicGrpNameAndAppearTimes.TryGetValue(arrGrpColumnValues[nRowInArray, 1].ToString().Trim(), out nGroupAppearTimes))
                 {
                     strMessage = "已完成第" + nRowInArray + "组数据(" + arrGrpColumnValues[nRowInArray, 1].ToString().Trim() + ")的初检";
-                    BGWorker.ReportProgress((int)((i - pa.nStartRawNo) * dProgress), strMessage);
+                    BGWorker.ReportProgress((int)((i - pa.nStartRowNo) * dProgress), strMessage);
                 }
                 else
                 {
                     nGroupAppearTimes = 0;
-                    for (int j = i; j <= pa.nEndRawNo; j++)
+                    for (int j = i; j <= pa.nEndRowNo; j++)
                     {
-                        if (arrStyleColumnValues[j - pa.nStartRawNo + 1, 1] != null &&
-                            arrStyleColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim().Length > 0 && 
-                            arrGrpColumnValues[nRowInArray, 1].ToString().Trim() == Convert.ToString(arrGrpColumnValues[j - pa.nStartRawNo + 1, 1]).Trim() &&
-                            arrStyleColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim() == pa.GroupHeadManIndicateValue)
+                        if (arrStyleColumnValues[j - pa.nStartRowNo + 1, 1] != null &&
+                            arrStyleColumnValues[j - pa.nStartRowNo + 1, 1].ToString().Trim().Length > 0 && 
+                            arrGrpColumnValues[nRowInArray, 1].ToString().Trim() == Convert.ToString(arrGrpColumnValues[j - pa.nStartRowNo + 1, 1]).Trim() &&
+                            arrStyleColumnValues[j - pa.nStartRowNo + 1, 1].ToString().Trim() == pa.GroupHeadManIndicateValue)
                         {
                             nGroupAppearTimes++;
                         }
@@ -336,7 +336,7 @@ namespace NortaBex
 
                     dicGrpNameAndAppearTimes.Add(arrGrpColumnValues[nRowInArray, 1].ToString().Trim(), nGroupAppearTimes);
                     strMessage = "已完成第" + nRowInArray + "组数据(" + arrGrpColumnValues[nRowInArray, 1].ToString().Trim() + ")的初检";
-                    BGWorker.ReportProgress((int)((i - pa.nStartRawNo) * dProgress), strMessage);
+                    BGWorker.ReportProgress((int)((i - pa.nStartRowNo) * dProgress), strMessage);
                 }
             }
 
@@ -371,7 +371,7 @@ namespace NortaBex
 
                 if (de.Value != 1)
                 {
-                    for (int j = pa.nStartRawNo; j <= pa.nEndRawNo; j++)
+                    for (int j = pa.nStartRowNo; j <= pa.nEndRowNo; j++)
                     {
                         if (BGWorker.CancellationPending)
                         {
@@ -380,7 +380,7 @@ namespace NortaBex
                             return;
                         }
 
-                        if (arrGrpColumnValues[j - pa.nStartRawNo + 1, 1] == null || arrGrpColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim().Length == 0)
+                        if (arrGrpColumnValues[j - pa.nStartRowNo + 1, 1] == null || arrGrpColumnValues[j - pa.nStartRowNo + 1, 1].ToString().Trim().Length == 0)
                         {
                             strTempRgeName = pa.GroupIndicateColumnName + j;
                             rng = pa.ws.get_Range(strTempRgeName);
@@ -388,7 +388,7 @@ namespace NortaBex
                             strMessage = "修改第" + nGroupAppearTimes + "组数据(" + de.Key + ")所在单元格底色。";
                             BGWorker.ReportProgress((int)(nGroupAppearTimes * dProgress + (nMaxProgress + nMaxProgress / 2)), strMessage);
                         }
-                        else if (arrGrpColumnValues[j - pa.nStartRawNo + 1, 1].ToString().Trim() == de.Key.Trim())
+                        else if (arrGrpColumnValues[j - pa.nStartRowNo + 1, 1].ToString().Trim() == de.Key.Trim())
                         {
                             strTempRgeName = pa.GroupIndicateColumnName + j;
                             rng = pa.ws.get_Range(strTempRgeName);
@@ -413,9 +413,9 @@ namespace NortaBex
                     ProgressInfoLbl.Text = e.UserState.ToString();
                 });
 
-                BackgroupWorkPgb.BeginInvoke((MethodInvoker)delegate()
+                BackgroundWorkPgb.BeginInvoke((MethodInvoker)delegate()
                 {
-                    BackgroupWorkPgb.Value = e.ProgressPercentage;
+                    BackgroundWorkPgb.Value = e.ProgressPercentage;
                 });
             }
             else
@@ -427,9 +427,9 @@ namespace NortaBex
                         ProgressInfoLbl.Text = "正在复核初检结果...";
                     });
 
-                    BackgroupWorkPgb.BeginInvoke((MethodInvoker)delegate()
+                    BackgroundWorkPgb.BeginInvoke((MethodInvoker)delegate()
                     {
-                        BackgroupWorkPgb.Value = e.ProgressPercentage - nMaxProgress;
+                        BackgroundWorkPgb.Value = e.ProgressPercentage - nMaxProgress;
                     });
 
                     DealInfoShowTbx.BeginInvoke((MethodInvoker)delegate()
@@ -469,9 +469,9 @@ namespace NortaBex
                 });
             }
 
-            BackgroupWorkPgb.BeginInvoke((MethodInvoker)delegate()
+            BackgroundWorkPgb.BeginInvoke((MethodInvoker)delegate()
             {
-                BackgroupWorkPgb.Value = nMaxProgress;
+                BackgroundWorkPgb.Value = nMaxProgress;
             });
         }
 
@@ -502,7 +502,7 @@ namespace NortaBex
             GroupCounterPartVerifyParam pa = new GroupCounterPartVerifyParam();
             foreach (ETManager em in Globals.ThisAddIn.etm)
             {
-                if (em.workbookID == @Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" +
+                if (em.workbookID == Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Path + "\\" +
                     Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Name)
                 {
                     pa.ws = (Excel.Worksheet)Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Worksheets[SplitGetNo(SourceWsCbx.Text.Trim())];
@@ -519,15 +519,15 @@ namespace NortaBex
             pa.GroupHeadManIndicateValue = GroupHeadManIndicateValueCbx.Text.Trim();
             try
             {
-                pa.nStartRawNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
-                pa.nEndRawNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
+                pa.nStartRowNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
+                pa.nEndRowNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
                 MessageBox.Show("起始行或终止行无法转换为数字，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (pa.nStartRawNo > pa.nEndRawNo)
+            if (pa.nStartRowNo > pa.nEndRowNo)
             {
                 MessageBox.Show("起始行不能大于终止行，请检查修改！", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -573,7 +573,7 @@ namespace NortaBex
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.ProgressInfoLbl = new System.Windows.Forms.Label();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
             this.SourceDataStartRowTbx = new System.Windows.Forms.TextBox();
             this.SourceDataEndRowTbx = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
@@ -604,7 +604,7 @@ namespace NortaBex
             this.groupBox1.Controls.Add(this.SelectedExceptionColorBtn);
             this.groupBox1.Controls.Add(this.label7);
             this.groupBox1.Controls.Add(this.ProgressInfoLbl);
-            this.groupBox1.Controls.Add(this.BackgroupWorkPgb);
+            this.groupBox1.Controls.Add(this.BackgroundWorkPgb);
             this.groupBox1.Controls.Add(this.SourceDataStartRowTbx);
             this.groupBox1.Controls.Add(this.SourceDataEndRowTbx);
             this.groupBox1.Controls.Add(this.label12);
@@ -634,12 +634,12 @@ namespace NortaBex
             this.ProgressInfoLbl.TabIndex = 40;
             this.ProgressInfoLbl.Text = "处理进度显示";
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(5, 299);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(366, 23);
-            this.BackgroupWorkPgb.TabIndex = 39;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(5, 299);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(366, 23);
+            this.BackgroundWorkPgb.TabIndex = 39;
             // 
             // SourceDataStartRowTbx
             // 
@@ -885,7 +885,7 @@ namespace NortaBex
         private System.Windows.Forms.ComboBox SourceWbCbx;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label ProgressInfoLbl;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
         private System.Windows.Forms.TextBox DealInfoShowTbx;
         private System.Windows.Forms.Button StartVerifyBtn;
         private System.Windows.Forms.GroupBox groupBox2;
