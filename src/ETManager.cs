@@ -107,14 +107,14 @@ namespace NortaBex
         {
             if (intColNum > 26)
             {
-                int num = intColNum % 26; //求余
-                int num1 = intColNum / 26; //求商
-                if (num == 0)
+                int nRemainder = intColNum % 26; //求余
+                int nQuotient = intColNum / 26; //求商
+                if (nRemainder == 0)
                 {
-                    num = 26;
-                    num1 = num1 - 1;
+                    nRemainder = 26;
+                    nQuotient = nQuotient - 1;
                 }
-                return GetColumnNameByNum(num1, ((char)(64 + num)).ToString() + col);
+                return GetColumnNameByNum(nQuotient, ((char)(64 + nRemainder)).ToString() + col);
             }
             else
             {
@@ -357,11 +357,11 @@ namespace NortaBex
             try
             {
                 //获取当前选中的区域 （全局当前表达式）
-                Excel.Range sheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet.Application.Selection as Excel.Range; //Mod at[2020/1/15]
+                Excel.Range selRange = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet.Application.Selection as Excel.Range; //Mod at[2020/1/15]
                 //合并单元格
-                sheet.Merge();
-                sheet.HorizontalAlignment = Excel.Constants.xlCenter;
-                sheet.VerticalAlignment = Excel.Constants.xlCenter;
+                selRange.Merge();
+                selRange.HorizontalAlignment = Excel.Constants.xlCenter;
+                selRange.VerticalAlignment = Excel.Constants.xlCenter;
             }
             catch (Exception ex)
             {
@@ -377,12 +377,12 @@ namespace NortaBex
             try
             {
                 //获取当前选中的区域 （全局当前表达式）
-                Excel.Range sheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet.Application.Selection as Excel.Range; //Mod at[2020/1/15]
+                Excel.Range selRange = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet.Application.Selection as Excel.Range; //Mod at[2020/1/15]
 
                 //取消输入单元格的合并
-                sheet.UnMerge();
-                sheet.HorizontalAlignment = Excel.Constants.xlCenter;
-                sheet.VerticalAlignment = Excel.Constants.xlCenter;
+                selRange.UnMerge();
+                selRange.HorizontalAlignment = Excel.Constants.xlCenter;
+                selRange.VerticalAlignment = Excel.Constants.xlCenter;
 
             }
             catch (Exception ex)
