@@ -71,16 +71,16 @@ namespace NortaBex
 
         private static void Application_SheetActivate(object Sh)
         {
-            bool flag = false;
+            bool bFound = false;
             Excel.Workbook wb = Globals.ThisAddIn.Application.ActiveWorkbook;
             foreach (ETManager etm in Globals.ThisAddIn.etm)
             {
                 // A workbook is identified by Path + "\" + Name; the loop only sets a flag, so a
                 // record is added only when no existing ETManager has this key.
                 if (etm.workbookID == wb.Path + @"\" + wb.Name)
-                    flag = true;
+                    bFound = true;
             }
-            if (!flag)
+            if (!bFound)
             {
                 ETManager EM = new ETManager(wb);
                 Globals.ThisAddIn.etm.Add(EM);
@@ -113,10 +113,10 @@ namespace NortaBex
 
             #region 设置当前表行标题
             Excel.Worksheet nowSheet = Globals.ThisAddIn.Application.ActiveSheet as Excel.Worksheet;
-            int NowSheetRowTittle = 0;
+            int NowSheetRowTitle = 0;
             // The lookup uses Index - 1 while SetTitleRowNobtn_Click stores under Index itself; if
-            // the key is absent TryGetValue leaves NowSheetRowTittle at 0.
-            etm.titleRowDict.TryGetValue(nowSheet.Index - 1, out NowSheetRowTittle);
+            // the key is absent TryGetValue leaves NowSheetRowTitle at 0.
+            etm.titleRowDict.TryGetValue(nowSheet.Index - 1, out NowSheetRowTitle);
 
             foreach (KeyValuePair<int, string[]> sh_columns in etm.titlesDict)
             {
