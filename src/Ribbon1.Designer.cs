@@ -35,8 +35,8 @@ namespace NortaBex
             this.DivideGroupBtn = this.Factory.CreateRibbonButton();
             this.CancelGroupBtn = this.Factory.CreateRibbonButton();
             this.separator3 = this.Factory.CreateRibbonSeparator();
-            this.GroupAchieveBtn = this.Factory.CreateRibbonButton();
-            this.RowAchieveBtn = this.Factory.CreateRibbonButton();
+            this.GroupArchiveBtn = this.Factory.CreateRibbonButton();
+            this.RowArchiveBtn = this.Factory.CreateRibbonButton();
             this.separator4 = this.Factory.CreateRibbonSeparator();
             this.CombineTablesDataBtn = this.Factory.CreateRibbonButton();
             this.CombineGroupInSourceFileBtn = this.Factory.CreateRibbonButton();
@@ -75,7 +75,7 @@ namespace NortaBex
             this.GetSexualFromIDNumberBtn = this.Factory.CreateRibbonButton();
             this.IDCardAgeBtn = this.Factory.CreateRibbonButton();
             this.separator1 = this.Factory.CreateRibbonSeparator();
-            this.AsSomeValidateBtn = this.Factory.CreateRibbonButton();
+            this.SameDataValidateBtn = this.Factory.CreateRibbonButton();
             this.OneToOneBtn = this.Factory.CreateRibbonButton();
             this.separator12 = this.Factory.CreateRibbonSeparator();
             this.AddrVerifyBtn = this.Factory.CreateRibbonButton();
@@ -104,17 +104,17 @@ namespace NortaBex
             this.ToolsGrp = this.Factory.CreateRibbonGroup();
             this.VisionAssistMenu = this.Factory.CreateRibbonMenu();
             this.PointPosTBtn = this.Factory.CreateRibbonToggleButton();
-            this.CellIndicaterSetParamBtn = this.Factory.CreateRibbonButton();
+            this.CellIndicatorSetParamBtn = this.Factory.CreateRibbonButton();
             this.NortaBexATTab = this.Factory.CreateRibbonTab();
-            this.BasicFunctionGup = this.Factory.CreateRibbonGroup();
+            this.BasicFunctionGrp = this.Factory.CreateRibbonGroup();
             this.PasswordBtn = this.Factory.CreateRibbonButton();
             this.DataRefreshBtn = this.Factory.CreateRibbonButton();
             this.checkBox1 = this.Factory.CreateRibbonCheckBox();
             this.GetRecordGrp = this.Factory.CreateRibbonGroup();
-            this.AddPsonnelFromETBtn = this.Factory.CreateRibbonButton();
+            this.AddPersonnelFromETBtn = this.Factory.CreateRibbonButton();
             this.AddTagsFromETBtn = this.Factory.CreateRibbonButton();
             this.RelatePersonnelAndTagsBtn = this.Factory.CreateRibbonButton();
-            this.PeronnelManageGrp = this.Factory.CreateRibbonGroup();
+            this.PersonnelManageGrp = this.Factory.CreateRibbonGroup();
             this.AddTitleBtn = this.Factory.CreateRibbonButton();
             this.FPManageGrp = this.Factory.CreateRibbonGroup();
             this.FluidPopulationBtn = this.Factory.CreateRibbonButton();
@@ -129,9 +129,9 @@ namespace NortaBex
             this.DataDealGrp.SuspendLayout();
             this.ToolsGrp.SuspendLayout();
             this.NortaBexATTab.SuspendLayout();
-            this.BasicFunctionGup.SuspendLayout();
+            this.BasicFunctionGrp.SuspendLayout();
             this.GetRecordGrp.SuspendLayout();
-            this.PeronnelManageGrp.SuspendLayout();
+            this.PersonnelManageGrp.SuspendLayout();
             this.FPManageGrp.SuspendLayout();
             this.KPManage.SuspendLayout();
             this.SuspendLayout();
@@ -215,8 +215,8 @@ namespace NortaBex
             this.TableDealMenu.Items.Add(this.DivideGroupBtn);
             this.TableDealMenu.Items.Add(this.CancelGroupBtn);
             this.TableDealMenu.Items.Add(this.separator3);
-            this.TableDealMenu.Items.Add(this.GroupAchieveBtn);
-            this.TableDealMenu.Items.Add(this.RowAchieveBtn);
+            this.TableDealMenu.Items.Add(this.GroupArchiveBtn);
+            this.TableDealMenu.Items.Add(this.RowArchiveBtn);
             this.TableDealMenu.Items.Add(this.separator4);
             this.TableDealMenu.Items.Add(this.CombineTablesDataBtn);
             this.TableDealMenu.Items.Add(this.CombineGroupInSourceFileBtn);
@@ -252,21 +252,21 @@ namespace NortaBex
             this.separator3.Name = "separator3";
             this.separator3.Title = "生成档案";
             // 
-            // GroupAchieveBtn
+            // GroupArchiveBtn
             // 
-            this.GroupAchieveBtn.Image = global::NortaBex.Properties.Resources.mindmap_map;
-            this.GroupAchieveBtn.Label = "一组一档";
-            this.GroupAchieveBtn.Name = "GroupAchieveBtn";
-            this.GroupAchieveBtn.ShowImage = true;
-            this.GroupAchieveBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.GroupAchieveBtn_Click);
+            this.GroupArchiveBtn.Image = global::NortaBex.Properties.Resources.mindmap_map;
+            this.GroupArchiveBtn.Label = "一组一档";
+            this.GroupArchiveBtn.Name = "GroupArchiveBtn";
+            this.GroupArchiveBtn.ShowImage = true;
+            this.GroupArchiveBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.GroupArchiveBtn_Click);
             // 
-            // RowAchieveBtn
+            // RowArchiveBtn
             // 
-            this.RowAchieveBtn.Image = global::NortaBex.Properties.Resources.mindmap_list;
-            this.RowAchieveBtn.Label = "一行一档";
-            this.RowAchieveBtn.Name = "RowAchieveBtn";
-            this.RowAchieveBtn.ShowImage = true;
-            this.RowAchieveBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RowAchieveBtn_Click);
+            this.RowArchiveBtn.Image = global::NortaBex.Properties.Resources.mindmap_list;
+            this.RowArchiveBtn.Label = "一行一档";
+            this.RowArchiveBtn.Name = "RowArchiveBtn";
+            this.RowArchiveBtn.ShowImage = true;
+            this.RowArchiveBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RowArchiveBtn_Click);
             // 
             // separator4
             // 
@@ -514,7 +514,7 @@ namespace NortaBex
             this.UserIDCardMenu.Items.Add(this.GetSexualFromIDNumberBtn);
             this.UserIDCardMenu.Items.Add(this.IDCardAgeBtn);
             this.UserIDCardMenu.Items.Add(this.separator1);
-            this.UserIDCardMenu.Items.Add(this.AsSomeValidateBtn);
+            this.UserIDCardMenu.Items.Add(this.SameDataValidateBtn);
             this.UserIDCardMenu.Items.Add(this.OneToOneBtn);
             this.UserIDCardMenu.Items.Add(this.separator12);
             this.UserIDCardMenu.Items.Add(this.AddrVerifyBtn);
@@ -567,13 +567,13 @@ namespace NortaBex
             this.separator1.Name = "separator1";
             this.separator1.Title = "逻辑验证";
             // 
-            // AsSomeValidateBtn
+            // SameDataValidateBtn
             // 
-            this.AsSomeValidateBtn.Image = global::NortaBex.Properties.Resources.contrast_view;
-            this.AsSomeValidateBtn.Label = "同一验证";
-            this.AsSomeValidateBtn.Name = "AsSomeValidateBtn";
-            this.AsSomeValidateBtn.ShowImage = true;
-            this.AsSomeValidateBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AsSomeValidateBtn_Click);
+            this.SameDataValidateBtn.Image = global::NortaBex.Properties.Resources.contrast_view;
+            this.SameDataValidateBtn.Label = "同一验证";
+            this.SameDataValidateBtn.Name = "SameDataValidateBtn";
+            this.SameDataValidateBtn.ShowImage = true;
+            this.SameDataValidateBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.SameDataValidateBtn_Click);
             // 
             // OneToOneBtn
             // 
@@ -799,7 +799,7 @@ namespace NortaBex
             this.VisionAssistMenu.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
             this.VisionAssistMenu.Image = global::NortaBex.Properties.Resources.virtual_reality_glasses;
             this.VisionAssistMenu.Items.Add(this.PointPosTBtn);
-            this.VisionAssistMenu.Items.Add(this.CellIndicaterSetParamBtn);
+            this.VisionAssistMenu.Items.Add(this.CellIndicatorSetParamBtn);
             this.VisionAssistMenu.Label = "视觉辅助";
             this.VisionAssistMenu.Name = "VisionAssistMenu";
             this.VisionAssistMenu.ShowImage = true;
@@ -811,32 +811,32 @@ namespace NortaBex
             this.PointPosTBtn.ShowImage = true;
             this.PointPosTBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PointPosTBtn_Click);
             // 
-            // CellIndicaterSetParamBtn
+            // CellIndicatorSetParamBtn
             // 
-            this.CellIndicaterSetParamBtn.Image = global::NortaBex.Properties.Resources.setting_two;
-            this.CellIndicaterSetParamBtn.Label = "参数设置";
-            this.CellIndicaterSetParamBtn.Name = "CellIndicaterSetParamBtn";
-            this.CellIndicaterSetParamBtn.ShowImage = true;
-            this.CellIndicaterSetParamBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.CellIndicaterSetParamBtn_Click);
+            this.CellIndicatorSetParamBtn.Image = global::NortaBex.Properties.Resources.setting_two;
+            this.CellIndicatorSetParamBtn.Label = "参数设置";
+            this.CellIndicatorSetParamBtn.Name = "CellIndicatorSetParamBtn";
+            this.CellIndicatorSetParamBtn.ShowImage = true;
+            this.CellIndicatorSetParamBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.CellIndicatorSetParamBtn_Click);
             // 
             // NortaBexATTab
             // 
-            this.NortaBexATTab.Groups.Add(this.BasicFunctionGup);
+            this.NortaBexATTab.Groups.Add(this.BasicFunctionGrp);
             this.NortaBexATTab.Groups.Add(this.GetRecordGrp);
-            this.NortaBexATTab.Groups.Add(this.PeronnelManageGrp);
+            this.NortaBexATTab.Groups.Add(this.PersonnelManageGrp);
             this.NortaBexATTab.Groups.Add(this.FPManageGrp);
             this.NortaBexATTab.Groups.Add(this.KPManage);
             this.NortaBexATTab.Label = "永峰表格助手研判系统";
             this.NortaBexATTab.Name = "NortaBexATTab";
             this.NortaBexATTab.Visible = false;
             // 
-            // BasicFunctionGup
+            // BasicFunctionGrp
             // 
-            this.BasicFunctionGup.Items.Add(this.PasswordBtn);
-            this.BasicFunctionGup.Items.Add(this.DataRefreshBtn);
-            this.BasicFunctionGup.Items.Add(this.checkBox1);
-            this.BasicFunctionGup.Label = "系统管理";
-            this.BasicFunctionGup.Name = "BasicFunctionGup";
+            this.BasicFunctionGrp.Items.Add(this.PasswordBtn);
+            this.BasicFunctionGrp.Items.Add(this.DataRefreshBtn);
+            this.BasicFunctionGrp.Items.Add(this.checkBox1);
+            this.BasicFunctionGrp.Label = "系统管理";
+            this.BasicFunctionGrp.Name = "BasicFunctionGrp";
             // 
             // PasswordBtn
             // 
@@ -861,20 +861,20 @@ namespace NortaBex
             // 
             // GetRecordGrp
             // 
-            this.GetRecordGrp.Items.Add(this.AddPsonnelFromETBtn);
+            this.GetRecordGrp.Items.Add(this.AddPersonnelFromETBtn);
             this.GetRecordGrp.Items.Add(this.AddTagsFromETBtn);
             this.GetRecordGrp.Items.Add(this.RelatePersonnelAndTagsBtn);
             this.GetRecordGrp.Label = "信息导入";
             this.GetRecordGrp.Name = "GetRecordGrp";
             // 
-            // AddPsonnelFromETBtn
+            // AddPersonnelFromETBtn
             // 
-            this.AddPsonnelFromETBtn.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
-            this.AddPsonnelFromETBtn.Image = global::NortaBex.Properties.Resources.every_user;
-            this.AddPsonnelFromETBtn.Label = "导入人员信息";
-            this.AddPsonnelFromETBtn.Name = "AddPsonnelFromETBtn";
-            this.AddPsonnelFromETBtn.ShowImage = true;
-            this.AddPsonnelFromETBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddPsonnelFromETBtn_Click);
+            this.AddPersonnelFromETBtn.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
+            this.AddPersonnelFromETBtn.Image = global::NortaBex.Properties.Resources.every_user;
+            this.AddPersonnelFromETBtn.Label = "导入人员信息";
+            this.AddPersonnelFromETBtn.Name = "AddPersonnelFromETBtn";
+            this.AddPersonnelFromETBtn.ShowImage = true;
+            this.AddPersonnelFromETBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddPersonnelFromETBtn_Click);
             // 
             // AddTagsFromETBtn
             // 
@@ -893,11 +893,11 @@ namespace NortaBex
             this.RelatePersonnelAndTagsBtn.Name = "RelatePersonnelAndTagsBtn";
             this.RelatePersonnelAndTagsBtn.ShowImage = true;
             // 
-            // PeronnelManageGrp
+            // PersonnelManageGrp
             // 
-            this.PeronnelManageGrp.Items.Add(this.AddTitleBtn);
-            this.PeronnelManageGrp.Label = "人员画像";
-            this.PeronnelManageGrp.Name = "PeronnelManageGrp";
+            this.PersonnelManageGrp.Items.Add(this.AddTitleBtn);
+            this.PersonnelManageGrp.Label = "人员画像";
+            this.PersonnelManageGrp.Name = "PersonnelManageGrp";
             // 
             // AddTitleBtn
             // 
@@ -960,12 +960,12 @@ namespace NortaBex
             this.ToolsGrp.PerformLayout();
             this.NortaBexATTab.ResumeLayout(false);
             this.NortaBexATTab.PerformLayout();
-            this.BasicFunctionGup.ResumeLayout(false);
-            this.BasicFunctionGup.PerformLayout();
+            this.BasicFunctionGrp.ResumeLayout(false);
+            this.BasicFunctionGrp.PerformLayout();
             this.GetRecordGrp.ResumeLayout(false);
             this.GetRecordGrp.PerformLayout();
-            this.PeronnelManageGrp.ResumeLayout(false);
-            this.PeronnelManageGrp.PerformLayout();
+            this.PersonnelManageGrp.ResumeLayout(false);
+            this.PersonnelManageGrp.PerformLayout();
             this.FPManageGrp.ResumeLayout(false);
             this.FPManageGrp.PerformLayout();
             this.KPManage.ResumeLayout(false);
@@ -981,8 +981,8 @@ namespace NortaBex
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group2;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup DataVerifyGroup;
         internal Microsoft.Office.Tools.Ribbon.RibbonTab NortaBexATTab;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup BasicFunctionGup;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup PeronnelManageGrp;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup BasicFunctionGrp;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup PersonnelManageGrp;
         internal Microsoft.Office.Tools.Ribbon.RibbonCheckBox checkBox1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup FPManageGrp;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup KPManage;
@@ -1013,8 +1013,8 @@ namespace NortaBex
         internal Microsoft.Office.Tools.Ribbon.RibbonMenu TableDealMenu;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton DivideGroupBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton CancelGroupBtn;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton GroupAchieveBtn;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton RowAchieveBtn;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton GroupArchiveBtn;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton RowArchiveBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton CombineTablesDataBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton CombineGroupInSourceFileBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ResolveCellDataBtn;
@@ -1038,7 +1038,7 @@ namespace NortaBex
         internal Microsoft.Office.Tools.Ribbon.RibbonButton IDCardBirthDayBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton GetSexualFromIDNumberBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton IDCardAgeBtn;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton AsSomeValidateBtn;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton SameDataValidateBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton OneToOneBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton AddrVerifyBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonMenu CompleteTextSMenu;
@@ -1062,10 +1062,10 @@ namespace NortaBex
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ChineseH2Btn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ChinesePayBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonMenu VisionAssistMenu;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton CellIndicaterSetParamBtn;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton CellIndicatorSetParamBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton PasswordBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton DataRefreshBtn;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton AddPsonnelFromETBtn;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton AddPersonnelFromETBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton AddTagsFromETBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton RelatePersonnelAndTagsBtn;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton AddTitleBtn;

@@ -47,13 +47,13 @@ namespace NortaBex
         }
         
 
-        private void RowAchieveBtn_Click(object sender, RibbonControlEventArgs e)
+        private void RowArchiveBtn_Click(object sender, RibbonControlEventArgs e)
         {
             RowArchivesFrm r =new RowArchivesFrm();
             r.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
         }
 
-        private void GroupAchieveBtn_Click(object sender, RibbonControlEventArgs e)
+        private void GroupArchiveBtn_Click(object sender, RibbonControlEventArgs e)
         {
             GroupArchiveFrm f = new GroupArchiveFrm();
             f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
@@ -145,7 +145,7 @@ namespace NortaBex
 
        
 
-        private void AddPsonnelFromETBtn_Click(object sender, RibbonControlEventArgs e)
+        private void AddPersonnelFromETBtn_Click(object sender, RibbonControlEventArgs e)
         {
             GetIdCardNumberFromETFrm f = new GetIdCardNumberFromETFrm();
             f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
@@ -370,7 +370,7 @@ namespace NortaBex
         }
         #endregion
 
-        private void CellIndicaterSetParamBtn_Click(object sender, RibbonControlEventArgs e)
+        private void CellIndicatorSetParamBtn_Click(object sender, RibbonControlEventArgs e)
         {
             PCPSettingFrm frm = new PCPSettingFrm();
             frm.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
@@ -633,7 +633,7 @@ namespace NortaBex
             frm.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
         }
 
-        private void AsSomeValidateBtn_Click(object sender, RibbonControlEventArgs e)
+        private void SameDataValidateBtn_Click(object sender, RibbonControlEventArgs e)
         {
             SameDataValidateFrm f = new SameDataValidateFrm();
             f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));

@@ -82,17 +82,17 @@ namespace NortaBex.Tests
         {
             ["SysRegeditBtn"] = "RegisterFrm", ["SysAboutBtn"] = "AboutForm", ["PasswordBtn"] = "ChangePwdFrm",
             ["CreateScheduleTableBtn"] = "CreateScheduleTableFrm", ["CreateAttendanceTableBtn"] = "CreateAttendanceTableFrm",
-            ["DivideGroupBtn"] = "GroupMergeFrm", ["CancelGroupBtn"] = "CancelMergeFrm", ["GroupAchieveBtn"] = "GroupArchiveFrm",
-            ["RowAchieveBtn"] = "RowArchivesFrm", ["CombineTablesDataBtn"] = "CombineTableFrm",
+            ["DivideGroupBtn"] = "GroupMergeFrm", ["CancelGroupBtn"] = "CancelMergeFrm", ["GroupArchiveBtn"] = "GroupArchiveFrm",
+            ["RowArchiveBtn"] = "RowArchivesFrm", ["CombineTablesDataBtn"] = "CombineTableFrm",
             ["CombineGroupInSourceFileBtn"] = "CombineGroupDataFrm", ["ResolveCellDataBtn"] = "CellDataSplitFrm",
             ["TimeSerialNoBtn"] = "DateSerialFrm", ["UserDefineSerialNoBtn"] = "UserDefineSerialNoFrm",
             ["ConditionArrowBtn"] = "AddSymbolByConditionFrm", ["ConditionSymbolShowBtn"] = "AddSymbolByConditionFrm",
             ["IDCardVerifyBtn"] = "IDCardVerifyFrm", ["IDCardBirthDayBtn"] = "GetBirthDayFromIDNumberFrm",
             ["GetSexualFromIDNumberBtn"] = "GetSexualFromIDNumberFrm", ["IDCardAgeBtn"] = "GetAgeFromIDNumberFrm",
-            ["AsSomeValidateBtn"] = "SameDataValidateFrm", ["OneToOneBtn"] = "GroupCounterPartVerifyFrm", ["AddrVerifyBtn"] = "AddressVerifyFrm",
+            ["SameDataValidateBtn"] = "SameDataValidateFrm", ["OneToOneBtn"] = "GroupCounterPartVerifyFrm", ["AddrVerifyBtn"] = "AddressVerifyFrm",
             ["AddLeftBtn"] = "CompleteTextFrm", ["AddRightBtn"] = "CompleteTextFrm", ["DataSecretBtn"] = "SecretDealFrm",
             ["AddCharToSelectedDataBtn"] = "AddStrToSelectedRangeFrm", ["ReplaceTextBtn"] = "ReplaceTextFrm",
-            ["CellIndicaterSetParamBtn"] = "PCPSettingFrm", ["AddPsonnelFromETBtn"] = "GetIdCardNumberFromETFrm",
+            ["CellIndicatorSetParamBtn"] = "PCPSettingFrm", ["AddPersonnelFromETBtn"] = "GetIdCardNumberFromETFrm",
             ["AddTagsFromETBtn"] = "AddTagsFrm", ["AddTitleBtn"] = "PersonanTagsFrm",
             ["NumberSerialNoBtn"] = Tuple.Create("A1:A2", "A2", (object)4), ["ABCSerialNoBtn"] = Tuple.Create("B1:B2", "B2", (object)"AA"),
             ["LMSerialNoBtn"] = Tuple.Create("C1:C2", "C2", (object)"V"),
@@ -197,7 +197,7 @@ namespace NortaBex.Tests
                 var ribbon = Globals.Ribbons.Ribbon1;
                 try
                 {
-                    Click(xl, ribbon.CellIndicaterSetParamBtn);
+                    Click(xl, ribbon.CellIndicatorSetParamBtn);
                     var settings = Ui.Find<PCPSettingFrm>();
                     settings.Get<Button>("ArrowMainColorBtn").BackColor = Color.FromArgb(255, 0, 0, 200);
                     settings.Get<Button>("CrossMainColorBtn").BackColor = Color.FromArgb(255, 200, 220, 0);
