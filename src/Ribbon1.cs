@@ -224,7 +224,7 @@ namespace NortaBex
             }
             if (ETAssistant.Default.ArrowEnable)
             {
-                Microsoft.Office.Interop.Excel.Shape SLN = null;            
+                Microsoft.Office.Interop.Excel.Shape arrowY = null;            
                 try
                 {
                     // Removes the previous pair by name first, so at most one pair of indicator
@@ -237,35 +237,35 @@ namespace NortaBex
                             s.Delete();
                         }
                     }
-                    PointF oldPoint = PointF.Empty;
+                    PointF cellPoint = PointF.Empty;
                     // Row and Column give the top-left cell of rg, so a multi-cell selection
                     // points at its first cell only.
-                    float oldCellHeight = (float)lastWS.Cells[rg.Row, rg.Column].Height;
-                    float oldCellWidth = (float)lastWS.Cells[rg.Row, rg.Column].Width;
-                    oldPoint.Y = (float)lastWS.Cells[rg.Row, rg.Column].Top;
-                    oldPoint.X = (float)lastWS.Cells[rg.Row, rg.Column].Left;
+                    float cellHeight = (float)lastWS.Cells[rg.Row, rg.Column].Height;
+                    float cellWidth = (float)lastWS.Cells[rg.Row, rg.Column].Width;
+                    cellPoint.Y = (float)lastWS.Cells[rg.Row, rg.Column].Top;
+                    cellPoint.X = (float)lastWS.Cells[rg.Row, rg.Column].Left;
                     // Horizontal arrow from the sheet's left edge to the cell's left edge, at the
                     // cell's vertical middle. For Top 30, Height 15 and Left 100 it runs from (0,
                     // 37.5) to (100, 37.5).
-                    Microsoft.Office.Interop.Excel.Shape SL = lastWS.Shapes.AddLine(0, oldPoint.Y + oldCellHeight / 2, oldPoint.X, oldPoint.Y + oldCellHeight / 2);
+                    Microsoft.Office.Interop.Excel.Shape arrowX = lastWS.Shapes.AddLine(0, cellPoint.Y + cellHeight / 2, cellPoint.X, cellPoint.Y + cellHeight / 2);
                     // Vertical arrow from the sheet's top edge to the cell's top edge, at the
                     // cell's horizontal middle. For Left 100, Width 60 and Top 30 it runs from
                     // (130, 0) to (130, 30).
-                    SLN = lastWS.Shapes.AddLine(oldPoint.X + oldCellWidth / 2, 0, oldPoint.X + oldCellWidth / 2, oldPoint.Y);
+                    arrowY = lastWS.Shapes.AddLine(cellPoint.X + cellWidth / 2, 0, cellPoint.X + cellWidth / 2, cellPoint.Y);
                     // The arrowhead goes on the end point, so both arrows point at the cell.
-                    SL.Line.EndArrowheadStyle = Microsoft.Office.Core.MsoArrowheadStyle.msoArrowheadTriangle;
-                    SL.Line.EndArrowheadLength = Microsoft.Office.Core.MsoArrowheadLength.msoArrowheadLengthMedium;
-                    SL.Line.EndArrowheadWidth = Microsoft.Office.Core.MsoArrowheadWidth.msoArrowheadWidthMedium;
-                    SL.Line.ForeColor.RGB = ETAssistant.Default.ArrowMainColor;
-                    SL.Line.Weight = ETAssistant.Default.ArrowWidth;
+                    arrowX.Line.EndArrowheadStyle = Microsoft.Office.Core.MsoArrowheadStyle.msoArrowheadTriangle;
+                    arrowX.Line.EndArrowheadLength = Microsoft.Office.Core.MsoArrowheadLength.msoArrowheadLengthMedium;
+                    arrowX.Line.EndArrowheadWidth = Microsoft.Office.Core.MsoArrowheadWidth.msoArrowheadWidthMedium;
+                    arrowX.Line.ForeColor.RGB = ETAssistant.Default.ArrowMainColor;
+                    arrowX.Line.Weight = ETAssistant.Default.ArrowWidth;
                     // These names let the next call find and delete this pair.
-                    SL.Name = "PointCellPosX";
-                    SLN.Line.EndArrowheadStyle = Microsoft.Office.Core.MsoArrowheadStyle.msoArrowheadTriangle;
-                    SLN.Line.EndArrowheadLength = Microsoft.Office.Core.MsoArrowheadLength.msoArrowheadLengthMedium;
-                    SLN.Line.EndArrowheadWidth = Microsoft.Office.Core.MsoArrowheadWidth.msoArrowheadWidthMedium;
-                    SLN.Line.ForeColor.RGB = ETAssistant.Default.ArrowMainColor;
-                    SLN.Line.Weight = ETAssistant.Default.ArrowWidth;
-                    SLN.Name = "PointCellPosY";
+                    arrowX.Name = "PointCellPosX";
+                    arrowY.Line.EndArrowheadStyle = Microsoft.Office.Core.MsoArrowheadStyle.msoArrowheadTriangle;
+                    arrowY.Line.EndArrowheadLength = Microsoft.Office.Core.MsoArrowheadLength.msoArrowheadLengthMedium;
+                    arrowY.Line.EndArrowheadWidth = Microsoft.Office.Core.MsoArrowheadWidth.msoArrowheadWidthMedium;
+                    arrowY.Line.ForeColor.RGB = ETAssistant.Default.ArrowMainColor;
+                    arrowY.Line.Weight = ETAssistant.Default.ArrowWidth;
+                    arrowY.Name = "PointCellPosY";
                 }
                 catch (Exception ex)
                 {
