@@ -178,7 +178,7 @@ namespace NortaBex
                 {
                     // Every non-empty value is written back as its string form, so numbers and
                     // dates are rewritten through ToString even when nothing was trimmed.
-                    v = Convert.ToString(c.Value.ToString());
+                    v = c.Value.ToString();
                     if (v != null && v.Length != 0)
                     {
                         c.Value = v.Trim();
@@ -396,7 +396,7 @@ namespace NortaBex
             {
                 if (c.Value != null && !c.HasFormula)
                 {
-                    v = Convert.ToString(c.Value.ToString());
+                    v = c.Value.ToString();
                     if (v != null && v.Length != 0)
                     {
                         c.Value = v.TrimStart();
@@ -428,7 +428,7 @@ namespace NortaBex
             {
                 if (c.Value != null && !c.HasFormula)
                 {
-                    v = Convert.ToString(c.Value.ToString());
+                    v = c.Value.ToString();
                     if (v != null && v.Length != 0)
                     {
                         c.Value = v.TrimEnd();
@@ -461,7 +461,7 @@ namespace NortaBex
             {
                 if (c.Value != null && !c.HasFormula)
                 {
-                    v = Convert.ToString(c.Value.ToString());
+                    v = c.Value.ToString();
                     if (v != null && v.Length != 0)
                     {
                         c.Value = v.Replace(" ", "");
