@@ -845,7 +845,7 @@ namespace NortaBex
             this.PasswordBtn.Label = "修改密码";
             this.PasswordBtn.Name = "PasswordBtn";
             this.PasswordBtn.ShowImage = true;
-            this.PasswordBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PasswordBtn_Click_1);
+            this.PasswordBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PasswordBtn_Click);
             // 
             // DataRefreshBtn
             // 
@@ -906,7 +906,7 @@ namespace NortaBex
             this.AddTitleBtn.Label = "人员画像";
             this.AddTitleBtn.Name = "AddTitleBtn";
             this.AddTitleBtn.ShowImage = true;
-            this.AddTitleBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddTitleBtn_Click_1);
+            this.AddTitleBtn.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddTitleBtn_Click);
             // 
             // FPManageGrp
             // 

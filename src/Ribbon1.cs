@@ -131,13 +131,13 @@ namespace NortaBex
 
         
 
-        private void PasswordBtn_Click_1(object sender, RibbonControlEventArgs e)
+        private void PasswordBtn_Click(object sender, RibbonControlEventArgs e)
         {
             ChangePwdFrm frm = new ChangePwdFrm();
             frm.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
         }
 
-        private void AddTitleBtn_Click_1(object sender, RibbonControlEventArgs e)
+        private void AddTitleBtn_Click(object sender, RibbonControlEventArgs e)
         {
             PersonanTagsFrm f = new PersonanTagsFrm();
             f.Show(new WinWrap(Globals.ThisAddIn.Application.ActiveWindow.Hwnd));
