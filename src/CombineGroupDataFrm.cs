@@ -23,7 +23,7 @@ namespace NortaBex
         // 取便是返回Excel编号
         int SplitGetNo(string strComboBoxText)
         {
-            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf((char)':')).Trim());
+            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf(':')).Trim());
         }
 
         void SetParam()
@@ -40,7 +40,7 @@ namespace NortaBex
         {
             SetParam();
             SeparatorCbx.SelectedIndex = 0;
-            BackgroupWorkPgb.Maximum = nMaxProgress;
+            BackgroundWorkPgb.Maximum = nMaxProgress;
         }
 
         private void RefreshParamBtn_Click(object sender, EventArgs e)
@@ -149,8 +149,8 @@ namespace NortaBex
             }
             try
             {
-                cgp.nStartRawNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
-                cgp.nEndRawNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
+                cgp.nStartRowNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
+                cgp.nEndRowNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
@@ -190,13 +190,13 @@ namespace NortaBex
             CombineGroupParam cgp = (CombineGroupParam)e.Argument;
             BGWorker.ReportProgress(0, "参数收集完成");
 
-            double dblPecPerVal = nMaxProgress / (double)(cgp.nEndRawNo - cgp.nStartRawNo + 1);         //心跳信号中每次增加的值。
+            double dblPecPerVal = nMaxProgress / (double)(cgp.nEndRowNo - cgp.nStartRowNo + 1);         //心跳信号中每次增加的值。
 
             //各组按首次出现的先后排列，每组每个组合列收集非空值
             List<string> groups = new List<string>();
             Dictionary<string, List<string>[]> groupValues = new Dictionary<string, List<string>[]>();
             string strGroup = null;
-            for (int nRowNum = cgp.nStartRawNo; nRowNum <= cgp.nEndRawNo; nRowNum++)
+            for (int nRowNum = cgp.nStartRowNo; nRowNum <= cgp.nEndRowNo; nRowNum++)
             {
                 if (BGWorker.CancellationPending)
                 {
@@ -227,7 +227,7 @@ namespace NortaBex
                         groupValues[strGroup][i].Add(value.ToString().Trim());
                     }
                 }
-                BGWorker.ReportProgress((int)((nRowNum - cgp.nStartRawNo + 1) * dblPecPerVal), "已完成第" + (nRowNum - cgp.nStartRawNo + 1) + "条记录的检测");
+                BGWorker.ReportProgress((int)((nRowNum - cgp.nStartRowNo + 1) * dblPecPerVal), "已完成第" + (nRowNum - cgp.nStartRowNo + 1) + "条记录的检测");
             }
 
             //新工作表放在最后，原有工作表的序号不变
@@ -253,8 +253,8 @@ namespace NortaBex
         {
             if (e.ProgressPercentage >= 0 && e.ProgressPercentage <= nMaxProgress)
             {
-                BackgroupWorkInfoLab.Text = e.UserState.ToString();
-                BackgroupWorkPgb.Value = e.ProgressPercentage;
+                BackgroundWorkInfoLab.Text = e.UserState.ToString();
+                BackgroundWorkPgb.Value = e.ProgressPercentage;
             }
         }
 
@@ -262,11 +262,11 @@ namespace NortaBex
         {
             if (e.Error != null)
             {
-                BackgroupWorkInfoLab.Text = "组合出错：" + e.Error.Message;
+                BackgroundWorkInfoLab.Text = "组合出错：" + e.Error.Message;
                 return;
             }
-            BackgroupWorkInfoLab.Text = e.Cancelled ? "后台线程已取消" : "组合已完成";
-            BackgroupWorkPgb.Value = nMaxProgress;
+            BackgroundWorkInfoLab.Text = e.Cancelled ? "后台线程已取消" : "组合已完成";
+            BackgroundWorkPgb.Value = nMaxProgress;
         }
 
         private void CombineGroupDataFrm_FormClosing(object sender, FormClosingEventArgs e)
@@ -289,8 +289,8 @@ namespace NortaBex
             public Excel.Worksheet ws;
             public string GroupIndicateColumnName;
             public string GroupIndicateTitle;
-            public int nStartRawNo;
-            public int nEndRawNo;
+            public int nStartRowNo;
+            public int nEndRowNo;
             public string[] MergeColumnNames;
             public string[] MergeColumnTitles;
             public string strSeparator;

@@ -37,8 +37,8 @@ namespace NortaBex
             this.ClearSourcesBtn = new System.Windows.Forms.Button();
             this.RefreshParamBtn = new System.Windows.Forms.Button();
             this.TryCreateFileBtn = new System.Windows.Forms.Button();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
-            this.BackgroupWorkInfoLab = new System.Windows.Forms.Label();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkInfoLab = new System.Windows.Forms.Label();
             this.BGWorker = new System.ComponentModel.BackgroundWorker();
             this.groupBox1.SuspendLayout();
             this.groupBox3.SuspendLayout();
@@ -253,19 +253,19 @@ namespace NortaBex
             this.TryCreateFileBtn.UseVisualStyleBackColor = true;
             this.TryCreateFileBtn.Click += new System.EventHandler(this.TryCreateFileBtn_Click);
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(8, 568);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(815, 23);
-            this.BackgroupWorkPgb.TabIndex = 19;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(8, 568);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(815, 23);
+            this.BackgroundWorkPgb.TabIndex = 19;
             // 
-            // BackgroupWorkInfoLab
+            // BackgroundWorkInfoLab
             // 
-            this.BackgroupWorkInfoLab.Location = new System.Drawing.Point(5, 542);
-            this.BackgroupWorkInfoLab.Name = "BackgroupWorkInfoLab";
-            this.BackgroupWorkInfoLab.Size = new System.Drawing.Size(815, 23);
-            this.BackgroupWorkInfoLab.TabIndex = 20;
+            this.BackgroundWorkInfoLab.Location = new System.Drawing.Point(5, 542);
+            this.BackgroundWorkInfoLab.Name = "BackgroundWorkInfoLab";
+            this.BackgroundWorkInfoLab.Size = new System.Drawing.Size(815, 23);
+            this.BackgroundWorkInfoLab.TabIndex = 20;
             // 
             // BGWorker
             // 
@@ -280,8 +280,8 @@ namespace NortaBex
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 18F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(830, 599);
-            this.Controls.Add(this.BackgroupWorkInfoLab);
-            this.Controls.Add(this.BackgroupWorkPgb);
+            this.Controls.Add(this.BackgroundWorkInfoLab);
+            this.Controls.Add(this.BackgroundWorkPgb);
             this.Controls.Add(this.TryCreateFileBtn);
             this.Controls.Add(this.RefreshParamBtn);
             this.Controls.Add(this.ClearSourcesBtn);
@@ -326,8 +326,8 @@ namespace NortaBex
         private System.Windows.Forms.Button ClearSourcesBtn;
         private System.Windows.Forms.Button RefreshParamBtn;
         private System.Windows.Forms.Button TryCreateFileBtn;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
-        private System.Windows.Forms.Label BackgroupWorkInfoLab;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
+        private System.Windows.Forms.Label BackgroundWorkInfoLab;
         private System.ComponentModel.BackgroundWorker BGWorker;
     }
 }

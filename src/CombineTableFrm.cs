@@ -26,7 +26,7 @@ namespace NortaBex
         // 取便是返回Excel编号
         int SplitGetNo(string strComboBoxText)
         {
-            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf((char)':')).Trim());
+            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf(':')).Trim());
         }
 
         void SetParam()
@@ -42,7 +42,7 @@ namespace NortaBex
         private void CombineTableFrm_Load(object sender, EventArgs e)
         {
             SetParam();
-            BackgroupWorkPgb.Maximum = nMaxProgress;
+            BackgroundWorkPgb.Maximum = nMaxProgress;
         }
 
         private void RefreshParamBtn_Click(object sender, EventArgs e)
@@ -280,8 +280,8 @@ namespace NortaBex
         {
             if (e.ProgressPercentage >= 0 && e.ProgressPercentage <= nMaxProgress)
             {
-                BackgroupWorkInfoLab.Text = e.UserState.ToString();
-                BackgroupWorkPgb.Value = e.ProgressPercentage;
+                BackgroundWorkInfoLab.Text = e.UserState.ToString();
+                BackgroundWorkPgb.Value = e.ProgressPercentage;
             }
         }
 
@@ -289,11 +289,11 @@ namespace NortaBex
         {
             if (e.Error != null)
             {
-                BackgroupWorkInfoLab.Text = "组合出错：" + e.Error.Message;
+                BackgroundWorkInfoLab.Text = "组合出错：" + e.Error.Message;
                 return;
             }
-            BackgroupWorkInfoLab.Text = e.Cancelled ? "后台线程已取消" : "组合已完成";
-            BackgroupWorkPgb.Value = nMaxProgress;
+            BackgroundWorkInfoLab.Text = e.Cancelled ? "后台线程已取消" : "组合已完成";
+            BackgroundWorkPgb.Value = nMaxProgress;
         }
 
         private void CombineTableFrm_FormClosing(object sender, FormClosingEventArgs e)

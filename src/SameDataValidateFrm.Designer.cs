@@ -28,7 +28,7 @@ namespace NortaBex
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.ProgressInfoLbl = new System.Windows.Forms.Label();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
             this.SourceDataStartRowTbx = new System.Windows.Forms.TextBox();
             this.SourceDataEndRowTbx = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
@@ -57,7 +57,7 @@ namespace NortaBex
             this.groupBox1.Controls.Add(this.SelectedExceptionColorBtn);
             this.groupBox1.Controls.Add(this.label7);
             this.groupBox1.Controls.Add(this.ProgressInfoLbl);
-            this.groupBox1.Controls.Add(this.BackgroupWorkPgb);
+            this.groupBox1.Controls.Add(this.BackgroundWorkPgb);
             this.groupBox1.Controls.Add(this.SourceDataStartRowTbx);
             this.groupBox1.Controls.Add(this.SourceDataEndRowTbx);
             this.groupBox1.Controls.Add(this.label12);
@@ -85,12 +85,12 @@ namespace NortaBex
             this.ProgressInfoLbl.TabIndex = 40;
             this.ProgressInfoLbl.Text = "处理进度显示";
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(5, 299);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(366, 23);
-            this.BackgroupWorkPgb.TabIndex = 39;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(5, 299);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(366, 23);
+            this.BackgroundWorkPgb.TabIndex = 39;
             // 
             // SourceDataStartRowTbx
             // 
@@ -311,7 +311,7 @@ namespace NortaBex
         private System.Windows.Forms.ComboBox SourceWbCbx;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label ProgressInfoLbl;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
         private System.Windows.Forms.TextBox DealInfoShowTbx;
         private System.Windows.Forms.Button StartVerifyBtn;
         private System.Windows.Forms.GroupBox groupBox2;

@@ -24,9 +24,9 @@ namespace NortaBex
 
             public string SameValueColumnName;
 
-            public int nStartRawNo;
+            public int nStartRowNo;
 
-            public int nEndRawNo;
+            public int nEndRowNo;
 
             public int nErrorColor;
         }
@@ -140,8 +140,8 @@ namespace NortaBex
             pa.nErrorColor = ColorTranslator.ToOle(ErrorIDCodeBGColor);
             try
             {
-                pa.nStartRawNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
-                pa.nEndRawNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
+                pa.nStartRowNo = Convert.ToInt32(SourceDataStartRowTbx.Text.Trim());
+                pa.nEndRowNo = Convert.ToInt32(SourceDataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
@@ -160,13 +160,13 @@ namespace NortaBex
             SameDataValidateParam pa = (SameDataValidateParam)e.Argument;
             BGWorker.ReportProgress(0, "参数收集完成");
 
-            double dProgress = (double)50 / (pa.nEndRawNo - pa.nStartRawNo + 1);
+            double dProgress = (double)50 / (pa.nEndRowNo - pa.nStartRowNo + 1);
 
             //各组按首次出现的先后排列，记下每组的行号和验证列中出现过的不同值；组判别列为空的行不参与验证
             List<string> groups = new List<string>();
             Dictionary<string, List<int>> dicGrpRows = new Dictionary<string, List<int>>();
             Dictionary<string, List<string>> dicGrpValues = new Dictionary<string, List<string>>();
-            for (int i = pa.nStartRawNo; i <= pa.nEndRawNo; i++)
+            for (int i = pa.nStartRowNo; i <= pa.nEndRowNo; i++)
             {
                 if (BGWorker.CancellationPending)
                 {
@@ -193,7 +193,7 @@ namespace NortaBex
                 {
                     dicGrpValues[strGroup].Add(value.ToString().Trim());
                 }
-                BGWorker.ReportProgress((int)((i - pa.nStartRawNo + 1) * dProgress), "已完成第" + (i - pa.nStartRawNo + 1) + "条记录的初检");
+                BGWorker.ReportProgress((int)((i - pa.nStartRowNo + 1) * dProgress), "已完成第" + (i - pa.nStartRowNo + 1) + "条记录的初检");
             }
 
             dProgress = (double)50 / groups.Count;
@@ -232,12 +232,12 @@ namespace NortaBex
             if (e.ProgressPercentage >= 0 && e.ProgressPercentage <= nMaxProgress)
             {
                 ProgressInfoLbl.Text = e.UserState.ToString();
-                BackgroupWorkPgb.Value = e.ProgressPercentage;
+                BackgroundWorkPgb.Value = e.ProgressPercentage;
             }
             else if (e.ProgressPercentage > nMaxProgress && e.ProgressPercentage <= nMaxProgress + nMaxProgress)
             {
                 ProgressInfoLbl.Text = "正在复核初检结果...";
-                BackgroupWorkPgb.Value = e.ProgressPercentage - nMaxProgress;
+                BackgroundWorkPgb.Value = e.ProgressPercentage - nMaxProgress;
                 DealInfoShowTbx.Text = DealInfoShowTbx.Text + e.UserState.ToString() + "\r\n";
             }
         }
@@ -253,7 +253,7 @@ namespace NortaBex
                 return;
             }
             ProgressInfoLbl.Text = e.Cancelled ? "后台线程已取消" : "检测已完成";
-            BackgroupWorkPgb.Value = nMaxProgress;
+            BackgroundWorkPgb.Value = nMaxProgress;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace NortaBex.Tests
 
         private static void Run(Form f)
         {
-            var label = f.Get<Label>("BackgroupWorkInfoLab");
+            var label = f.Get<Label>("BackgroundWorkInfoLab");
             Assert.Empty(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
             Ui.PumpUntil(() => label.Text.StartsWith("组合"));
             Assert.Equal("组合已完成", label.Text);
