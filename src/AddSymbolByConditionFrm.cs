@@ -19,7 +19,7 @@ namespace NortaBex
 		private GroupBox ParamSettingGbx;
 		private ComboBox ConditionSelectCbx;
 		private Label ConditionSelectLbl;
-		private ComboBox HighLowSymbolTbx;
+		private ComboBox HighLowSymbolCbx;
 		private Label HighLowSymbolLbl;
 		private Button LowColorBtn;
 		private Label LowColorLbl;
@@ -47,32 +47,32 @@ namespace NortaBex
 			ConditionSelectCbx.Items.Add("选择超限判断列对每一行单独判断");
 			ConditionSelectCbx.Items.Add("对整列超限判断标准统一设定");
             ConditionSelectCbx.SelectedIndex = 0;
-			HighLowSymbolTbx.Items.Add("↑-↓");
-			HighLowSymbolTbx.Items.Add("↗-↘");
-			HighLowSymbolTbx.Items.Add("↖-↙");
-			HighLowSymbolTbx.Items.Add("✔-✘");
-			HighLowSymbolTbx.Items.Add("√-×");
-			HighLowSymbolTbx.Items.Add("⇈-⇊");
-			HighLowSymbolTbx.Items.Add("☝-☟");
-			HighLowSymbolTbx.Items.Add("△-▽");
-			HighLowSymbolTbx.Items.Add("▲-▼");
-			HighLowSymbolTbx.SelectedIndex = 0;
-			foreach (ETManager embeddedTableManager in Globals.ThisAddIn.etm)
+			HighLowSymbolCbx.Items.Add("↑-↓");
+			HighLowSymbolCbx.Items.Add("↗-↘");
+			HighLowSymbolCbx.Items.Add("↖-↙");
+			HighLowSymbolCbx.Items.Add("✔-✘");
+			HighLowSymbolCbx.Items.Add("√-×");
+			HighLowSymbolCbx.Items.Add("⇈-⇊");
+			HighLowSymbolCbx.Items.Add("☝-☟");
+			HighLowSymbolCbx.Items.Add("△-▽");
+			HighLowSymbolCbx.Items.Add("▲-▼");
+			HighLowSymbolCbx.SelectedIndex = 0;
+			foreach (ETManager etm in Globals.ThisAddIn.etm)
 			{
 				// The workbook is matched by its full path plus name. Column titles come from the
 				// active sheet's index.
-				if (embeddedTableManager.workbookID == Globals.ThisAddIn.Application.ActiveWorkbook.Path + "\\" + Globals.ThisAddIn.Application.ActiveWorkbook.Name)
+				if (etm.workbookID == Globals.ThisAddIn.Application.ActiveWorkbook.Path + "\\" + Globals.ThisAddIn.Application.ActiveWorkbook.Name)
 				{
 					Worksheet worksheet = Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet as Worksheet;
 					// A sheet added after the workbook was opened has no titles: the column list stays empty.
-					if (!embeddedTableManager.titlesDict.TryGetValue(worksheet.Index, out var value))
+					if (!etm.titlesDict.TryGetValue(worksheet.Index, out var titles))
 					{
 						continue;
 					}
 					SelectColumnCbx.Items.Clear();
-					for (int i = 0; i < value.Length; i++)
+					for (int i = 0; i < titles.Length; i++)
 					{
-						SelectColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + ":" + value[i]);
+						SelectColumnCbx.Items.Add(ETManager.GetColumnNameByNum(i + 1, "") + ":" + titles[i]);
 					}
 					SelectColumnCbx.SelectedIndex = 0;
 				}
@@ -151,7 +151,7 @@ namespace NortaBex
 			}
 			// The symbol text must be exactly high symbol, one middle character, low symbol. Only
 			// index 0 and index 2 are used below, so typed text of another length is refused.
-			if (HighLowSymbolTbx.Text.Trim().Length != 3)
+			if (HighLowSymbolCbx.Text.Trim().Length != 3)
 			{
 				MessageBox.Show("高低符号下拉列表框中输入或选中的文字长度只能为3", Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
@@ -163,17 +163,17 @@ namespace NortaBex
 						int row = range.Row;
 						int column = range.Column;
 						// The end row is exclusive: row 3 with 4 rows selected loops rows 3 to 6.
-						int num = range.Row + range.Rows.Count;
-						int num2 = range.Column + range.Columns.Count;
+						int nEndRow = range.Row + range.Rows.Count;
+						int nEndColumn = range.Column + range.Columns.Count;
 						// The column letter is the part before ":", matching the "A:title" items
 						// filled in on load, or the whole text when a column letter is typed alone.
-						string text = SelectColumnCbx.Text.Trim().Split(':')[0];
-						string text2 = SeparatorSymbolTbx.Text.Trim();
-						string text3 = HighLowSymbolTbx.Text.Trim().Substring(0, 1);
-						string text4 = HighLowSymbolTbx.Text.Trim().Substring(2, 1);
-						for (int i = row; i < num; i++)
+						string strJudgeColumn = SelectColumnCbx.Text.Trim().Split(':')[0];
+						string strSeparator = SeparatorSymbolTbx.Text.Trim();
+						string strHighSymbol = HighLowSymbolCbx.Text.Trim().Substring(0, 1);
+						string strLowSymbol = HighLowSymbolCbx.Text.Trim().Substring(2, 1);
+						for (int i = row; i < nEndRow; i++)
 						{
-							for (int j = column; j < num2; j++)
+							for (int j = column; j < nEndColumn; j++)
 							{
 								try
 								{
@@ -181,8 +181,8 @@ namespace NortaBex
 									// each row can carry its own range. If that text does not
 									// parse, the cell keeps its current format. Any COM error is
 									// swallowed, so only that cell is skipped.
-									string text5 = Convert.ToString((worksheet.Cells[i, ETManager.GetColumnNumByName(text)] as Range).Value);
-									if (GetBoundaryValue(text5, text2, out var dUpBoundary, out var dDownBoundary))
+									string strRange = Convert.ToString((worksheet.Cells[i, ETManager.GetColumnNumByName(strJudgeColumn)] as Range).Value);
+									if (GetBoundaryValue(strRange, strSeparator, out var dUpBoundary, out var dDownBoundary))
 									{
 										switch (nFormStyle)
 										{
@@ -193,17 +193,17 @@ namespace NortaBex
 											// "↑25", 5 shows blue "↓5" and anything from 10 to 20
 											// shows plainly.
 											case 0:
-												(worksheet.Cells[i, j] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + text3 + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + text4 + "0;0";
+												(worksheet.Cells[i, j] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + strHighSymbol + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + strLowSymbol + "0;0";
 												break;
 											// Style 1 drops the "0" after the symbol, so a value
 											// out of bounds shows only the red or blue symbol and
 											// the number itself is hidden. Values within bounds
 											// still show as "0" format.
 											case 1:
-												(worksheet.Cells[i, j] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + text3 + ";[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + text4 + ";0";
+												(worksheet.Cells[i, j] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + strHighSymbol + ";[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + strLowSymbol + ";0";
 												break;
 											default:
-												(worksheet.Cells[i, j] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + text3 + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + text4 + "0;0";
+												(worksheet.Cells[i, j] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + strHighSymbol + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + strLowSymbol + "0;0";
 												break;
 										}
 									}
@@ -218,16 +218,16 @@ namespace NortaBex
 					}
 				case 1:
 					{
-						int row2 = range.Row;
-						int column2 = range.Column;
-						int num3 = range.Row + range.Rows.Count;
-						int num4 = range.Column + range.Columns.Count;
-						string text2 = SeparatorSymbolTbx.Text.Trim();
-						string text3 = HighLowSymbolTbx.Text.Trim().Substring(0, 1);
-						string text4 = HighLowSymbolTbx.Text.Trim().Substring(2, 1);
-						for (int k = row2; k < num3; k++)
+						int row = range.Row;
+						int column = range.Column;
+						int nEndRow = range.Row + range.Rows.Count;
+						int nEndColumn = range.Column + range.Columns.Count;
+						string strSeparator = SeparatorSymbolTbx.Text.Trim();
+						string strHighSymbol = HighLowSymbolCbx.Text.Trim().Substring(0, 1);
+						string strLowSymbol = HighLowSymbolCbx.Text.Trim().Substring(2, 1);
+						for (int k = row; k < nEndRow; k++)
 						{
-							for (int l = column2; l < num4; l++)
+							for (int l = column; l < nEndColumn; l++)
 							{
 								try
 								{
@@ -235,25 +235,25 @@ namespace NortaBex
 									// unparsable range leaves every cell unchanged without any
 									// message.
 									string strRange = RangeTbx.Text.Trim();
-									if (GetBoundaryValue(strRange, text2, out var dUpBoundary, out var dDownBoundary))
+									if (GetBoundaryValue(strRange, strSeparator, out var dUpBoundary, out var dDownBoundary))
 									{
 										switch (nFormStyle)
 										{
 											case 0:
-												(worksheet.Cells[k, l] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + text3 + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + text4 + "0;0";
+												(worksheet.Cells[k, l] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + strHighSymbol + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + strLowSymbol + "0;0";
 												break;
 											case 1:
-												(worksheet.Cells[k, l] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + text3 + ";[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + text4 + ";0";
+												(worksheet.Cells[k, l] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + strHighSymbol + ";[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + strLowSymbol + ";0";
 												break;
 											default:
-												(worksheet.Cells[k, l] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + text3 + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + text4 + "0;0";
+												(worksheet.Cells[k, l] as Range).NumberFormatLocal = "[红色][>" + Convert.ToString(dUpBoundary) + "]" + strHighSymbol + "0;[蓝色][<" + Convert.ToString(dDownBoundary) + "]" + strLowSymbol + "0;0";
 												break;
 										}
 									}
 								}
-								catch (Exception ex2)
+								catch (Exception ex)
 								{
-									ex2.Data.Clear();
+									ex.Data.Clear();
 								}
 							}
 						}
@@ -308,13 +308,13 @@ namespace NortaBex
 			HighColorBtn = new System.Windows.Forms.Button();
 			LowColorBtn = new System.Windows.Forms.Button();
 			LowColorLbl = new System.Windows.Forms.Label();
-			HighLowSymbolTbx = new System.Windows.Forms.ComboBox();
+			HighLowSymbolCbx = new System.Windows.Forms.ComboBox();
 			HighLowSymbolLbl = new System.Windows.Forms.Label();
 			InsertSymbolBtn = new System.Windows.Forms.Button();
 			colorDlg = new System.Windows.Forms.ColorDialog();
 			ParamSettingGbx.SuspendLayout();
 			this.SuspendLayout();
-			ParamSettingGbx.Controls.Add(HighLowSymbolTbx);
+			ParamSettingGbx.Controls.Add(HighLowSymbolCbx);
 			ParamSettingGbx.Controls.Add(HighLowSymbolLbl);
 			ParamSettingGbx.Controls.Add(LowColorBtn);
 			ParamSettingGbx.Controls.Add(LowColorLbl);
@@ -407,11 +407,11 @@ namespace NortaBex
 			LowColorLbl.Size = new System.Drawing.Size(89, 18);
 			LowColorLbl.TabIndex = 10;
 			LowColorLbl.Text = "低值颜色:";
-			HighLowSymbolTbx.FormattingEnabled = true;
-			HighLowSymbolTbx.Location = new System.Drawing.Point(370, 82);
-			HighLowSymbolTbx.Name = "HighLowSymbolTbx";
-			HighLowSymbolTbx.Size = new System.Drawing.Size(176, 26);
-			HighLowSymbolTbx.TabIndex = 13;
+			HighLowSymbolCbx.FormattingEnabled = true;
+			HighLowSymbolCbx.Location = new System.Drawing.Point(370, 82);
+			HighLowSymbolCbx.Name = "HighLowSymbolCbx";
+			HighLowSymbolCbx.Size = new System.Drawing.Size(176, 26);
+			HighLowSymbolCbx.TabIndex = 13;
 			HighLowSymbolLbl.AutoSize = true;
 			HighLowSymbolLbl.Location = new System.Drawing.Point(279, 86);
 			HighLowSymbolLbl.Name = "HighLowSymbolLbl";

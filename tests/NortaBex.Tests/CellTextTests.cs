@@ -116,7 +116,7 @@ namespace NortaBex.Tests
         private static void Mark(TestExcel xl, AddSymbolByConditionFrm f, string cells, int condition, string symbols, string bounds = null, int column = 0)
         {
             f.Get<ComboBox>("ConditionSelectCbx").SelectedIndex = condition;
-            f.Get<ComboBox>("HighLowSymbolTbx").Text = symbols;
+            f.Get<ComboBox>("HighLowSymbolCbx").Text = symbols;
             if (bounds != null) f.Get<TextBox>("RangeTbx").Text = bounds;
             f.Get<ComboBox>("SelectColumnCbx").SelectedIndex = column;
             xl[cells].Select();
@@ -140,7 +140,7 @@ namespace NortaBex.Tests
                     "G/通用格式", "G/通用格式", "G/通用格式",
                 }, new[] { "A2", "B2", "C2", "A3", "B3", "C3", "A4", "B4", "C4" }.Select(a => (object)xl[a].NumberFormatLocal));
 
-                show.Get<ComboBox>("HighLowSymbolTbx").Text = "↑↓";
+                show.Get<ComboBox>("HighLowSymbolCbx").Text = "↑↓";
                 Assert.Equal(new[] { "高低符号下拉列表框中输入或选中的文字长度只能为3" },
                     Ui.Answering(() => show.Get<Button>("InsertSymbolBtn").PerformClick()));
 
