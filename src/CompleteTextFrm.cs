@@ -50,14 +50,14 @@ namespace NortaBex
                     Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            foreach (Range range2 in range.Cells)
+            foreach (Range cell in range.Cells)
             {
                 // Empty cells are skipped, so no prefix or suffix lands in a blank cell.
-                if (!(range2.get_Value(Type.Missing) == null))
+                if (!(cell.get_Value(Type.Missing) == null))
                 {
                     // Numbers and dates are converted with ToString, so the cell receives text.
-                    string text = range2.get_Value(Type.Missing).ToString();
-                    if (text != null && text.Length != 0)
+                    string strCell = cell.get_Value(Type.Missing).ToString();
+                    if (strCell != null && strCell.Length != 0)
                     {
                         // Unlike the load handler, a value other than 0 or 1 leaves cells
                         // unchanged here.
@@ -66,13 +66,13 @@ namespace NortaBex
                             case 0:
                                 // The typed text is trimmed and the cell's leading whitespace is
                                 // dropped, e.g. prefix " A " on " 12" gives "A12".
-                                range2.set_Value(Type.Missing, this.TextTbx.Text.Trim() + text.TrimStart(new char[0]));
+                                cell.set_Value(Type.Missing, this.TextTbx.Text.Trim() + strCell.TrimStart());
                                 break;
 
                             case 1:
                                 // The cell's leading whitespace is dropped here too, but its
                                 // trailing spaces stay before the suffix.
-                                range2.set_Value(Type.Missing, text.TrimStart(new char[0]) + this.TextTbx.Text.Trim());
+                                cell.set_Value(Type.Missing, strCell.TrimStart() + this.TextTbx.Text.Trim());
                                 break;
                         }
                     }
