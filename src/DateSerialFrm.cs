@@ -231,7 +231,7 @@ namespace NortaBex
         /// <summary>
         /// Combo items are filled here rather than in the designer, so their order is the contract:
         /// the style index selects a case in both switch statements below, and the format index is
-        /// passed on unchanged as strForFormat.
+        /// passed on unchanged as nFormatStyle.
         /// </summary>
         private void DateSerialFrm_Load(object sender, EventArgs e)
         {
@@ -332,10 +332,10 @@ namespace NortaBex
                         SelectIntervalClb.Items.Clear();
                         // Order starts on Sunday, matching DayOfWeek numbering (Sunday = 0), so a
                         // checked item's index equals its DayOfWeek value.
-                        string[] sectext = new string[] { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六", };
-                        for (int n = 0; n < sectext.Length; n++)
+                        string[] strWeekDays = new string[] { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六", };
+                        for (int n = 0; n < strWeekDays.Length; n++)
                         {
-                            SelectIntervalClb.Items.Add(sectext[n]);
+                            SelectIntervalClb.Items.Add(strWeekDays[n]);
                         }
                         SelectIntervalClb.Enabled = true;
                         break;
@@ -366,10 +366,9 @@ namespace NortaBex
                             // An empty or non-integer interval makes Convert.ToInt32 throw, which
                             // lands in the catch below.
                             int intervalDays = Convert.ToInt32(IntervalDataTbx.Text.Trim());
-                            // SelectedIndex is already an int; the value is the position in
-                            // DateFormatCbx, 0 to 8.
-                            int strForFormat = Convert.ToInt32(DateFormatCbx.SelectedIndex);
-                            CellDataFormatManager.CreateDTSpanDaysSerialNo(startTime, endTime, intervalDays, strForFormat);
+                            // The value is the position in DateFormatCbx, 0 to 8.
+                            int nFormatStyle = DateFormatCbx.SelectedIndex;
+                            CellDataFormatManager.CreateDTSpanDaysSerialNo(startTime, endTime, intervalDays, nFormatStyle);
                         }
                         catch (Exception)
                         {
@@ -384,8 +383,8 @@ namespace NortaBex
                             DateTime startTime = StartDateDtp.Value;
                             DateTime endTime = EndDateDtp.Value;
                             int intervalHours = Convert.ToInt32(IntervalDataTbx.Text.Trim());
-                            int strForFormat = Convert.ToInt32(DateFormatCbx.SelectedIndex);
-                            CellDataFormatManager.CreateDTSpanHoursSerialNo(startTime, endTime, intervalHours, strForFormat);
+                            int nFormatStyle = DateFormatCbx.SelectedIndex;
+                            CellDataFormatManager.CreateDTSpanHoursSerialNo(startTime, endTime, intervalHours, nFormatStyle);
                         }
                         catch (Exception)
                         {
@@ -400,8 +399,8 @@ namespace NortaBex
                             DateTime startTime = StartDateDtp.Value;
                             DateTime endTime = EndDateDtp.Value;
                             int intervalMinutes = Convert.ToInt32(IntervalDataTbx.Text.Trim());
-                            int strForFormat = Convert.ToInt32(DateFormatCbx.SelectedIndex);
-                            CellDataFormatManager.CreateDTSpanMinutesSerialNo(startTime, endTime, intervalMinutes, strForFormat);
+                            int nFormatStyle = DateFormatCbx.SelectedIndex;
+                            CellDataFormatManager.CreateDTSpanMinutesSerialNo(startTime, endTime, intervalMinutes, nFormatStyle);
                         }
                         catch (Exception)
                         {
@@ -415,7 +414,7 @@ namespace NortaBex
                         {
                             DateTime startTime = StartDateDtp.Value;
                             DateTime endTime = EndDateDtp.Value;
-                            int strForFormat = Convert.ToInt32(DateFormatCbx.SelectedIndex);
+                            int nFormatStyle = DateFormatCbx.SelectedIndex;
 
                             // One slot per list item: a checked item holds its own index as text,
                             // an unchecked one holds "-1". For example, with only the 1st and 15th
@@ -433,7 +432,7 @@ namespace NortaBex
                                     useIntervalData[n] = "-1";
                                 }
                             }
-                            CellDataFormatManager.CreateDTSelectedDaysSerialNo(startTime, endTime, useIntervalData, strForFormat);
+                            CellDataFormatManager.CreateDTSelectedDaysSerialNo(startTime, endTime, useIntervalData, nFormatStyle);
                         }
                         catch (Exception)
                         {
@@ -447,7 +446,7 @@ namespace NortaBex
                         {
                             DateTime startTime = StartDateDtp.Value;
                             DateTime endTime = EndDateDtp.Value;
-                            int strForFormat = Convert.ToInt32(DateFormatCbx.SelectedIndex);
+                            int nFormatStyle = DateFormatCbx.SelectedIndex;
 
                             // Same encoding as the month-day case, over 7 weekday items: with
                             // Monday and Friday checked the array is
@@ -465,7 +464,7 @@ namespace NortaBex
                                     useIntervalData[n] = "-1";
                                 }
                             }
-                            CellDataFormatManager.CreateDTSelectedWeekDaysSerialNo(startTime, endTime, useIntervalData, strForFormat);
+                            CellDataFormatManager.CreateDTSelectedWeekDaysSerialNo(startTime, endTime, useIntervalData, nFormatStyle);
                         }
                         catch (Exception)
                         {
