@@ -45,10 +45,10 @@ namespace NortaBex
                 newString = " ";
             }
             int index = 0;
-            dynamic theSelectedObject = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
+            Worksheet activeSheet = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             Range range = (Range)Globals.ThisAddIn.Application.ActiveWindow.Selection;
             // Whole columns are cut to the used rows and whole rows to the used columns.
-            range = ETManager.CutToUsedRange((Worksheet)theSelectedObject, range);
+            range = ETManager.CutToUsedRange(activeSheet, range);
             // An empty find string (nothing typed, or only spaces) would make string.Replace throw
             // with cells partly changed, so it is refused before any cell is touched.
             if (oldString.Length == 0)
