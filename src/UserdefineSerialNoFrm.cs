@@ -329,16 +329,16 @@ namespace NortaBex
                     {
                         // The mean is the only parameter read for the Poisson distribution.
                         double dValueAlpha = Convert.ToDouble(Value1Tbx.Text.Trim());
-                        double dValueP;
+                        double dValueTerminal;
                         if (bEndValue)
                         {
                             // For Poisson the parsed terminal value is passed where the other
                             // cases pass their stop value.
-                            dValueP = Convert.ToDouble(TerminalValueTbx.Text.Trim());
+                            dValueTerminal = Convert.ToDouble(TerminalValueTbx.Text.Trim());
                         }
                         else
                         {
-                            dValueP = -1;
+                            dValueTerminal = -1;
                         }
                         int iTimesTerminal;
                         if (bEndTime)
@@ -349,7 +349,7 @@ namespace NortaBex
                         {
                             iTimesTerminal = -1;
                         }
-                        CellDataFormatManager.CreatePoissonDistribution(dValueAlpha, dValueP, iTimesTerminal);
+                        CellDataFormatManager.CreatePoissonDistribution(dValueAlpha, dValueTerminal, iTimesTerminal);
                     }
                     catch (Exception ex)
                     {
