@@ -123,7 +123,7 @@ namespace NortaBex
 		private bool GetBoundaryValue(string strRange, string strSplit, out double dUpBoundary, out double dDownBoundary)
 		{
 			bool result = true;
-			dUpBoundary = (dDownBoundary = 0.0);
+			dUpBoundary = dDownBoundary = 0.0;
 			try
 			{
 				// The text before the first separator is the low bound and the text after it is
