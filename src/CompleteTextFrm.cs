@@ -50,14 +50,14 @@ namespace NortaBex
                     Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            foreach (Range range2 in range.Cells)
+            foreach (Range cell in range.Cells)
             {
                 // Empty cells are skipped, so no prefix or suffix lands in a blank cell.
-                if (!(range2.get_Value(Type.Missing) == null))
+                if (!(cell.get_Value(Type.Missing) == null))
                 {
                     // Numbers and dates are converted with ToString, so the cell receives text.
-                    string text = range2.get_Value(Type.Missing).ToString();
-                    if (text != null && text.Length != 0)
+                    string strCell = cell.get_Value(Type.Missing).ToString();
+                    if (strCell != null && strCell.Length != 0)
                     {
                         // Unlike the load handler, a value other than 0 or 1 leaves cells
                         // unchanged here.
@@ -66,13 +66,13 @@ namespace NortaBex
                             case 0:
                                 // The typed text is trimmed and the cell's leading whitespace is
                                 // dropped, e.g. prefix " A " on " 12" gives "A12".
-                                range2.set_Value(Type.Missing, this.TextTbx.Text.Trim() + text.TrimStart(new char[0]));
+                                cell.set_Value(Type.Missing, this.TextTbx.Text.Trim() + strCell.TrimStart());
                                 break;
 
                             case 1:
                                 // The cell's leading whitespace is dropped here too, but its
                                 // trailing spaces stay before the suffix.
-                                range2.set_Value(Type.Missing, text.TrimStart(new char[0]) + this.TextTbx.Text.Trim());
+                                cell.set_Value(Type.Missing, strCell.TrimStart() + this.TextTbx.Text.Trim());
                                 break;
                         }
                     }
@@ -108,25 +108,25 @@ namespace NortaBex
             this.CompleteTextBtn = new Button();
             base.SuspendLayout();
             this.CompleteStyleLbl.AutoSize = true;
-            this.CompleteStyleLbl.Location = new Point(12, 0x21);
+            this.CompleteStyleLbl.Location = new Point(12, 33);
             this.CompleteStyleLbl.Name = "CompleteStyleLbl";
-            this.CompleteStyleLbl.Size = new Size(0xb2, 30);
+            this.CompleteStyleLbl.Size = new Size(178, 30);
             this.CompleteStyleLbl.TabIndex = 0;
             this.CompleteStyleLbl.Text = "请输入前缀:";
-            this.TextTbx.Location = new Point(0xc4, 0x1b);
+            this.TextTbx.Location = new Point(196, 27);
             this.TextTbx.Name = "TextTbx";
-            this.TextTbx.Size = new Size(0x1a5, 0x2a);
+            this.TextTbx.Size = new Size(421, 42);
             this.TextTbx.TabIndex = 1;
-            this.CompleteTextBtn.Location = new Point(0x199, 0x56);
+            this.CompleteTextBtn.Location = new Point(409, 86);
             this.CompleteTextBtn.Name = "CompleteTextBtn";
-            this.CompleteTextBtn.Size = new Size(0xd0, 0x37);
+            this.CompleteTextBtn.Size = new Size(208, 55);
             this.CompleteTextBtn.TabIndex = 2;
             this.CompleteTextBtn.Text = "补全数据(&C)";
             this.CompleteTextBtn.UseVisualStyleBackColor = true;
             this.CompleteTextBtn.Click += new EventHandler(this.CompleteTextBtn_Click);
             base.AutoScaleDimensions = new SizeF(15f, 30f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x282, 0xa6);
+            base.ClientSize = new Size(642, 166);
             base.Controls.Add(this.CompleteTextBtn);
             base.Controls.Add(this.TextTbx);
             base.Controls.Add(this.CompleteStyleLbl);
