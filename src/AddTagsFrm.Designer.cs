@@ -38,12 +38,12 @@ namespace NortaBex
             this.TagsColumnCbx = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
             this.WorkbookPathNameCbx = new System.Windows.Forms.ComboBox();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
             this.InsertDataBtn = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
             this.RefreshDataBtn = new System.Windows.Forms.Button();
-            this.BackgroupWorkInfoLab = new System.Windows.Forms.Label();
+            this.BackgroundWorkInfoLab = new System.Windows.Forms.Label();
             this.BGWorker = new System.ComponentModel.BackgroundWorker();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -156,13 +156,13 @@ namespace NortaBex
             this.WorkbookPathNameCbx.TabIndex = 20;
             this.WorkbookPathNameCbx.SelectedIndexChanged += new System.EventHandler(this.WorkbookPathNameCbx_SelectedIndexChanged);
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(12, 284);
-            this.BackgroupWorkPgb.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(884, 34);
-            this.BackgroupWorkPgb.TabIndex = 37;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(12, 284);
+            this.BackgroundWorkPgb.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(884, 34);
+            this.BackgroundWorkPgb.TabIndex = 37;
             // 
             // InsertDataBtn
             // 
@@ -215,13 +215,13 @@ namespace NortaBex
             this.RefreshDataBtn.UseVisualStyleBackColor = true;
             this.RefreshDataBtn.Click += new System.EventHandler(this.RefreshDataBtn_Click);
             // 
-            // BackgroupWorkInfoLab
+            // BackgroundWorkInfoLab
             // 
-            this.BackgroupWorkInfoLab.Location = new System.Drawing.Point(12, 242);
-            this.BackgroupWorkInfoLab.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
-            this.BackgroupWorkInfoLab.Name = "BackgroupWorkInfoLab";
-            this.BackgroupWorkInfoLab.Size = new System.Drawing.Size(884, 34);
-            this.BackgroupWorkInfoLab.TabIndex = 38;
+            this.BackgroundWorkInfoLab.Location = new System.Drawing.Point(12, 242);
+            this.BackgroundWorkInfoLab.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
+            this.BackgroundWorkInfoLab.Name = "BackgroundWorkInfoLab";
+            this.BackgroundWorkInfoLab.Size = new System.Drawing.Size(884, 34);
+            this.BackgroundWorkInfoLab.TabIndex = 38;
             // 
             // BGWorker
             // 
@@ -236,11 +236,11 @@ namespace NortaBex
             this.AutoScaleDimensions = new System.Drawing.SizeF(14F, 27F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(912, 225);
-            this.Controls.Add(this.BackgroupWorkPgb);
+            this.Controls.Add(this.BackgroundWorkPgb);
             this.Controls.Add(this.InsertDataBtn);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.RefreshDataBtn);
-            this.Controls.Add(this.BackgroupWorkInfoLab);
+            this.Controls.Add(this.BackgroundWorkInfoLab);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "AddTagsFrm";
@@ -268,12 +268,12 @@ namespace NortaBex
         private System.Windows.Forms.ComboBox TagsColumnCbx;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.ComboBox WorkbookPathNameCbx;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
         private System.Windows.Forms.Button InsertDataBtn;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button RefreshDataBtn;
-        private System.Windows.Forms.Label BackgroupWorkInfoLab;
+        private System.Windows.Forms.Label BackgroundWorkInfoLab;
         private System.ComponentModel.BackgroundWorker BGWorker;
     }
 }

@@ -374,8 +374,8 @@ namespace NortaBex
             try
             {
                 // Start greater than end is not rejected here.
-                atpm.nStartRawNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
-                atpm.nEndRawNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
+                atpm.nStartRowNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
+                atpm.nEndRowNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
@@ -435,18 +435,18 @@ namespace NortaBex
 
             // Progress step per row: the rows start..end map onto 0..nMaxProgress, so rows 2..51
             // give 100 / 50 = 2.0 per row, and a single row gives 100.
-            double dRate = (double)nMaxProgress / (atpm.nEndRawNo - atpm.nStartRawNo + 1);
+            double dRate = (double)nMaxProgress / (atpm.nEndRowNo - atpm.nStartRowNo + 1);
             string strRange;
             string strInfo;
             int nOKRowCount = 1; /* 记录共改变了多少行数据 */
-            // Both bounds are nStartRawNo, so the body runs exactly once. The whole start..end
+            // Both bounds are nStartRowNo, so the body runs exactly once. The whole start..end
             // range is read in a single Range call inside it.
-            for (Int32 i = atpm.nStartRawNo; i <= atpm.nStartRawNo; ++i)
+            for (Int32 i = atpm.nStartRowNo; i <= atpm.nStartRowNo; ++i)
             {
                 // Builds an A1-style address from the column letters taken from TagsColumnCbx. For
                 // example "C" with rows 2 and 52 gives "C2:C52".
-                strRange = atpm.TagsColumnName + atpm.nStartRawNo + ":"
-                    + atpm.TagsColumnName + atpm.nEndRawNo;
+                strRange = atpm.TagsColumnName + atpm.nStartRowNo + ":"
+                    + atpm.TagsColumnName + atpm.nEndRowNo;
 
                 /* 获取文件中对应区域的值 */
                 Excel.Range rangeTemp = atpm.ws.Range[strRange];
@@ -456,9 +456,8 @@ namespace NortaBex
                 object[,] rngValue = ETManager.GetRangeValues(rangeTemp);
                 string strSQL = "insert into tags(tag) values(@tag)";
                 string[] strparamname = { "@tag" };
-                // For a one-column range the first dimension is the row count, so nWidth counts
-                // rows, not columns.
-                int nWidth = rngValue.GetLength(0);
+                // For a one-column range the first dimension is the row count.
+                int nRowCount = rngValue.GetLength(0);
                 string[] strparamvalues = new string[strparamname.Length];
 
                 int[] anOldTags = null;
@@ -496,7 +495,7 @@ namespace NortaBex
                         //本次导入已插入的标签
                         System.Collections.Generic.HashSet<string> setNewTags = new System.Collections.Generic.HashSet<string>();
                         //写入
-                        for (int nOffset = 0; nOffset < nWidth; ++nOffset)
+                        for (int nOffset = 0; nOffset < nRowCount; ++nOffset)
                         {
                             // Cancellation is checked once per row, so CancelAsync from
                             // FormClosing only takes effect between rows. Rows already inserted
@@ -571,24 +570,24 @@ namespace NortaBex
             // ignored here and updates neither the label nor the bar.
             if (0 <= e.ProgressPercentage && e.ProgressPercentage <= nMaxProgress)  //显式状态信息
             {
-                BackgroupWorkInfoLab.Invoke(new MethodInvoker(delegate()
+                BackgroundWorkInfoLab.Invoke(new MethodInvoker(delegate()
                 {
-                    BackgroupWorkInfoLab.Text = e.UserState.ToString();
+                    BackgroundWorkInfoLab.Text = e.UserState.ToString();
                 }));
-                BackgroupWorkPgb.Invoke(new MethodInvoker(delegate()
+                BackgroundWorkPgb.Invoke(new MethodInvoker(delegate()
                 {
-                    BackgroupWorkPgb.Value = e.ProgressPercentage;
+                    BackgroundWorkPgb.Value = e.ProgressPercentage;
                 }));
             }
             else if (nMaxProgress < e.ProgressPercentage && e.ProgressPercentage <= (2 * nMaxProgress))  //关键备注信息
             {
-                BackgroupWorkInfoLab.Invoke(new MethodInvoker(delegate()
+                BackgroundWorkInfoLab.Invoke(new MethodInvoker(delegate()
                 {
-                    BackgroupWorkInfoLab.Text = e.UserState.ToString();
+                    BackgroundWorkInfoLab.Text = e.UserState.ToString();
                 }));
-                BackgroupWorkPgb.Invoke(new MethodInvoker(delegate()
+                BackgroundWorkPgb.Invoke(new MethodInvoker(delegate()
                 {
-                    BackgroupWorkPgb.Value = (e.ProgressPercentage - nMaxProgress);
+                    BackgroundWorkPgb.Value = (e.ProgressPercentage - nMaxProgress);
                 }));
             }
         }
@@ -597,9 +596,9 @@ namespace NortaBex
         {
             if (e.Cancelled)
             {
-                BackgroupWorkInfoLab.BeginInvoke(new MethodInvoker(delegate()
+                BackgroundWorkInfoLab.BeginInvoke(new MethodInvoker(delegate()
                 {
-                    BackgroupWorkInfoLab.Text = "后台线程已取消";
+                    BackgroundWorkInfoLab.Text = "后台线程已取消";
                 }));
             }
             else if (null != e.Error)
@@ -609,15 +608,15 @@ namespace NortaBex
             }
             else
             {
-                BackgroupWorkInfoLab.BeginInvoke(new MethodInvoker(delegate()
+                BackgroundWorkInfoLab.BeginInvoke(new MethodInvoker(delegate()
                 {
-                    BackgroupWorkInfoLab.Text = "检测已完成";
+                    BackgroundWorkInfoLab.Text = "检测已完成";
                 }));
             }
             /* 在这里改变当前界面状态 */
-            BackgroupWorkPgb.BeginInvoke(new MethodInvoker(delegate()
+            BackgroundWorkPgb.BeginInvoke(new MethodInvoker(delegate()
             {
-                BackgroupWorkPgb.Value = nMaxProgress;
+                BackgroundWorkPgb.Value = nMaxProgress;
             }));
             // ChangeWorkState calls Invoke, and this handler already runs on the UI thread, so it
             // executes synchronously.
@@ -688,15 +687,15 @@ namespace NortaBex
         {
             public Excel.Worksheet ws;
             public String TagsColumnName;
-            public Int32 nStartRawNo;
-            public Int32 nEndRawNo;
+            public Int32 nStartRowNo;
+            public Int32 nEndRowNo;
 
             public AddTagsParam()
             {
                 ws = null;
                 TagsColumnName = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                nStartRowNo = 0;
+                nEndRowNo = 0;
             }
         }
         #endregion
