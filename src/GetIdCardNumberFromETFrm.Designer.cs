@@ -43,8 +43,8 @@ namespace NortaBex
             this.label1 = new System.Windows.Forms.Label();
             this.RefreshDataBtn = new System.Windows.Forms.Button();
             this.InsertDataBtn = new System.Windows.Forms.Button();
-            this.BackgroupWorkInfoLab = new System.Windows.Forms.Label();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkInfoLab = new System.Windows.Forms.Label();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
             this.BGWorker = new System.ComponentModel.BackgroundWorker();
             this.SourceFilePathNameCbx = new System.Windows.Forms.ComboBox();
             this.DataSourceFileLbl = new System.Windows.Forms.Label();
@@ -212,21 +212,21 @@ namespace NortaBex
             this.InsertDataBtn.UseVisualStyleBackColor = true;
             this.InsertDataBtn.Click += new System.EventHandler(this.InsertDataBtn_Click);
             // 
-            // BackgroupWorkInfoLab
+            // BackgroundWorkInfoLab
             // 
-            this.BackgroupWorkInfoLab.Location = new System.Drawing.Point(10, 295);
-            this.BackgroupWorkInfoLab.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
-            this.BackgroupWorkInfoLab.Name = "BackgroupWorkInfoLab";
-            this.BackgroupWorkInfoLab.Size = new System.Drawing.Size(884, 34);
-            this.BackgroupWorkInfoLab.TabIndex = 33;
+            this.BackgroundWorkInfoLab.Location = new System.Drawing.Point(10, 295);
+            this.BackgroundWorkInfoLab.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
+            this.BackgroundWorkInfoLab.Name = "BackgroundWorkInfoLab";
+            this.BackgroundWorkInfoLab.Size = new System.Drawing.Size(884, 34);
+            this.BackgroundWorkInfoLab.TabIndex = 33;
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(10, 337);
-            this.BackgroupWorkPgb.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(884, 34);
-            this.BackgroupWorkPgb.TabIndex = 32;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(10, 337);
+            this.BackgroundWorkPgb.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(884, 34);
+            this.BackgroundWorkPgb.TabIndex = 32;
             // 
             // BGWorker
             // 
@@ -267,8 +267,8 @@ namespace NortaBex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(908, 282);
-            this.Controls.Add(this.BackgroupWorkInfoLab);
-            this.Controls.Add(this.BackgroupWorkPgb);
+            this.Controls.Add(this.BackgroundWorkInfoLab);
+            this.Controls.Add(this.BackgroundWorkPgb);
             this.Controls.Add(this.InsertDataBtn);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.RefreshDataBtn);
@@ -303,8 +303,8 @@ namespace NortaBex
         private System.Windows.Forms.ComboBox NameColumnCbx;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button InsertDataBtn;
-        private System.Windows.Forms.Label BackgroupWorkInfoLab;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
+        private System.Windows.Forms.Label BackgroundWorkInfoLab;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
         private System.ComponentModel.BackgroundWorker BGWorker;
         private System.Windows.Forms.ComboBox SourceFilePathNameCbx;
         private System.Windows.Forms.Label DataSourceFileLbl;

@@ -31,20 +31,20 @@ namespace NortaBex
         {
             // The default data file lives in the Data folder under the install path, and is only
             // created further down when no data file is found and the user agrees.
-            string strActiveDllFileName = ETAssistant.Default.InstallPath +
+            string strDefaultFileName = ETAssistant.Default.InstallPath +
                 "\\Data\\Default.UserData.dll";
-            string strTaoZhuangDetectDir = ETAssistant.Default.InstallPath + "\\Data";
+            string strDataDir = ETAssistant.Default.InstallPath + "\\Data";
             string strHandedInFileName = DBFilePathName;     //由打开本窗口者传入的数据文件
             // The Data folder is created first so that GetFiles below can enumerate it even on a
             // fresh install.
-            if (!System.IO.Directory.Exists(strTaoZhuangDetectDir))
+            if (!System.IO.Directory.Exists(strDataDir))
             {
-                System.IO.Directory.CreateDirectory(strTaoZhuangDetectDir);
+                System.IO.Directory.CreateDirectory(strDataDir);
             }
-            System.IO.DirectoryInfo taoZhuangDetectDirInfo = new System.IO.DirectoryInfo(strTaoZhuangDetectDir);
+            System.IO.DirectoryInfo dataDirInfo = new System.IO.DirectoryInfo(strDataDir);
             int nAdd = -1;
-            bool bHave = false;
-            foreach (System.IO.FileInfo fileInfo in taoZhuangDetectDirInfo.GetFiles())
+            bool bDefaultExist = false;
+            foreach (System.IO.FileInfo fileInfo in dataDirInfo.GetFiles())
             {
                 //仅匹配数据库文件
                 if (fileInfo.Name.EndsWith(".UserData.dll"))
@@ -54,12 +54,12 @@ namespace NortaBex
                     nAdd = SourceFilePathNameCbx.Items.Add(fileInfo.FullName);
                     if (fileInfo.Name == "Default.UserData.dll")
                     {
-                        bHave = true;
+                        bDefaultExist = true;
                         SourceFilePathNameCbx.SelectedIndex = nAdd;
                     }
                 }
             }
-            if (bHave)
+            if (bDefaultExist)
             {
                 DBFilePathName = SourceFilePathNameCbx.Text.Trim();
             }
@@ -81,10 +81,10 @@ namespace NortaBex
                         NortaBex.Properties.Resources.Caption, MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question))
                     {
-                        FileManager.CreateBaseFile(strActiveDllFileName);
-                        nAdd = SourceFilePathNameCbx.Items.Add(strActiveDllFileName);
+                        FileManager.CreateBaseFile(strDefaultFileName);
+                        nAdd = SourceFilePathNameCbx.Items.Add(strDefaultFileName);
                         SourceFilePathNameCbx.SelectedIndex = nAdd;
-                        DBFilePathName = strActiveDllFileName;
+                        DBFilePathName = strDefaultFileName;
                     }
                 }
             }
@@ -159,11 +159,11 @@ namespace NortaBex
 
         private void WorksheetCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
-            foreach (ETManager mine in Globals.ThisAddIn.etm)
+            foreach (ETManager etTemp in Globals.ThisAddIn.etm)
             {
                 // Only the ETManager entry whose workbookID equals the workbook's Path + "\" +
                 // Name supplies titles and the title row.
-                if (mine.workbookID == Globals.ThisAddIn.Application.Workbooks[
+                if (etTemp.workbookID == Globals.ThisAddIn.Application.Workbooks[
                     SplitGetNo(WorkbookPathNameCbx.Text.Trim())].Path + "\\" +
                     Globals.ThisAddIn.Application.Workbooks[
                     SplitGetNo(WorkbookPathNameCbx.Text.Trim())].Name)
@@ -174,11 +174,11 @@ namespace NortaBex
                     int nTitleRowNo = 0;
                     // TryGetValue leaves 0 when no title row is recorded, so the start row then
                     // becomes 1. Otherwise it becomes the row right after the title.
-                    mine.titleRowDict.TryGetValue(aWorkSheet.Index, out nTitleRowNo);
+                    etTemp.titleRowDict.TryGetValue(aWorkSheet.Index, out nTitleRowNo);
                     nTitleRowNo++;
                     DataStartNoTbx.Text = nTitleRowNo.ToString();
                     string[] strTitle = null;
-                    mine.titlesDict.TryGetValue(aWorkSheet.Index, out strTitle);
+                    etTemp.titlesDict.TryGetValue(aWorkSheet.Index, out strTitle);
                     IDCardNumberColumnCbx.Items.Clear();
                     NameColumnCbx.Items.Clear();
                     // The lists are filled only when titles are recorded for this sheet index.
@@ -313,15 +313,15 @@ namespace NortaBex
             public Excel.Worksheet ws;
             public string IDCardNumberColumnName;
             public string NameColumnName;
-            public int nStartRawNo;
-            public int nEndRawNo;
+            public int nStartRowNo;
+            public int nEndRowNo;
             public GetIdCardNumberFromETParam()
             {
                 ws = null;
                 IDCardNumberColumnName = "";
                 NameColumnName = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                nStartRowNo = 0;
+                nEndRowNo = 0;
             }
         }
         private void InsertDataBtn_Click(object sender, EventArgs e)
@@ -339,8 +339,8 @@ namespace NortaBex
                 Substring(0, NameColumnCbx.Text.IndexOf(':')).Trim();
             try
             {
-                g2idp.nStartRawNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
-                g2idp.nEndRawNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
+                g2idp.nStartRowNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
+                g2idp.nEndRowNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
@@ -394,13 +394,13 @@ namespace NortaBex
             BGWorker.ReportProgress(nSendMessageToSidebarCode, "----------记录分组操作启动----------");
             // Progress step per record, e.g. rows 2 to 101 give 100 / 100 = 1.0 percent per
             // record, and a single row gives 100.
-            double dPercent = (100.0) / (g2idp.nEndRawNo - g2idp.nStartRawNo + 1);
+            double dPercent = (double)nMaxProgress / (g2idp.nEndRowNo - g2idp.nStartRowNo + 1);
             string strReportString = null;
-            int nGroup = 1;
+            int nRecordNo = 1;
 
             //身份证号起始列和终止列
-            string rng = g2idp.IDCardNumberColumnName + g2idp.nStartRawNo +
-                ":" + g2idp.IDCardNumberColumnName + g2idp.nEndRawNo;
+            string rng = g2idp.IDCardNumberColumnName + g2idp.nStartRowNo +
+                ":" + g2idp.IDCardNumberColumnName + g2idp.nEndRowNo;
             Excel.Range idField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
             // The cells are set to the general format before Value2 is read, so the values are
             // read under one known format.
@@ -410,11 +410,11 @@ namespace NortaBex
             object[,] idRawdatas = ETManager.GetRangeValues(idField);
 
             //人员姓名起始列和终止列
-            rng = g2idp.NameColumnName + g2idp.nStartRawNo +
-                ":" + g2idp.NameColumnName + g2idp.nEndRawNo;
-            Excel.Range nField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
-            nField.NumberFormatLocal = "G/通用格式";
-            object[,] nRawdatas = ETManager.GetRangeValues(nField);
+            rng = g2idp.NameColumnName + g2idp.nStartRowNo +
+                ":" + g2idp.NameColumnName + g2idp.nEndRowNo;
+            Excel.Range nameField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
+            nameField.NumberFormatLocal = "G/通用格式";
+            object[,] nameRawdatas = ETManager.GetRangeValues(nameField);
             //为了保证文本是以文本形式写入到数据库中，需要先将文本全部插入到Excel中
             //为了防止Excel转为数字，就在插入函数中进行了定制的格式化，使其匹配数据库插入方式
             string strInsertHuman = "insert into personnelInfo(personnelid, name, styleid) " +
@@ -463,42 +463,42 @@ namespace NortaBex
                         }
                         // A row is skipped when either its name or its ID cell is null or its text
                         // is empty.
-                        if (nRawdatas[i + 1, 1] == null || nRawdatas[i + 1, 1].ToString().Length == 0 ||
+                        if (nameRawdatas[i + 1, 1] == null || nameRawdatas[i + 1, 1].ToString().Length == 0 ||
                             idRawdatas[i + 1, 1] == null || idRawdatas[i + 1, 1].ToString().Length == 0)
                         {
-                            strReportString = "第" + nGroup + "条记录中存在空值，处理程序跳过此记录";
-                            BGWorker.ReportProgress((int)(nGroup * dPercent), strReportString);
-                            nGroup++;
+                            strReportString = "第" + nRecordNo + "条记录中存在空值，处理程序跳过此记录";
+                            BGWorker.ReportProgress((int)(nRecordNo * dPercent), strReportString);
+                            nRecordNo++;
                             continue;
                         }
                         strHumans[0] = idRawdatas[i + 1, 1].ToString();
-                        strHumans[1] = nRawdatas[i + 1, 1].ToString();
+                        strHumans[1] = nameRawdatas[i + 1, 1].ToString();
                         if ((!bEmptyDB && PersonnelCardIDArray != null && PersonnelCardIDArray.Length != 0 &&
                             System.Array.IndexOf<string>(PersonnelCardIDArray, strHumans[0]) >= 0) ||
                             InsertedCardIDSet.Contains(strHumans[0]))
                         {
-                            strReportString = "第" + nGroup + "条记录中的用户标识已存在，处理程序跳过此记录";
+                            strReportString = "第" + nRecordNo + "条记录中的用户标识已存在，处理程序跳过此记录";
                             // Adding nMaxProgress moves this report into the 101-200 band, which
-                            // ProgressChanged maps back by subtracting 100. For example, nGroup 5
+                            // ProgressChanged maps back by subtracting 100. For example, nRecordNo 5
                             // with a step of 10 sends 150 and shows 50 on the bar.
-                            BGWorker.ReportProgress((int)(nGroup * dPercent + nMaxProgress * 1), strReportString);
-                            nGroup++;
+                            BGWorker.ReportProgress((int)(nRecordNo * dPercent + nMaxProgress), strReportString);
+                            nRecordNo++;
                             continue;
                         }
-                        // When the insert fails, the failure is reported for that row and nGroup
+                        // When the insert fails, the failure is reported for that row and nRecordNo
                         // advances as for the other rows.
                         if (pm.ExecuteSQLWithPlaceHolder_S(strInsertHuman, strHumanNames, strHumans))
                         {
                             InsertedCardIDSet.Add(strHumans[0]);
-                            strReportString = "已向数据库插入第" + nGroup + "条记录";
-                            BGWorker.ReportProgress((int)(nGroup * dPercent), strReportString);
-                            nGroup++;
+                            strReportString = "已向数据库插入第" + nRecordNo + "条记录";
+                            BGWorker.ReportProgress((int)(nRecordNo * dPercent), strReportString);
+                            nRecordNo++;
                         }
                         else
                         {
-                            strReportString = "第" + nGroup + "条记录无法插入数据库，处理程序跳过此记录";
-                            BGWorker.ReportProgress((int)(nGroup * dPercent + nMaxProgress * 1), strReportString);
-                            nGroup++;
+                            strReportString = "第" + nRecordNo + "条记录无法插入数据库，处理程序跳过此记录";
+                            BGWorker.ReportProgress((int)(nRecordNo * dPercent + nMaxProgress), strReportString);
+                            nRecordNo++;
                         }
                     }
                 }
@@ -513,17 +513,17 @@ namespace NortaBex
             if (e.ProgressPercentage >= 0 &&
                 e.ProgressPercentage <= nMaxProgress)
             {
-                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() =>
-                    { BackgroupWorkInfoLab.Text = e.UserState.ToString(); }));
-                BackgroupWorkPgb.Invoke((MethodInvoker)(() => { BackgroupWorkPgb.Value = e.ProgressPercentage; }));
+                BackgroundWorkInfoLab.Invoke((MethodInvoker)(() =>
+                    { BackgroundWorkInfoLab.Text = e.UserState.ToString(); }));
+                BackgroundWorkPgb.Invoke((MethodInvoker)(() => { BackgroundWorkPgb.Value = e.ProgressPercentage; }));
             }
             else if (e.ProgressPercentage >= nMaxProgress &&
                 e.ProgressPercentage <= nMaxProgress * 2)
             {
-                BackgroupWorkInfoLab.Invoke((MethodInvoker)(() =>
-                    { BackgroupWorkInfoLab.Text = e.UserState.ToString(); }));
-                BackgroupWorkPgb.Invoke((MethodInvoker)(() =>
-                    { BackgroupWorkPgb.Value = e.ProgressPercentage - nMaxProgress; }));
+                BackgroundWorkInfoLab.Invoke((MethodInvoker)(() =>
+                    { BackgroundWorkInfoLab.Text = e.UserState.ToString(); }));
+                BackgroundWorkPgb.Invoke((MethodInvoker)(() =>
+                    { BackgroundWorkPgb.Value = e.ProgressPercentage - nMaxProgress; }));
             }
         }
 
@@ -531,7 +531,7 @@ namespace NortaBex
         {
             if (e.Cancelled)
             {
-                BackgroupWorkInfoLab.BeginInvoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "后台线程已取消"; }));
+                BackgroundWorkInfoLab.BeginInvoke((MethodInvoker)(() => { BackgroundWorkInfoLab.Text = "后台线程已取消"; }));
             }
             else if (e.Error != null)
             {
@@ -542,10 +542,10 @@ namespace NortaBex
             }
             else
             {
-                BackgroupWorkInfoLab.BeginInvoke((MethodInvoker)(() => { BackgroupWorkInfoLab.Text = "检测已完成"; }));
+                BackgroundWorkInfoLab.BeginInvoke((MethodInvoker)(() => { BackgroundWorkInfoLab.Text = "检测已完成"; }));
             }
             // The bar is filled to the end whether the run finished, failed or was cancelled.
-            BackgroupWorkPgb.BeginInvoke((MethodInvoker)(() => { BackgroupWorkPgb.Value = nMaxProgress; }));
+            BackgroundWorkPgb.BeginInvoke((MethodInvoker)(() => { BackgroundWorkPgb.Value = nMaxProgress; }));
             this.ChangeWorkState(false);
         }
 
