@@ -667,8 +667,7 @@ namespace NortaBex
                     {
                         // This is reached only when the sentinel is the sole item. IndexOf returns
                         // -1 if the placeholder is absent, which clears the selection.
-                        int nIndex = SourceFilePathNameCbx.Items.IndexOf("未选中任何文件");
-                        SourceFilePathNameCbx.SelectedIndex = nIndex;
+                        SourceFilePathNameCbx.SelectedIndex = SourceFilePathNameCbx.Items.IndexOf("未选中任何文件");
                     }
                 }
             }

@@ -401,7 +401,7 @@ namespace NortaBex
             //身份证号起始列和终止列
             string rng = g2idp.IDCardNumberColumnName + g2idp.nStartRowNo +
                 ":" + g2idp.IDCardNumberColumnName + g2idp.nEndRowNo;
-            Excel.Range idField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
+            Excel.Range idField = g2idp.ws.get_Range(rng, Type.Missing);
             // The cells are set to the general format before Value2 is read, so the values are
             // read under one known format.
             idField.NumberFormatLocal = "G/通用格式";
@@ -412,7 +412,7 @@ namespace NortaBex
             //人员姓名起始列和终止列
             rng = g2idp.NameColumnName + g2idp.nStartRowNo +
                 ":" + g2idp.NameColumnName + g2idp.nEndRowNo;
-            Excel.Range nameField = (Excel.Range)g2idp.ws.get_Range(rng, Type.Missing);
+            Excel.Range nameField = g2idp.ws.get_Range(rng, Type.Missing);
             nameField.NumberFormatLocal = "G/通用格式";
             object[,] nameRawdatas = ETManager.GetRangeValues(nameField);
             //为了保证文本是以文本形式写入到数据库中，需要先将文本全部插入到Excel中
@@ -590,8 +590,7 @@ namespace NortaBex
                     }
                     else
                     {
-                        int nAdd = SourceFilePathNameCbx.Items.IndexOf("未选中任何文件");
-                        SourceFilePathNameCbx.SelectedIndex = nAdd;
+                        SourceFilePathNameCbx.SelectedIndex = SourceFilePathNameCbx.Items.IndexOf("未选中任何文件");
                     }
                 }
             }
