@@ -155,7 +155,7 @@ namespace NortaBex
             byte[] pdata;
             for (int i = 0; i < ObjData.GetLength(0); i++)
             {
-                using (SQLiteTransaction SQLTrann = m_Conn.BeginTransaction())
+                using (SQLiteTransaction SQLTrans = m_Conn.BeginTransaction())
                 {
                     try
                     {
@@ -172,12 +172,12 @@ namespace NortaBex
                                 SQLCmd.Parameters.Add(strPlaceholder[m], DbType.Binary, pdata.Length).Value = pdata;
                             }
                             SQLCmd.ExecuteNonQuery();        //执行数据插入操作
-                            SQLTrann.Commit();        //提交事务
+                            SQLTrans.Commit();        //提交事务
                         }
                     }
                     catch (System.Exception)
                     {//出现其他异常
-                        SQLTrann.Rollback();        //回滚事务
+                        SQLTrans.Rollback();        //回滚事务
                         return false;
                     }
                 }
@@ -195,7 +195,7 @@ namespace NortaBex
             }
             for (int i = 0; i < strData.GetLength(0); i++)
             {
-                using (SQLiteTransaction SQLTrann = m_Conn.BeginTransaction())
+                using (SQLiteTransaction SQLTrans = m_Conn.BeginTransaction())
                 {
                     try
                     {
@@ -207,12 +207,12 @@ namespace NortaBex
                                 SQLCmd.Parameters.Add(strPlaceholder[m], DbType.String).Value = strData[i, m];
                             }
                             SQLCmd.ExecuteNonQuery();        //执行数据插入操作
-                            SQLTrann.Commit();        //提交事务
+                            SQLTrans.Commit();        //提交事务
                         }
                     }
                     catch (System.Exception)
                     {//出现其他异常
-                        SQLTrann.Rollback();        //回滚事务
+                        SQLTrans.Rollback();        //回滚事务
                         return false;
                     }
                 }
@@ -228,7 +228,7 @@ namespace NortaBex
                 throw new System.ArgumentException("参数中的占位符数组和数据数组长度不一致");
 
             byte[] pdata;
-            using (SQLiteTransaction SQLTrann = m_Conn.BeginTransaction())
+            using (SQLiteTransaction SQLTrans = m_Conn.BeginTransaction())
             {
                 try
                 {
@@ -246,12 +246,12 @@ namespace NortaBex
                         }
                         //执行
                         SQLCmd.ExecuteNonQuery();        //执行数据插入操作
-                        SQLTrann.Commit();        //提交事务
+                        SQLTrans.Commit();        //提交事务
                     }
                 }
                 catch (System.Exception e)
                 {//出现其他异常
-                    SQLTrann.Rollback();        //回滚事务
+                    SQLTrans.Rollback();        //回滚事务
                     MessageBox.Show(e.Message, Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
@@ -271,7 +271,7 @@ namespace NortaBex
                 MessageBox.Show("占位符数组与具体数据的列数不相符，处理中止", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            using (SQLiteTransaction SQLTrann = m_Conn.BeginTransaction())
+            using (SQLiteTransaction SQLTrans = m_Conn.BeginTransaction())
             {
                 try
                 {
@@ -283,12 +283,12 @@ namespace NortaBex
                             SQLCmd.Parameters.Add(strPlaceholder[i], DbType.String).Value = strData[i];
                         }
                         SQLCmd.ExecuteNonQuery();        //执行数据插入操作
-                        SQLTrann.Commit();        //提交事务
+                        SQLTrans.Commit();        //提交事务
                     }
                 }
                 catch (System.Exception e)
                 {//出现其他异常
-                    SQLTrann.Rollback();        //回滚事务
+                    SQLTrans.Rollback();        //回滚事务
                     MessageBox.Show(e.Message, Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
@@ -329,8 +329,8 @@ namespace NortaBex
             string strSQLSentence;
             for (int i = 0; i < strInitValues.Length; i++)
             {
-                strSQLSentence = String.Format("INSERT OR IGNORE INTO tags(tag) VALUES(@strInitTag)");
-                using (SQLiteTransaction SQLTrann = m_Conn.BeginTransaction())
+                strSQLSentence = "INSERT OR IGNORE INTO tags(tag) VALUES(@strInitTag)";
+                using (SQLiteTransaction SQLTrans = m_Conn.BeginTransaction())
                 {
                     try
                     {
@@ -339,12 +339,12 @@ namespace NortaBex
                             SQLCmd.Prepare();
                             SQLCmd.Parameters.Add("@strInitTag", DbType.String).Value = strInitValues[i];
                             SQLCmd.ExecuteNonQuery();        //执行数据插入操作
-                            SQLTrann.Commit();        //提交事务
+                            SQLTrans.Commit();        //提交事务
                         }
                     }
                     catch (System.Exception ex)
                     {//出现其他异常
-                        SQLTrann.Rollback();        //回滚事务
+                        SQLTrans.Rollback();        //回滚事务
                         throw new System.Exception("初始化标签值出错", ex);
                     }
                 }
@@ -367,8 +367,8 @@ namespace NortaBex
             string strSQLSentence;
             for (int i = 0; i < strInitValues.Length; i++)
             {
-                strSQLSentence = String.Format("INSERT OR IGNORE INTO personnelStyle(describe) VALUES(@strInitStyle)");
-                using (SQLiteTransaction SQLTrann = m_Conn.BeginTransaction())
+                strSQLSentence = "INSERT OR IGNORE INTO personnelStyle(describe) VALUES(@strInitStyle)";
+                using (SQLiteTransaction SQLTrans = m_Conn.BeginTransaction())
                 {
                     try
                     {
@@ -377,12 +377,12 @@ namespace NortaBex
                             SQLCmd.Prepare();
                             SQLCmd.Parameters.Add("@strInitStyle", DbType.String).Value = strInitValues[i];
                             SQLCmd.ExecuteNonQuery();        //执行数据插入操作
-                            SQLTrann.Commit();        //提交事务
+                            SQLTrans.Commit();        //提交事务
                         }
                     }
                     catch (System.Exception)
                     {//出现其他异常
-                        SQLTrann.Rollback();        //回滚事务
+                        SQLTrans.Rollback();        //回滚事务
                         return false;
                     }
                 }
@@ -461,10 +461,10 @@ namespace NortaBex
             return true;
         }
         //得到所有标签提示信息
-        public bool GetAllTags(out int[] strIndex, out string[] strTags)
+        public bool GetAllTags(out int[] nTagIds, out string[] strTags)
         {//得到标签变量
             strTags = null;     //需要取得的所有标签
-            strIndex = null;
+            nTagIds = null;
             if (m_Conn == null)
             {
                 MessageBox.Show("请首先连接您需要的数据库文件", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -474,7 +474,7 @@ namespace NortaBex
             if (count > 0)
             {
                 strTags = new string[count];
-                strIndex = new int[count];
+                nTagIds = new int[count];
             }
             else
             {
@@ -490,7 +490,7 @@ namespace NortaBex
                         int index = 0;
                         while (SQLReader.Read())
                         {
-                            strIndex[index] = Convert.ToInt32(SQLReader["id"]);
+                            nTagIds[index] = Convert.ToInt32(SQLReader["id"]);
                             strTags[index] = Convert.ToString(SQLReader["tag"]);
                             index++;
                         }
@@ -505,9 +505,9 @@ namespace NortaBex
             return true;
         }
         //得到当前人员信息
-        public bool GetPersonnelInfo(out int[] strId, out string[] strPersonnelId, out string[] name, out int[] styleId)
+        public bool GetPersonnelInfo(out int[] nIds, out string[] strPersonnelId, out string[] name, out int[] styleId)
         {//得到人员基本信息
-            strId = null;
+            nIds = null;
             strPersonnelId = null;
             name = null;
             styleId = null;
@@ -519,7 +519,7 @@ namespace NortaBex
             int count = GetRecordCount("personnelInfo");
             if (count > 0)
             {//分配空间之后，后续对数组的赋值才能生效
-                strId = new int[count];
+                nIds = new int[count];
                 strPersonnelId = new string[count];
                 name = new string[count];
                 styleId = new int[count];
@@ -538,7 +538,7 @@ namespace NortaBex
                         int index = 0;
                         while (SQLReader.Read())
                         {
-                            strId[index] = Convert.ToInt32(SQLReader["id"]);
+                            nIds[index] = Convert.ToInt32(SQLReader["id"]);
                             strPersonnelId[index] = Convert.ToString(SQLReader["personnelid"]);
                             name[index] = Convert.ToString(SQLReader["name"]);
                             styleId[index] = Convert.ToInt32(SQLReader["styleid"]);
