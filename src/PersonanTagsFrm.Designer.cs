@@ -30,7 +30,7 @@ namespace NortaBex
             this.IDCardNumberLbx = new System.Windows.Forms.ListBox();
             this.label4 = new System.Windows.Forms.Label();
             this.SetIDCardETBtn = new System.Windows.Forms.Button();
-            this.ICCardNmbTbx = new System.Windows.Forms.TextBox();
+            this.IDCardNumberTbx = new System.Windows.Forms.TextBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.SelectReportTbx = new System.Windows.Forms.TextBox();
@@ -125,7 +125,7 @@ namespace NortaBex
             this.groupBox1.Controls.Add(this.IDCardNumberLbx);
             this.groupBox1.Controls.Add(this.label4);
             this.groupBox1.Controls.Add(this.SetIDCardETBtn);
-            this.groupBox1.Controls.Add(this.ICCardNmbTbx);
+            this.groupBox1.Controls.Add(this.IDCardNumberTbx);
             this.groupBox1.Location = new System.Drawing.Point(12, 101);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(499, 572);
@@ -185,12 +185,12 @@ namespace NortaBex
             this.SetIDCardETBtn.UseVisualStyleBackColor = true;
             this.SetIDCardETBtn.Click += new System.EventHandler(this.SetIDCardETBtn_Click);
             // 
-            // ICCardNmbTbx
+            // IDCardNumberTbx
             // 
-            this.ICCardNmbTbx.Location = new System.Drawing.Point(10, 521);
-            this.ICCardNmbTbx.Name = "ICCardNmbTbx";
-            this.ICCardNmbTbx.Size = new System.Drawing.Size(370, 38);
-            this.ICCardNmbTbx.TabIndex = 10;
+            this.IDCardNumberTbx.Location = new System.Drawing.Point(10, 521);
+            this.IDCardNumberTbx.Name = "IDCardNumberTbx";
+            this.IDCardNumberTbx.Size = new System.Drawing.Size(370, 38);
+            this.IDCardNumberTbx.TabIndex = 10;
             // 
             // groupBox2
             // 
@@ -321,7 +321,7 @@ namespace NortaBex
         private System.Windows.Forms.OpenFileDialog OFDlg;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button SetIDCardETBtn;
-        private System.Windows.Forms.TextBox ICCardNmbTbx;
+        private System.Windows.Forms.TextBox IDCardNumberTbx;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox3;

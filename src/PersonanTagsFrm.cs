@@ -14,11 +14,11 @@ namespace NortaBex
         string strGlobalSourcePathName = "";
         /// <summary>
         /// The public arrays are filled by the last read. Entries that share an index belong
-        /// together: strTags with nIndexs, and the four personnel arrays with each other.
+        /// together: strTags with nTagIds, and the four personnel arrays with each other.
         /// </summary>
         public string[] strTags;
-        public int[] nIndexs;
-        public int[] strPersonnelTableId;
+        public int[] nTagIds;
+        public int[] nPersonnelTableId;
         public string[] strPersonnelId;
         public string[] strPersonnelName;
         public int[] styleId;
@@ -95,26 +95,26 @@ namespace NortaBex
 
         private void ReadAllDataFromDB()
         {
-            bool bReadSuc = false;
+            bool bNoPersonnel = false;
             using (PersonnelManager userDataMgr = new PersonnelManager(strGlobalSourcePathName))
             {
                 TagsCLB.Items.Clear();
                 IDCardNumberLbx.Items.Clear();      //文件中没有人员时不再列出此前读取的人员
-                if (userDataMgr.GetAllTags(out nIndexs, out strTags))
+                if (userDataMgr.GetAllTags(out nTagIds, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)
                     {
-                        TagsCLB.Items.Add("(" + nIndexs[i] + ")" + strTags[i]);
+                        TagsCLB.Items.Add("(" + nTagIds[i] + ")" + strTags[i]);
                     }
                 }
-                bReadSuc = false;
+                bNoPersonnel = false;
                 if (userDataMgr.GetRecordCount("personnelInfo") == 0)
                 {
-                    bReadSuc = true;
+                    bNoPersonnel = true;
                 }
-                if (!bReadSuc)
+                if (!bNoPersonnel)
                 {
-                    if (!userDataMgr.GetPersonnelInfo(out strPersonnelTableId, out strPersonnelId, out strPersonnelName, out styleId))
+                    if (!userDataMgr.GetPersonnelInfo(out nPersonnelTableId, out strPersonnelId, out strPersonnelName, out styleId))
                     {
                         MessageBox.Show("无法获取用户信息，人员信息列表填充失败！", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -128,14 +128,14 @@ namespace NortaBex
                     }
                 }
 
-                bReadSuc = false;
+                bNoPersonnel = false;
                 if (userDataMgr.GetRecordCount("personnelInfo") == 0)
                 {
-                    bReadSuc = true;
+                    bNoPersonnel = true;
                 }
-                if (!bReadSuc)
+                if (!bNoPersonnel)
                 {
-                    if (!userDataMgr.GetPersonnelInfo(out strPersonnelTableId, out strPersonnelId, out strPersonnelName, out styleId))
+                    if (!userDataMgr.GetPersonnelInfo(out nPersonnelTableId, out strPersonnelId, out strPersonnelName, out styleId))
                     {
                         MessageBox.Show("无法获取用户信息，人员信息列表填充失败！", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -166,28 +166,28 @@ namespace NortaBex
             using (PersonnelManager personnelMgr = new PersonnelManager(fileMgr.FileName))
             {
                 TagsCLB.Items.Clear();
-                bool bReadSuc;
+                bool bNoPersonnel;
                 
                 // PersonnelManager.GetAllTags takes the indexes first and the tag names second.
-                if (personnelMgr.GetAllTags(out nIndexs, out strTags))
+                if (personnelMgr.GetAllTags(out nTagIds, out strTags))
                 {
                     for (int i = 0; i < strTags.Length; ++i)
                     {
                         // Each entry is shown as "(index)tag". For example, index 3 with tag "A"
                         // gives "(3)A".
-                        TagsCLB.Items.Add("(" + nIndexs[i] + ")" + strTags[i]);
+                        TagsCLB.Items.Add("(" + nTagIds[i] + ")" + strTags[i]);
                     }
                 }
-                bReadSuc = false;
+                bNoPersonnel = false;
                 // If personnelInfo has no rows, the person list and the personnel arrays keep
                 // whatever the earlier read left in them.
                 if (personnelMgr.GetRecordCount("personnelInfo") == 0)
                 {
-                    bReadSuc = true;
+                    bNoPersonnel = true;
                 }
-                if (!bReadSuc)
+                if (!bNoPersonnel)
                 {
-                    if (!personnelMgr.GetPersonnelInfo(out strPersonnelTableId, out strPersonnelId, out strPersonnelName, out styleId))
+                    if (!personnelMgr.GetPersonnelInfo(out nPersonnelTableId, out strPersonnelId, out strPersonnelName, out styleId))
                     {
                         MessageBox.Show("无法获取用户信息，人员信息列表填充失败！", NortaBex.Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -196,7 +196,7 @@ namespace NortaBex
                     for (int i = 0; i < strPersonnelId.Length; ++i)
                     {
                         // Each entry is shown as "ID(name)". The list position is the same as the
-                        // index into strPersonnelTableId and styleId.
+                        // index into nPersonnelTableId and styleId.
                         IDCardNumberLbx.Items.Add(strPersonnelId[i] + "(" + strPersonnelName[i] + ")");
                     }
                 } 
