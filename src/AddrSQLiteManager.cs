@@ -16,7 +16,7 @@ namespace NortaBex
         /// The nRead constants select the table; only 1 to 5 map to a query, and any other value is
         /// rejected with a message.
         /// </summary>
-        private const int nReadCunstomData = 0;
+        private const int nReadCustomData = 0;
         private const int nReadProvinceData = 1;
         private const int nReadCityData = 2;
         private const int nReadAreaData = 3;

@@ -32,20 +32,20 @@ namespace NortaBex
             this.SelectReadProvinceCbx = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
             this.AddressTvw = new System.Windows.Forms.TreeView();
-            this.ParmaSetupGbx = new System.Windows.Forms.GroupBox();
+            this.ParamSetupGbx = new System.Windows.Forms.GroupBox();
             this.FindAddrBtn = new System.Windows.Forms.Button();
             this.FindAddrDataTbx = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.FindStyleCbx = new System.Windows.Forms.ComboBox();
             this.DealProgressGbx = new System.Windows.Forms.GroupBox();
-            this.BackgroupInfoLbl = new System.Windows.Forms.Label();
-            this.BackgroupDealPbr = new System.Windows.Forms.ProgressBar();
+            this.BackgroundInfoLbl = new System.Windows.Forms.Label();
+            this.BackgroundDealPbr = new System.Windows.Forms.ProgressBar();
             this.AllAddrDataTbx = new System.Windows.Forms.TextBox();
             this.WriteToCellBtn = new System.Windows.Forms.Button();
             this.BGWorker = new System.ComponentModel.BackgroundWorker();
             this.groupBox1.SuspendLayout();
-            this.ParmaSetupGbx.SuspendLayout();
+            this.ParamSetupGbx.SuspendLayout();
             this.DealProgressGbx.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -100,19 +100,19 @@ namespace NortaBex
             this.AddressTvw.TabIndex = 0;
             this.AddressTvw.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.AddressTvw_NodeMouseDoubleClick);
             // 
-            // ParmaSetupGbx
+            // ParamSetupGbx
             // 
-            this.ParmaSetupGbx.Controls.Add(this.FindAddrBtn);
-            this.ParmaSetupGbx.Controls.Add(this.FindAddrDataTbx);
-            this.ParmaSetupGbx.Controls.Add(this.label2);
-            this.ParmaSetupGbx.Controls.Add(this.label1);
-            this.ParmaSetupGbx.Controls.Add(this.FindStyleCbx);
-            this.ParmaSetupGbx.Location = new System.Drawing.Point(495, 12);
-            this.ParmaSetupGbx.Name = "ParmaSetupGbx";
-            this.ParmaSetupGbx.Size = new System.Drawing.Size(420, 129);
-            this.ParmaSetupGbx.TabIndex = 1;
-            this.ParmaSetupGbx.TabStop = false;
-            this.ParmaSetupGbx.Text = "地址筛选";
+            this.ParamSetupGbx.Controls.Add(this.FindAddrBtn);
+            this.ParamSetupGbx.Controls.Add(this.FindAddrDataTbx);
+            this.ParamSetupGbx.Controls.Add(this.label2);
+            this.ParamSetupGbx.Controls.Add(this.label1);
+            this.ParamSetupGbx.Controls.Add(this.FindStyleCbx);
+            this.ParamSetupGbx.Location = new System.Drawing.Point(495, 12);
+            this.ParamSetupGbx.Name = "ParamSetupGbx";
+            this.ParamSetupGbx.Size = new System.Drawing.Size(420, 129);
+            this.ParamSetupGbx.TabIndex = 1;
+            this.ParamSetupGbx.TabStop = false;
+            this.ParamSetupGbx.Text = "地址筛选";
             // 
             // FindAddrBtn
             // 
@@ -160,8 +160,8 @@ namespace NortaBex
             // 
             // DealProgressGbx
             // 
-            this.DealProgressGbx.Controls.Add(this.BackgroupInfoLbl);
-            this.DealProgressGbx.Controls.Add(this.BackgroupDealPbr);
+            this.DealProgressGbx.Controls.Add(this.BackgroundInfoLbl);
+            this.DealProgressGbx.Controls.Add(this.BackgroundDealPbr);
             this.DealProgressGbx.Controls.Add(this.AllAddrDataTbx);
             this.DealProgressGbx.Location = new System.Drawing.Point(495, 147);
             this.DealProgressGbx.Name = "DealProgressGbx";
@@ -170,20 +170,20 @@ namespace NortaBex
             this.DealProgressGbx.TabStop = false;
             this.DealProgressGbx.Text = "查询进度及结果";
             // 
-            // BackgroupInfoLbl
+            // BackgroundInfoLbl
             // 
-            this.BackgroupInfoLbl.Location = new System.Drawing.Point(6, 171);
-            this.BackgroupInfoLbl.Name = "BackgroupInfoLbl";
-            this.BackgroupInfoLbl.Size = new System.Drawing.Size(408, 18);
-            this.BackgroupInfoLbl.TabIndex = 2;
-            this.BackgroupInfoLbl.Text = "提示信息";
+            this.BackgroundInfoLbl.Location = new System.Drawing.Point(6, 171);
+            this.BackgroundInfoLbl.Name = "BackgroundInfoLbl";
+            this.BackgroundInfoLbl.Size = new System.Drawing.Size(408, 18);
+            this.BackgroundInfoLbl.TabIndex = 2;
+            this.BackgroundInfoLbl.Text = "提示信息";
             // 
-            // BackgroupDealPbr
+            // BackgroundDealPbr
             // 
-            this.BackgroupDealPbr.Location = new System.Drawing.Point(6, 198);
-            this.BackgroupDealPbr.Name = "BackgroupDealPbr";
-            this.BackgroupDealPbr.Size = new System.Drawing.Size(409, 23);
-            this.BackgroupDealPbr.TabIndex = 1;
+            this.BackgroundDealPbr.Location = new System.Drawing.Point(6, 198);
+            this.BackgroundDealPbr.Name = "BackgroundDealPbr";
+            this.BackgroundDealPbr.Size = new System.Drawing.Size(409, 23);
+            this.BackgroundDealPbr.TabIndex = 1;
             // 
             // AllAddrDataTbx
             // 
@@ -219,7 +219,7 @@ namespace NortaBex
             this.ClientSize = new System.Drawing.Size(925, 444);
             this.Controls.Add(this.WriteToCellBtn);
             this.Controls.Add(this.DealProgressGbx);
-            this.Controls.Add(this.ParmaSetupGbx);
+            this.Controls.Add(this.ParamSetupGbx);
             this.Controls.Add(this.groupBox1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
             this.MaximizeBox = false;
@@ -232,8 +232,8 @@ namespace NortaBex
             this.Load += new System.EventHandler(this.AddressVerifyFrm_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
-            this.ParmaSetupGbx.ResumeLayout(false);
-            this.ParmaSetupGbx.PerformLayout();
+            this.ParamSetupGbx.ResumeLayout(false);
+            this.ParamSetupGbx.PerformLayout();
             this.DealProgressGbx.ResumeLayout(false);
             this.DealProgressGbx.PerformLayout();
             this.ResumeLayout(false);
@@ -244,15 +244,15 @@ namespace NortaBex
 
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.TreeView AddressTvw;
-        private System.Windows.Forms.GroupBox ParmaSetupGbx;
+        private System.Windows.Forms.GroupBox ParamSetupGbx;
         private System.Windows.Forms.Button FindAddrBtn;
         private System.Windows.Forms.TextBox FindAddrDataTbx;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox FindStyleCbx;
         private System.Windows.Forms.GroupBox DealProgressGbx;
-        private System.Windows.Forms.Label BackgroupInfoLbl;
-        private System.Windows.Forms.ProgressBar BackgroupDealPbr;
+        private System.Windows.Forms.Label BackgroundInfoLbl;
+        private System.Windows.Forms.ProgressBar BackgroundDealPbr;
         private System.Windows.Forms.TextBox AllAddrDataTbx;
         private System.Windows.Forms.Button WriteToCellBtn;
         private System.ComponentModel.BackgroundWorker BGWorker;

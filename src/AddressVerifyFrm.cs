@@ -51,7 +51,7 @@ namespace NortaBex
         /// <summary>
         /// 从文本文件中读取行政区划数据
         /// </summary>
-        public const Int32 nReadCunstomData = 0;
+        public const Int32 nReadCustomData = 0;
         /// <summary>
         /// 从数据库文件中读 取省、自治区、直辖市级行政区划数据
         /// </summary>
@@ -83,7 +83,7 @@ namespace NortaBex
         /// <summary>
         /// 从数据库文件中初始化指定省份下全部行政区划数据
         /// </summary>
-        public const Int32 nReadSpeccifyProvinceData = 8;
+        public const Int32 nReadSpecifyProvinceData = 8;
 
         private void AddressVerifyFrm_Load(object sender, EventArgs e)
         {
@@ -99,7 +99,7 @@ namespace NortaBex
             FindStyleCbx.SelectedIndex = 0;
 
             //初始化进度条
-            BackgroupDealPbr.Maximum = nMaxProgress;
+            BackgroundDealPbr.Maximum = nMaxProgress;
 
             //初始化表格内容
             AddrVerifyBGThreadParam param = new AddrVerifyBGThreadParam(2, nReadInitData, "");
@@ -190,7 +190,7 @@ namespace NortaBex
                     break;
                 // Single-province mode counts that province's cities, because progress there
                 // advances once per city.
-                case nReadSpeccifyProvinceData: //第一个参数不能为空
+                case nReadSpecifyProvinceData: //第一个参数不能为空
                 case nReadCityData: //第一个参数不能为空
                     strQuery = "select count(*) from city where provinceCode = @value"; //查询省级特定数据
                     break;
@@ -248,7 +248,7 @@ namespace NortaBex
                     // or '_' typed by the user also act as wildcards.
                     strQuery = "select count(*) from province where name like @value"; //查询省级数据
                     break;
-                case nReadSpeccifyProvinceData:
+                case nReadSpecifyProvinceData:
                 case nReadCityData:
                     strQuery = "select count(*) from city where name like @value"; //查询省级特定数据
                     break;
@@ -439,10 +439,10 @@ namespace NortaBex
                                 // This branch is reached only for nReadProvinceData, so the
                                 // condition is false here. The index stays at the province count,
                                 // and city rows repeat the last province percentage.
-                                if (nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                                if (nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                                 {
                                     ++nProcessIndex;
-                                }//if( nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                                }//if( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                                 BGWorker.ReportProgress(
                                     (int) (nProcessIndex*processValueFactor),
                                     @"正在导入第" + nProcessIndex + @"组数据: " + CityNode.Text);
@@ -992,7 +992,7 @@ namespace NortaBex
 
                     BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor), "完成数据初始化。 ");
                 }//if ( nReadInitData == taskAddrVerify.nReadStyle )
-                else if (nReadAllData == taskAddrVerify.nReadStyle || nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                else if (nReadAllData == taskAddrVerify.nReadStyle || nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                 {
                     //计算进度变化的基数
                     nRowCount = GetRowCountOfAddrDBTable(m_dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strParentCode);
@@ -1002,19 +1002,19 @@ namespace NortaBex
                     double processValueFactor = 90.0/nRowCount;
                     // This repeats the count from the same arguments as the line above, so the
                     // factor is unchanged.
-                    if( nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle )
+                    if( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle )
                     {
                         processValueFactor = 90.0/GetRowCountOfAddrDBTable(m_dbConnection, taskAddrVerify.nReadStyle,
                                                             taskAddrVerify.strParentCode);
-                    }//if ( nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle )
+                    }//if ( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle )
 
                     string strQueryTemp = "select * from province";
-                    if( nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                    if( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                     {
                         // @value is bound to strParentCode. Without this clause, CreateAddrCommand
                         // binds nothing and every province is read.
                         strQueryTemp += " where code = @value";
-                    }//if( nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                    }//if( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
 
                     SQLiteCommand cmd = CreateAddrCommand(strQueryTemp, m_dbConnection, taskAddrVerify.strParentCode);
                     SQLiteDataReader readerProvince = cmd.ExecuteReader();
@@ -1056,10 +1056,10 @@ namespace NortaBex
 
                             // The city loop advances the index only in single-province mode, where
                             // the factor is 90 divided by that province's city count.
-                            if (nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                            if (nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                             {
                                 ++nProcessIndex;
-                            }//if (nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                            }//if (nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                             BGWorker.ReportProgress((int) (nProcessIndex*processValueFactor),
                                                     @"正在导入第" + nProcessIndex + @"组数据: " + CityNode.Text);
 
@@ -1130,7 +1130,7 @@ namespace NortaBex
                             }//while (readerStreet.Read())
                         }//while (readerCity.Read())
                     }//while (readerProvince.Read())
-                }//else if (nReadAllData == taskAddrVerify.nReadStyle || nReadSpeccifyProvinceData == taskAddrVerify.nReadStyle)
+                }//else if (nReadAllData == taskAddrVerify.nReadStyle || nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
             }
         }
 
@@ -1142,16 +1142,16 @@ namespace NortaBex
             {
                 // ProgressChanged already runs on the thread that started the worker, so Invoke
                 // here is not needed to reach the UI thread.
-                BackgroupInfoLbl.Invoke( ( MethodInvoker )( () =>
+                BackgroundInfoLbl.Invoke( ( MethodInvoker )( () =>
                 {
                     // UserState must be non-null. Every ReportProgress call in this form passes a
                     // string.
-                    BackgroupInfoLbl.Text = e.UserState.ToString();
+                    BackgroundInfoLbl.Text = e.UserState.ToString();
                 } ) );
 
-                BackgroupDealPbr.Invoke( ( MethodInvoker )( () =>
+                BackgroundDealPbr.Invoke( ( MethodInvoker )( () =>
                 {
-                    BackgroupDealPbr.Value = e.ProgressPercentage;
+                    BackgroundDealPbr.Value = e.ProgressPercentage;
                 } ) );
             }//if ( 0 <= e.ProgressPercentage && nMaxProgress >= e.ProgressPercentage )
         }
@@ -1167,26 +1167,26 @@ namespace NortaBex
             // completion even after a failed query.
             if ( e.Cancelled )
             {
-                BackgroupInfoLbl.Invoke( ( MethodInvoker )( () =>
+                BackgroundInfoLbl.Invoke( ( MethodInvoker )( () =>
                                                             {
-                                                                BackgroupInfoLbl.Text = "后台线程已取消";
+                                                                BackgroundInfoLbl.Text = "后台线程已取消";
                                                             }
                                        )
                 );
             }//if ( e.Cancelled )
             else
             {
-                BackgroupInfoLbl.Invoke( ( MethodInvoker )( () =>
+                BackgroundInfoLbl.Invoke( ( MethodInvoker )( () =>
                                                             {
-                                                                BackgroupInfoLbl.Text = "数据操作已完成";
+                                                                BackgroundInfoLbl.Text = "数据操作已完成";
                                                             }
                                        )
                );
             }//if ( e.Cancelled )
             // The bar is always filled on completion, including cancelled and early-return runs.
-            BackgroupDealPbr.Invoke( ( MethodInvoker )( () =>
+            BackgroundDealPbr.Invoke( ( MethodInvoker )( () =>
                                                         {
-                                                            BackgroupDealPbr.Value = nMaxProgress;
+                                                            BackgroundDealPbr.Value = nMaxProgress;
                                                         }
                                    )
             );
@@ -1266,7 +1266,7 @@ namespace NortaBex
                 else
                 {
                     //传递参数准备工作
-                    AddrVerifyBGThreadParam taskAddrVerify = new AddrVerifyBGThreadParam(2, nReadSpeccifyProvinceData,
+                    AddrVerifyBGThreadParam taskAddrVerify = new AddrVerifyBGThreadParam(2, nReadSpecifyProvinceData,
                                                                                          "");
                     taskAddrVerify.strParentCode = strProvinceCode;
 
