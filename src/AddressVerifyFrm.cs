@@ -141,14 +141,14 @@ namespace NortaBex
         /// 生成数据库命令，查询语句中的@value由参数值填充
         /// </summary>
         /// <param name="strQuery"></param>
-        /// <param name="m_dbConnection"></param>
+        /// <param name="dbConnection"></param>
         /// <param name="strValue"></param>
         /// <returns></returns>
-        private static SQLiteCommand CreateAddrCommand( string strQuery, SQLiteConnection m_dbConnection, string strValue )
+        private static SQLiteCommand CreateAddrCommand( string strQuery, SQLiteConnection dbConnection, string strValue )
         {
             // The command text is kept as given, and the only value is bound as a parameter.
             // Search text therefore cannot change the SQL.
-            SQLiteCommand cmd = new SQLiteCommand( strQuery, m_dbConnection );
+            SQLiteCommand cmd = new SQLiteCommand( strQuery, dbConnection );
             // Queries without @value, such as the unfiltered province count, get no parameter. A
             // null value is bound as an empty string.
             if ( strQuery.Contains( @"@value" ) )
@@ -161,19 +161,19 @@ namespace NortaBex
         /// <summary>
         /// 获取数据库表条目数
         /// </summary>
-        /// <param name="m_dbConnection"></param>
+        /// <param name="dbConnection"></param>
         /// <param name="nReadStyle"></param>
         /// <param name="strParentCode"></param>
         /// <returns></returns>
-        public Int32 GetRowCountOfAddrDBTable( SQLiteConnection m_dbConnection, int nReadStyle, string strParentCode )
+        public Int32 GetRowCountOfAddrDBTable( SQLiteConnection dbConnection, int nReadStyle, string strParentCode )
         {
             //生成数据库连接
-            if ( null == m_dbConnection )
+            if ( null == dbConnection )
             {
                 MessageBox.Show( @"数据连接失败，请重新打开地址信息验证窗口。", NortaBex.Properties.Resources.Caption,
                                  MessageBoxButtons.OK, MessageBoxIcon.Error );
                 return -1;
-            }//if ( null == m_dbConnection )
+            }//if ( null == dbConnection )
 
             //读取数据库中指定范围数据，并生成树形图
             string strQuery = "";
@@ -216,25 +216,25 @@ namespace NortaBex
 
             // ExecuteScalar returns a long for count(*). Convert.ToInt32 narrows it, which throws
             // on overflow past Int32.MaxValue.
-            return Convert.ToInt32( CreateAddrCommand( strQuery, m_dbConnection, strParentCode ).ExecuteScalar() );
+            return Convert.ToInt32( CreateAddrCommand( strQuery, dbConnection, strParentCode ).ExecuteScalar() );
         }
 
         /// <summary>
         /// 获取数据库表条目数
         /// </summary>
-        /// <param name="m_dbConnection"></param>
+        /// <param name="dbConnection"></param>
         /// <param name="nReadStyle"></param>
         /// <param name="strName"></param>
         /// <returns></returns>
-        public Int32 GetRowCountOfAddrDBTableByName( SQLiteConnection m_dbConnection, int nReadStyle, string strName )
+        public Int32 GetRowCountOfAddrDBTableByName( SQLiteConnection dbConnection, int nReadStyle, string strName )
         {
             //生成数据库连接
-            if ( null == m_dbConnection )
+            if ( null == dbConnection )
             {
                 MessageBox.Show( @"数据连接失败，请重新打开地址信息验证窗口。", NortaBex.Properties.Resources.Caption,
                                  MessageBoxButtons.OK, MessageBoxIcon.Error );
                 return -1;
-            }//if ( null == m_dbConnection )
+            }//if ( null == dbConnection )
 
             //读取数据库中指定范围数据，并生成树形图
             string strQuery = "";
@@ -270,7 +270,7 @@ namespace NortaBex
                 return -1;
             }//if( "" == strQuery )
 
-            return Convert.ToInt32( CreateAddrCommand( strQuery, m_dbConnection, strName ).ExecuteScalar() );
+            return Convert.ToInt32( CreateAddrCommand( strQuery, dbConnection, strName ).ExecuteScalar() );
         }
 
         /// <summary>
@@ -332,13 +332,13 @@ namespace NortaBex
 
             //生成数据库连接
             string addrDBfile = ETAssistant.Default.InstallPath + @"\AddrDataPrirelix.dll";
-            SQLiteConnection m_dbConnection;
+            SQLiteConnection dbConnection;
             try
             {
                 // Version=3 selects the SQLite 3 file format. Open throws if the file cannot be
                 // opened, which ends the worker here.
-                m_dbConnection = new SQLiteConnection(@"Data Source=" + addrDBfile + ";Version=3;");
-                m_dbConnection.Open();
+                dbConnection = new SQLiteConnection(@"Data Source=" + addrDBfile + ";Version=3;");
+                dbConnection.Open();
             }
             catch (Exception exception)
             {
@@ -353,17 +353,17 @@ namespace NortaBex
             //处理参数
             if (taskAddrVerify.nDataDealStyle == 1)
             {
-                int nProvinceCode;
-                int nCityCode;
-                int nAreaCode;
-                int nStreetCode;
-                int nVillageCode;
+                int nProvinceIndex;
+                int nCityIndex;
+                int nAreaIndex;
+                int nStreetIndex;
+                int nVillageIndex;
 
                 int nProcessIndex = 0;  //指示UI的处理进度
                 
                 //计算进度变化的基数
                 Int32 nRowCount;
-                nRowCount = GetRowCountOfAddrDBTableByName(m_dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strSearch);
+                nRowCount = GetRowCountOfAddrDBTableByName(dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strSearch);
                 // This handles an empty match. A -1 from a bad nReadStyle does not stop here, and
                 // the switch default reports the error instead.
                 if (0 == nRowCount)
@@ -398,7 +398,7 @@ namespace NortaBex
                 {
                     case nReadProvinceData:
                         strQuery = "select * from province where name like @value";
-                        dataReaderProvince = CreateAddrCommand(strQuery, m_dbConnection, taskAddrVerify.strSearch).ExecuteReader();
+                        dataReaderProvince = CreateAddrCommand(strQuery, dbConnection, taskAddrVerify.strSearch).ExecuteReader();
                         while (dataReaderProvince.Read())
                         {
                             ProvinceNode = new TreeNode();
@@ -410,7 +410,7 @@ namespace NortaBex
                                                                     // belongs to the UI thread. Invoke blocks until the
                                                                     // add finishes, so the indexer lookups by Name on
                                                                     // the next lines see the new node.
-                                                                    nProvinceCode = AddressTvw.Nodes.Add(ProvinceNode);
+                                                                    nProvinceIndex = AddressTvw.Nodes.Add(ProvinceNode);
                                                                     // Nodes[key] looks up a child by Name, which here is
                                                                     // the database code. Codes must be unique among
                                                                     // siblings, or the first match is used.
@@ -423,7 +423,7 @@ namespace NortaBex
                                                      @"正在导入第" + nProcessIndex + @"组数据: " + ProvinceNode.Text );
                         
                             strQuery = "select * from city where provinceCode = @value";
-                            dataReaderCity = CreateAddrCommand(strQuery, m_dbConnection, ProvinceNode.Name).ExecuteReader();
+                            dataReaderCity = CreateAddrCommand(strQuery, dbConnection, ProvinceNode.Name).ExecuteReader();
                             while (dataReaderCity.Read())
                             {
                                 CityNode = new TreeNode();
@@ -431,7 +431,7 @@ namespace NortaBex
                                 CityNode.Text = dataReaderCity[@"name"].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                                                     {
-                                                                        nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
+                                                                        nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
                                                                     })
                                 );
 
@@ -448,7 +448,7 @@ namespace NortaBex
                                     @"正在导入第" + nProcessIndex + @"组数据: " + CityNode.Text);
 
                                 strQuery = "select * from area where cityCode = @value";
-                                dataReaderArea = CreateAddrCommand(strQuery, m_dbConnection, CityNode.Name).ExecuteReader();
+                                dataReaderArea = CreateAddrCommand(strQuery, dbConnection, CityNode.Name).ExecuteReader();
 
                                 while (dataReaderArea.Read())
                                 {
@@ -457,7 +457,7 @@ namespace NortaBex
                                     AreaNode.Text = dataReaderArea[@"name"].ToString();
                                     AddressTvw.Invoke((MethodInvoker)(() =>
                                                                         {
-                                                                            nAreaCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
+                                                                            nAreaIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
                                                                         })
                                     );
                                     BGWorker.ReportProgress(
@@ -466,7 +466,7 @@ namespace NortaBex
 
 
                                     strQuery = "select * from street where areaCode = @value";
-                                    dataReaderStreet = CreateAddrCommand(strQuery, m_dbConnection, AreaNode.Name).ExecuteReader();
+                                    dataReaderStreet = CreateAddrCommand(strQuery, dbConnection, AreaNode.Name).ExecuteReader();
 
                                     while (dataReaderStreet.Read())
                                     {
@@ -475,7 +475,7 @@ namespace NortaBex
                                         StreetNode.Text = dataReaderStreet[@"name"].ToString();
                                         AddressTvw.Invoke((MethodInvoker)(() =>
                                                                             {
-                                                                                nStreetCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
+                                                                                nStreetIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
                                                                             })
                                         );
                                         BGWorker.ReportProgress(
@@ -483,7 +483,7 @@ namespace NortaBex
                                             @"正在导入第" + nProcessIndex + @"组数据: " + StreetNode.Text);
 
                                         strQuery = "select * from village where streetCode=@value";
-                                        dataReaderVillage = CreateAddrCommand(strQuery, m_dbConnection, StreetNode.Name).ExecuteReader();
+                                        dataReaderVillage = CreateAddrCommand(strQuery, dbConnection, StreetNode.Name).ExecuteReader();
 
                                         while (dataReaderVillage.Read())
                                         {
@@ -492,7 +492,7 @@ namespace NortaBex
                                             VillageNode.Text = dataReaderVillage[@"name"].ToString();
                                             AddressTvw.Invoke((MethodInvoker)(() =>
                                                                                 {
-                                                                                    nVillageCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
+                                                                                    nVillageIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
                                                                                 })
                                             );
                                             BGWorker.ReportProgress(
@@ -528,7 +528,7 @@ namespace NortaBex
 
                     case nReadCityData:
                         strQuery = "SELECT c.name, c.code, c.provinceCode, p.name FROM city AS c INNER JOIN province AS p ON c.provinceCode = p.code WHERE c.name like @value";
-                        dataReaderCity = CreateAddrCommand(strQuery, m_dbConnection, taskAddrVerify.strSearch).ExecuteReader();
+                        dataReaderCity = CreateAddrCommand(strQuery, dbConnection, taskAddrVerify.strSearch).ExecuteReader();
                         while (dataReaderCity.Read())
                         {
                             // Find searches by node Name, which holds a code. Column 2 is
@@ -540,7 +540,7 @@ namespace NortaBex
                                 ProvinceNode.Text = dataReaderCity[3].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                                                     {
-                                                                        nProvinceCode = AddressTvw.Nodes.Add(ProvinceNode);
+                                                                        nProvinceIndex = AddressTvw.Nodes.Add(ProvinceNode);
                                                                     })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderCity[2].ToString(), false).Count() )
@@ -553,7 +553,7 @@ namespace NortaBex
                             CityNode.Name = dataReaderCity[@"code"].ToString();
                             CityNode.Text = dataReaderCity[@"name"].ToString();
                             AddressTvw.Invoke((MethodInvoker)(() => {
-                                nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
+                                nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
                                 AddressTvw.Nodes[ProvinceNode.Name].Expand();
                                 AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Expand();
                             })
@@ -564,7 +564,7 @@ namespace NortaBex
                                                     @"正在导入第" + nProcessIndex + @"组数据: " + CityNode.Text);
 
                             strQuery = "select * from area where cityCode = @value";
-                            dataReaderArea = CreateAddrCommand(strQuery, m_dbConnection, CityNode.Name).ExecuteReader();
+                            dataReaderArea = CreateAddrCommand(strQuery, dbConnection, CityNode.Name).ExecuteReader();
 
                             while (dataReaderArea.Read())
                             {
@@ -573,7 +573,7 @@ namespace NortaBex
                                 AreaNode.Text = dataReaderArea[@"name"].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                                                     {
-                                                                        nAreaCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
+                                                                        nAreaIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
                                                                     })
                                 );
                                 BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor),
@@ -581,7 +581,7 @@ namespace NortaBex
 
 
                                 strQuery = "select * from street where areaCode = @value";
-                                dataReaderStreet = CreateAddrCommand(strQuery, m_dbConnection, AreaNode.Name).ExecuteReader();
+                                dataReaderStreet = CreateAddrCommand(strQuery, dbConnection, AreaNode.Name).ExecuteReader();
 
                                 while (dataReaderStreet.Read())
                                 {
@@ -589,14 +589,14 @@ namespace NortaBex
                                     StreetNode.Name = dataReaderStreet[@"code"].ToString();
                                     StreetNode.Text = dataReaderStreet[@"name"].ToString();
                                     AddressTvw.Invoke((MethodInvoker)(() => {
-                                        nStreetCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
+                                        nStreetIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
                                     })
                                     );
                                     BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor),
                                                             @"正在导入第" + nProcessIndex + @"组数据: " + StreetNode.Text);
 
                                     strQuery = "select * from village where streetCode=@value";
-                                    dataReaderVillage = CreateAddrCommand(strQuery, m_dbConnection, StreetNode.Name).ExecuteReader();
+                                    dataReaderVillage = CreateAddrCommand(strQuery, dbConnection, StreetNode.Name).ExecuteReader();
 
                                     while (dataReaderVillage.Read())
                                     {
@@ -604,7 +604,7 @@ namespace NortaBex
                                         VillageNode.Name = dataReaderVillage[@"code"].ToString();
                                         VillageNode.Text = dataReaderVillage[@"name"].ToString();
                                         AddressTvw.Invoke((MethodInvoker)(() => {
-                                            nVillageCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
+                                            nVillageIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
                                         })
                                         );
                                         BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor),
@@ -625,7 +625,7 @@ namespace NortaBex
 
                     case nReadAreaData:
                         strQuery = "SELECT a.name, a.code, a.provinceCode, a.cityCode, p.name, c.name FROM area as a INNER JOIN city AS c ON a.cityCode = c.code INNER JOIN province AS p ON a.provinceCode = p.code WHERE a.name like @value";
-                        dataReaderArea = CreateAddrCommand(strQuery, m_dbConnection, taskAddrVerify.strSearch).ExecuteReader();
+                        dataReaderArea = CreateAddrCommand(strQuery, dbConnection, taskAddrVerify.strSearch).ExecuteReader();
                         while (dataReaderArea.Read())
                         {
                             // Column 2 is provinceCode, so rows from the same province reuse one
@@ -637,7 +637,7 @@ namespace NortaBex
                                 ProvinceNode.Text = dataReaderArea[4].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nProvinceCode = AddressTvw.Nodes.Add(ProvinceNode);
+                                    nProvinceIndex = AddressTvw.Nodes.Add(ProvinceNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderArea[2].ToString(), false).Count() )
@@ -654,7 +654,7 @@ namespace NortaBex
                                 CityNode.Name = dataReaderArea[@"cityCode"].ToString();
                                 CityNode.Text = dataReaderArea[5].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() => {
-                                    nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
+                                    nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes[ProvinceNode.Name].Nodes.Find(dataReaderArea[3].ToString(), false).Count() )
@@ -667,7 +667,7 @@ namespace NortaBex
                             AreaNode.Name = dataReaderArea[@"code"].ToString();
                             AreaNode.Text = dataReaderArea[@"name"].ToString();
                             AddressTvw.Invoke((MethodInvoker)(() => {
-                                nAreaCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
+                                nAreaIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
                                 AddressTvw.Nodes[ProvinceNode.Name].Expand();
                                 AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Expand();
                                 AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Expand();
@@ -678,7 +678,7 @@ namespace NortaBex
                                                     @"正在导入第" + nProcessIndex + @"组数据: " + AreaNode.Text);
 
                             strQuery = "select * from street where areaCode = @value";
-                            dataReaderStreet = CreateAddrCommand(strQuery, m_dbConnection, AreaNode.Name).ExecuteReader();
+                            dataReaderStreet = CreateAddrCommand(strQuery, dbConnection, AreaNode.Name).ExecuteReader();
 
                             while (dataReaderStreet.Read())
                             {
@@ -686,14 +686,14 @@ namespace NortaBex
                                 StreetNode.Name = dataReaderStreet[@"code"].ToString();
                                 StreetNode.Text = dataReaderStreet[@"name"].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() => {
-                                    nStreetCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
+                                    nStreetIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
                                 })
                                 );
                                 BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor),
                                                         @"正在导入第" + nProcessIndex + @"组数据: " + StreetNode.Text);
 
                                 strQuery = "select * from village where streetCode=@value";
-                                dataReaderVillage = CreateAddrCommand(strQuery, m_dbConnection, StreetNode.Name).ExecuteReader();
+                                dataReaderVillage = CreateAddrCommand(strQuery, dbConnection, StreetNode.Name).ExecuteReader();
 
                                 while (dataReaderVillage.Read())
                                 {
@@ -701,7 +701,7 @@ namespace NortaBex
                                     VillageNode.Name = dataReaderVillage[@"code"].ToString();
                                     VillageNode.Text = dataReaderVillage[@"name"].ToString();
                                     AddressTvw.Invoke((MethodInvoker)(() => {
-                                        nVillageCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
+                                        nVillageIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
                                     })
                                     );
                                     BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor),
@@ -720,7 +720,7 @@ namespace NortaBex
                         break;
                     case nReadStreetData:
                         strQuery = "SELECT s.name, s.code, s.provinceCode, s.cityCode, s.areaCode, a.name, c.name, p.name FROM street as s INNER JOIN area as a ON s.areaCode = a.code INNER JOIN city AS c ON s.cityCode = c.code INNER JOIN province AS p ON s.provinceCode = p.code WHERE s.name like @value";
-                        dataReaderStreet = CreateAddrCommand(strQuery, m_dbConnection, taskAddrVerify.strSearch).ExecuteReader();
+                        dataReaderStreet = CreateAddrCommand(strQuery, dbConnection, taskAddrVerify.strSearch).ExecuteReader();
                         while (dataReaderStreet.Read())
                         {
                             // Columns 2, 3 and 4 hold the province, city and area codes, in that
@@ -733,7 +733,7 @@ namespace NortaBex
                                 ProvinceNode.Text = dataReaderStreet[7].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nProvinceCode = AddressTvw.Nodes.Add(ProvinceNode);
+                                    nProvinceIndex = AddressTvw.Nodes.Add(ProvinceNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderStreet[2].ToString(), false).Count() )
@@ -749,7 +749,7 @@ namespace NortaBex
                                 CityNode.Text = dataReaderStreet[6].ToString(); 
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
+                                    nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes[ProvinceNode.Name].Nodes.Find(dataReaderStreet[3].ToString(), false).Count() )
@@ -766,7 +766,7 @@ namespace NortaBex
                                 AreaNode.Text = dataReaderStreet[5].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
+                                    nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Find(dataReaderStreet[4].ToString(), false).Count() )
@@ -779,7 +779,7 @@ namespace NortaBex
                             StreetNode.Name = dataReaderStreet[@"code"].ToString();
                             StreetNode.Text = dataReaderStreet[@"name"].ToString();
                             AddressTvw.Invoke((MethodInvoker)(() => {
-                                nStreetCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
+                                nStreetIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
                                 AddressTvw.Nodes[ProvinceNode.Name].Expand();
                                 AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Expand();
                                 AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Expand();
@@ -791,7 +791,7 @@ namespace NortaBex
                                                     @"正在导入第" + nProcessIndex + @"组数据: " + StreetNode.Text);
 
                             strQuery = "select * from village where streetCode=@value";
-                            dataReaderVillage = CreateAddrCommand(strQuery, m_dbConnection, StreetNode.Name).ExecuteReader();
+                            dataReaderVillage = CreateAddrCommand(strQuery, dbConnection, StreetNode.Name).ExecuteReader();
 
                             while (dataReaderVillage.Read())
                             {
@@ -799,7 +799,7 @@ namespace NortaBex
                                     VillageNode.Name = dataReaderVillage[@"code"].ToString();
                                     VillageNode.Text = dataReaderVillage[@"name"].ToString();
                                     AddressTvw.Invoke((MethodInvoker)(() => {
-                                        nVillageCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
+                                        nVillageIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
                                     })
                                     );
                                     BGWorker.ReportProgress((int)(nProcessIndex * processValueFactor),
@@ -816,7 +816,7 @@ namespace NortaBex
                         break;
                     case nReadVillageData:
                         strQuery = "SELECT v.name, v.code, v.streetCode, v.provinceCode, v.cityCode, v.areaCode, s.name, a.name, c.name, p.name FROM village as v INNER JOIN street as s ON v.streetCode = s.code INNER JOIN area as a ON v.areaCode = a.code INNER JOIN city AS c ON v.cityCode = c.code INNER JOIN province AS p ON v.provinceCode = p.code WHERE v.name like @value";
-                        dataReaderVillage = CreateAddrCommand(strQuery, m_dbConnection, taskAddrVerify.strSearch).ExecuteReader();
+                        dataReaderVillage = CreateAddrCommand(strQuery, dbConnection, taskAddrVerify.strSearch).ExecuteReader();
                         while (dataReaderVillage.Read())
                         {
                             // The village join puts streetCode at column 2 and provinceCode at
@@ -829,7 +829,7 @@ namespace NortaBex
                                 ProvinceNode.Text = dataReaderVillage[9].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nProvinceCode = AddressTvw.Nodes.Add(ProvinceNode);
+                                    nProvinceIndex = AddressTvw.Nodes.Add(ProvinceNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes.Find(dataReaderVillage[3].ToString(), false).Count() )
@@ -845,7 +845,7 @@ namespace NortaBex
                                 CityNode.Text = dataReaderVillage[8].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
+                                    nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes[ProvinceNode.Name].Nodes.Find(dataReaderVillage[4].ToString(), false).Count() )
@@ -862,7 +862,7 @@ namespace NortaBex
                                 AreaNode.Text = dataReaderVillage[7].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
+                                    nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Find(dataReaderVillage[5].ToString(), false).Count() )
@@ -879,7 +879,7 @@ namespace NortaBex
                                 StreetNode.Text = dataReaderVillage[6].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nCityCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
+                                    nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
                                 })
                                 );
                             }//if ( 0 >= AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Find(dataReaderVillage[2].ToString(), false).Count() )
@@ -893,15 +893,15 @@ namespace NortaBex
                             VillageNode.Text = dataReaderVillage[@"name"].ToString();
                             AddressTvw.Invoke((MethodInvoker)(() =>
                                 {
-                                    nVillageCode = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
+                                    nVillageIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
                                     AddressTvw.Nodes[ProvinceNode.Name].Expand();
                                     AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Expand();
                                     AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Expand();
                                     AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Expand();
-                                    // nVillageCode holds the index returned by the Add call just
+                                    // nVillageIndex holds the index returned by the Add call just
                                     // above. That index selects the new village node, because
                                     // village codes are not checked for duplicates.
-                                    AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes[nVillageCode].Expand();
+                                    AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes[nVillageIndex].Expand();
                                 })
                             );
 
@@ -936,18 +936,18 @@ namespace NortaBex
                 int nProcessIndex = 0;  //指示UI的处理进度
 
 
-                int nProvinceCode;
-                int nCityCode;
-                int nAreaCode;
-                int nStreetCode;
-                int nVillageCode;
+                int nProvinceIndex;
+                int nCityIndex;
+                int nAreaIndex;
+                int nStreetIndex;
+                int nVillageIndex;
 
                 // Initial loading only fills the province combo box. The tree stays empty until
                 // the read button is pressed.
                 if (nReadInitData == taskAddrVerify.nReadStyle)
                 {
                     //计算进度变化的基数
-                    nRowCount = GetRowCountOfAddrDBTable(m_dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strParentCode);
+                    nRowCount = GetRowCountOfAddrDBTable(dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strParentCode);
                     // The count comes from the province table, so this factor spreads 90 points
                     // across provinces. With 34 provinces each step adds about 2.6 points. If the
                     // count is 0, the factor becomes positive infinity and the progress cast no
@@ -955,7 +955,7 @@ namespace NortaBex
                     double processValueFactor = 90.0/nRowCount;
 
                     string strQueryTemp = "select * from province";
-                    SQLiteCommand cmd = CreateAddrCommand(strQueryTemp, m_dbConnection, taskAddrVerify.strParentCode);
+                    SQLiteCommand cmd = CreateAddrCommand(strQueryTemp, dbConnection, taskAddrVerify.strParentCode);
                     SQLiteDataReader readerProvince = cmd.ExecuteReader();
                     while (readerProvince.Read())
                     {
@@ -995,7 +995,7 @@ namespace NortaBex
                 else if (nReadAllData == taskAddrVerify.nReadStyle || nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
                 {
                     //计算进度变化的基数
-                    nRowCount = GetRowCountOfAddrDBTable(m_dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strParentCode);
+                    nRowCount = GetRowCountOfAddrDBTable(dbConnection, taskAddrVerify.nReadStyle, taskAddrVerify.strParentCode);
                     // For all-data loading the count is provinces. For a single province it is
                     // cities under that province, matching which loop increments nProcessIndex
                     // below.
@@ -1004,7 +1004,7 @@ namespace NortaBex
                     // factor is unchanged.
                     if( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle )
                     {
-                        processValueFactor = 90.0/GetRowCountOfAddrDBTable(m_dbConnection, taskAddrVerify.nReadStyle,
+                        processValueFactor = 90.0/GetRowCountOfAddrDBTable(dbConnection, taskAddrVerify.nReadStyle,
                                                             taskAddrVerify.strParentCode);
                     }//if ( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle )
 
@@ -1016,16 +1016,16 @@ namespace NortaBex
                         strQueryTemp += " where code = @value";
                     }//if( nReadSpecifyProvinceData == taskAddrVerify.nReadStyle)
 
-                    SQLiteCommand cmd = CreateAddrCommand(strQueryTemp, m_dbConnection, taskAddrVerify.strParentCode);
+                    SQLiteCommand cmd = CreateAddrCommand(strQueryTemp, dbConnection, taskAddrVerify.strParentCode);
                     SQLiteDataReader readerProvince = cmd.ExecuteReader();
                     while (readerProvince.Read())
                     {
-                        TreeNode ProvinceCode = new TreeNode();
-                        ProvinceCode.Name = readerProvince[@"code"].ToString();
-                        ProvinceCode.Text = readerProvince[@"name"].ToString();
+                        TreeNode ProvinceNode = new TreeNode();
+                        ProvinceNode.Name = readerProvince[@"code"].ToString();
+                        ProvinceNode.Text = readerProvince[@"name"].ToString();
                         AddressTvw.Invoke((MethodInvoker)(() =>
                                                             {
-                                                                nProvinceCode = AddressTvw.Nodes.Add(ProvinceCode);
+                                                                nProvinceIndex = AddressTvw.Nodes.Add(ProvinceNode);
                                                             })
                         );
 
@@ -1036,11 +1036,11 @@ namespace NortaBex
                         {
                             ++nProcessIndex;
                             BGWorker.ReportProgress((int) (nProcessIndex*processValueFactor),
-                                                    @"正在导入第" + nProcessIndex + @"组数据: " + ProvinceCode.Text);
+                                                    @"正在导入第" + nProcessIndex + @"组数据: " + ProvinceNode.Text);
                         }//if (nReadAllData == taskAddrVerify.nReadStyle)
 
                         strQueryTemp = "select * from city where provinceCode = @value";
-                        SQLiteCommand cmdCity = CreateAddrCommand(strQueryTemp, m_dbConnection, ProvinceCode.Name);
+                        SQLiteCommand cmdCity = CreateAddrCommand(strQueryTemp, dbConnection, ProvinceNode.Name);
                         SQLiteDataReader readerCity = cmdCity.ExecuteReader();
 
                         while (readerCity.Read())
@@ -1050,7 +1050,7 @@ namespace NortaBex
                             CityNode.Text = readerCity[@"name"].ToString();
                             AddressTvw.Invoke((MethodInvoker)(() =>
                                                             {
-                                                                nCityCode = AddressTvw.Nodes[ProvinceCode.Name].Nodes.Add(CityNode);
+                                                                nCityIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes.Add(CityNode);
                                                             })
                             );
 
@@ -1064,17 +1064,17 @@ namespace NortaBex
                                                     @"正在导入第" + nProcessIndex + @"组数据: " + CityNode.Text);
 
                             strQueryTemp = "select * from area where cityCode = @value";
-                            SQLiteCommand cmdTemp = CreateAddrCommand(strQueryTemp, m_dbConnection, CityNode.Name);
-                            SQLiteDataReader readerTemp = cmdTemp.ExecuteReader();
+                            SQLiteCommand cmdArea = CreateAddrCommand(strQueryTemp, dbConnection, CityNode.Name);
+                            SQLiteDataReader readerArea = cmdArea.ExecuteReader();
 
-                            while (readerTemp.Read())
+                            while (readerArea.Read())
                             {
                                 TreeNode AreaNode = new TreeNode();
-                                AreaNode.Name = readerTemp[@"code"].ToString();
-                                AreaNode.Text = readerTemp[@"name"].ToString();
+                                AreaNode.Name = readerArea[@"code"].ToString();
+                                AreaNode.Text = readerArea[@"name"].ToString();
                                 AddressTvw.Invoke((MethodInvoker)(() =>
                                                             {
-                                                                nAreaCode = AddressTvw.Nodes[ProvinceCode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
+                                                                nAreaIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes.Add(AreaNode);
                                                             })
                                 );
                                 BGWorker.ReportProgress((int) (nProcessIndex*processValueFactor),
@@ -1082,7 +1082,7 @@ namespace NortaBex
 
 
                                 strQueryTemp = "select * from street where areaCode = @value";
-                                SQLiteCommand cmdStreet = CreateAddrCommand(strQueryTemp, m_dbConnection, AreaNode.Name);
+                                SQLiteCommand cmdStreet = CreateAddrCommand(strQueryTemp, dbConnection, AreaNode.Name);
                                 SQLiteDataReader readerStreet = cmdStreet.ExecuteReader();
 
                                 while (readerStreet.Read())
@@ -1092,14 +1092,14 @@ namespace NortaBex
                                     StreetNode.Text = readerStreet[@"name"].ToString();
                                     AddressTvw.Invoke((MethodInvoker)(() =>
                                                         {
-                                                            nStreetCode = AddressTvw.Nodes[ProvinceCode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
+                                                            nStreetIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes.Add(StreetNode);
                                                         })
                                     );
                                     BGWorker.ReportProgress((int) (nProcessIndex*processValueFactor),
                                                             @"正在导入第" + nProcessIndex + @"组数据: " + StreetNode.Text);
 
                                     strQueryTemp = "select * from village where streetCode=@value";
-                                    SQLiteCommand cmdVillage = CreateAddrCommand(strQueryTemp, m_dbConnection, StreetNode.Name);
+                                    SQLiteCommand cmdVillage = CreateAddrCommand(strQueryTemp, dbConnection, StreetNode.Name);
                                     SQLiteDataReader readerVillage = cmdVillage.ExecuteReader();
 
                                     while (readerVillage.Read())
@@ -1109,7 +1109,7 @@ namespace NortaBex
                                         VillageNode.Text = readerVillage[@"name"].ToString();
                                         AddressTvw.Invoke((MethodInvoker)(() =>
                                                             {
-                                                                nVillageCode = AddressTvw.Nodes[ProvinceCode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
+                                                                nVillageIndex = AddressTvw.Nodes[ProvinceNode.Name].Nodes[CityNode.Name].Nodes[AreaNode.Name].Nodes[StreetNode.Name].Nodes.Add(VillageNode);
                                                             })
                                         );
                                         BGWorker.ReportProgress((int) (nProcessIndex*processValueFactor),
