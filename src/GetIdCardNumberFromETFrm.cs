@@ -419,11 +419,11 @@ namespace NortaBex
             //为了防止Excel转为数字，就在插入函数中进行了定制的格式化，使其匹配数据库插入方式
             string strInsertHuman = "insert into personnelInfo(personnelid, name, styleid) " +
                 "values(@personnelid, @name, '3')";
-            string[] strHumanNames ={ "@personnelid","@name"};
+            string[] strParamNames ={ "@personnelid","@name"};
             // The loop length comes from the ID column range. The name range spans the same rows,
             // so both arrays have the same length.
             int nRecordCount = idRawdatas.GetLength(0);
-            string[] strHumans = new string[strHumanNames.Length];
+            string[] strHumans = new string[strParamNames.Length];
 
             using (FileManager fm = new FileManager(DBFilePathName))
             {
@@ -487,7 +487,7 @@ namespace NortaBex
                         }
                         // When the insert fails, the failure is reported for that row and nRecordNo
                         // advances as for the other rows.
-                        if (pm.ExecuteSQLWithPlaceHolder_S(strInsertHuman, strHumanNames, strHumans))
+                        if (pm.ExecuteSQLWithPlaceHolder_S(strInsertHuman, strParamNames, strHumans))
                         {
                             InsertedCardIDSet.Add(strHumans[0]);
                             strReportString = "已向数据库插入第" + nRecordNo + "条记录";
