@@ -50,7 +50,7 @@ namespace NortaBex
         private void GroupMergeFrm_Load(object sender, EventArgs e)
         {
             SetParam();
-            BackgroupWorkPgb.Maximum = nMaxProgress;
+            BackgroundWorkPgb.Maximum = nMaxProgress;
         }
 
         private void RefreshParamBtn_Click(object sender, EventArgs e)
@@ -658,14 +658,14 @@ namespace NortaBex
                 // ReportProgress already raises this event on the thread that started the worker.
                 // Invoke is kept anyway so the update is marshalled to the controls' thread either
                 // way.
-                BackgroupWorkInfoLab.Invoke(
+                BackgroundWorkInfoLab.Invoke(
                     new MethodInvoker(
-                       () => BackgroupWorkInfoLab.Text = e.UserState.ToString()
+                       () => BackgroundWorkInfoLab.Text = e.UserState.ToString()
                            )
                     );
-                BackgroupWorkPgb.Invoke(
+                BackgroundWorkPgb.Invoke(
                     new MethodInvoker(
-                        () => BackgroupWorkPgb.Value = e.ProgressPercentage
+                        () => BackgroundWorkPgb.Value = e.ProgressPercentage
                            )
                     );
             }
@@ -675,34 +675,34 @@ namespace NortaBex
         {
             if (e.Error != null)
             {
-                BackgroupWorkInfoLab.BeginInvoke(
+                BackgroundWorkInfoLab.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkInfoLab.Text = "检测出错：" + e.Error.Message
+                        () => BackgroundWorkInfoLab.Text = "检测出错：" + e.Error.Message
                          )
                     );
                 return;
             }
             if (e.Cancelled)
             {
-                BackgroupWorkInfoLab.BeginInvoke(
+                BackgroundWorkInfoLab.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkInfoLab.Text = "后台线程已取消"
+                        () => BackgroundWorkInfoLab.Text = "后台线程已取消"
                          )
                     );
             }
             else
             {
                 //正常结束，无需disable按钮这一项
-                BackgroupWorkInfoLab.BeginInvoke(
+                BackgroundWorkInfoLab.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkInfoLab.Text = "检测已完成"
+                        () => BackgroundWorkInfoLab.Text = "检测已完成"
                          )
                     );
             }
 
-            BackgroupWorkPgb.BeginInvoke(
+            BackgroundWorkPgb.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkPgb.Value = 100
+                        () => BackgroundWorkPgb.Value = 100
                          )
                     );
         }
@@ -755,8 +755,8 @@ namespace NortaBex
             this.lbSourceColumnsForMerge = new System.Windows.Forms.ListBox();
             this.RefreshParamBtn = new System.Windows.Forms.Button();
             this.TryCreateFileBtn = new System.Windows.Forms.Button();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
-            this.BackgroupWorkInfoLab = new System.Windows.Forms.Label();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkInfoLab = new System.Windows.Forms.Label();
             this.BGWorker = new System.ComponentModel.BackgroundWorker();
             this.TP = new System.Windows.Forms.ToolTip(this.components);
             this.groupBox1.SuspendLayout();
@@ -1020,19 +1020,19 @@ namespace NortaBex
             this.TryCreateFileBtn.UseVisualStyleBackColor = true;
             this.TryCreateFileBtn.Click += new System.EventHandler(this.TryCreateFileBtn_Click);
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(8, 410);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(815, 23);
-            this.BackgroupWorkPgb.TabIndex = 18;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(8, 410);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(815, 23);
+            this.BackgroundWorkPgb.TabIndex = 18;
             // 
-            // BackgroupWorkInfoLab
+            // BackgroundWorkInfoLab
             // 
-            this.BackgroupWorkInfoLab.Location = new System.Drawing.Point(5, 382);
-            this.BackgroupWorkInfoLab.Name = "BackgroupWorkInfoLab";
-            this.BackgroupWorkInfoLab.Size = new System.Drawing.Size(476, 23);
-            this.BackgroupWorkInfoLab.TabIndex = 19;
+            this.BackgroundWorkInfoLab.Location = new System.Drawing.Point(5, 382);
+            this.BackgroundWorkInfoLab.Name = "BackgroundWorkInfoLab";
+            this.BackgroundWorkInfoLab.Size = new System.Drawing.Size(476, 23);
+            this.BackgroundWorkInfoLab.TabIndex = 19;
             // 
             // BGWorker
             // 
@@ -1054,8 +1054,8 @@ namespace NortaBex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(830, 441);
-            this.Controls.Add(this.BackgroupWorkInfoLab);
-            this.Controls.Add(this.BackgroupWorkPgb);
+            this.Controls.Add(this.BackgroundWorkInfoLab);
+            this.Controls.Add(this.BackgroundWorkPgb);
             this.Controls.Add(this.TryCreateFileBtn);
             this.Controls.Add(this.RefreshParamBtn);
             this.Controls.Add(this.groupBox1);
@@ -1097,8 +1097,8 @@ namespace NortaBex
         private System.Windows.Forms.TextBox DataStartNoTbx;
         private System.Windows.Forms.ComboBox GroupNoColumnCbx;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
-        private System.Windows.Forms.Label BackgroupWorkInfoLab;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
+        private System.Windows.Forms.Label BackgroundWorkInfoLab;
         private System.ComponentModel.BackgroundWorker BGWorker;
         private System.Windows.Forms.ToolTip TP;
 

@@ -37,7 +37,7 @@ namespace NortaBex.Tests
                 f.Get<ComboBox>("GroupNoColumnCbx").SelectedIndex = 3;
                 ChooseColumns(f, "B", "C");
                 Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
-                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "检测已完成");
+                Ui.PumpUntil(() => f.Get<Label>("BackgroundWorkInfoLab").Text == "检测已完成");
 
                 Assert.Equal(new[] { "B2:B3", "C2:C3", "D2:D3", "B4:B5", "C4:C5", "D4:D5", "A2", "B6", "D6" },
                     new[] { "B2", "C2", "D2", "B4", "C4", "D4", "A2", "B6", "D6" }.Select(c => Merge(xl, c)));
@@ -98,12 +98,12 @@ namespace NortaBex.Tests
                 Assert.Equal("B3", Merge(xl, "B3"));
 
                 Assert.Single(Ui.Answering(() => f.Get<Button>("TryCreateFileBtn").PerformClick()));
-                Ui.PumpUntil(() => f.Get<Label>("BackgroupWorkInfoLab").Text == "检测已完成");
+                Ui.PumpUntil(() => f.Get<Label>("BackgroundWorkInfoLab").Text == "检测已完成");
                 Assert.Equal(new[] { "B2", "C2", "B3:B4", "C3:C4" }, new[] { "B2", "C2", "B3", "C3" }.Select(c => Merge(xl, c)));
                 Assert.Equal(new object[] { null, "1" }, new[] { "C2", "C3" }.Select(c => xl[c].Value));
 
                 // Closing the form while it scans cancels the run: rows not yet scanned stay unmerged.
-                var label = f.Get<Label>("BackgroupWorkInfoLab");
+                var label = f.Get<Label>("BackgroundWorkInfoLab");
                 var groups = new object[20000, 1];
                 for (int r = 0; r < 20000; r++) groups[r, 0] = r % 2 == 0 ? "乙" : "丙";
                 xl["B5:B20004"].Value2 = groups;
