@@ -22,14 +22,14 @@ namespace NortaBex
         {
             // The text before the first colon is the 1-based number shown in the list, for example
             // "3: Book.xlsx" gives 3. Text without a colon makes Substring throw.
-            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf((char)':')).Trim());
+            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf(':')).Trim());
         }
 
 
         string SplitGetName(string strComboBoxText)
         {
             // Returns the trimmed text after the first colon.
-            return strComboBoxText.Substring(strComboBoxText.IndexOf((char)':') + 1, strComboBoxText.Length - strComboBoxText.IndexOf((char)':') - 1).Trim();
+            return strComboBoxText.Substring(strComboBoxText.IndexOf(':') + 1, strComboBoxText.Length - strComboBoxText.IndexOf(':') - 1).Trim();
         }
 
         void SetParam()
@@ -39,7 +39,7 @@ namespace NortaBex
             // Workbooks[] through SplitGetNo.
             for (int i = 1; i <= Globals.ThisAddIn.Application.Workbooks.Count; i++)
             {
-                WorkbookPathNameCbx.Items.Add(i + ": " + "" + Globals.ThisAddIn.Application.Workbooks[i].Name);
+                WorkbookPathNameCbx.Items.Add(i + ": " + Globals.ThisAddIn.Application.Workbooks[i].Name);
             }
 
             // Setting the index raises SelectedIndexChanged, which fills the worksheet list. This
@@ -127,9 +127,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由lbSourceColumnsForMerge对象得到的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSourceColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSourceColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSelectColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -163,9 +163,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由lbSourceColumnsForMerge对象得到的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSourceColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSourceColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSelectColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -199,9 +199,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由未选出列的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSelectColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSelectColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSourceColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -236,9 +236,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由lbSourceColumnsForMerge对象得到的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSourceIndex = (Int32)(lbSourceColumnsForMerge.Items.Count - 1); nSourceIndex >= 0; nSourceIndex--)
+            for (nSourceIndex = lbSourceColumnsForMerge.Items.Count - 1; nSourceIndex >= 0; nSourceIndex--)
             {
-                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[nSourceIndex].ToString().Substring(0, lbSourceColumnsForMerge.Items[nSourceIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[nSourceIndex].ToString().Substring(0, lbSourceColumnsForMerge.Items[nSourceIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSelectColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -272,9 +272,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由未选出列的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSelectColumnsForMerge.Items.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSelectColumnsForMerge.Items.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSourceColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -309,9 +309,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由未选出列的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSelectColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSelectColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSourceColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -387,7 +387,7 @@ namespace NortaBex
             BGWorker.RunWorkerAsync(gmp);
         }
 
-        private void TitleNoTbx_Validating(object sender, CancelEventArgs e)
+        private void DataStartNoTbx_Validating(object sender, CancelEventArgs e)
         {
             string strTmp = DataStartNoTbx.Text.Trim();
             foreach (char chTmp in strTmp)
@@ -540,7 +540,7 @@ namespace NortaBex
 
                 strCell = gmp.GroupIndicateColumnName + (gmp.nStartRawNo + nTestedNum).ToString();
                 //实例化Range对象来存放判断单元格内容是否为空
-                ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
 
                 //判断，直到找到组判别列中的第一个非空行
                 if (ExlRange.Value2 == null || string.IsNullOrEmpty(ExlRange.Value2.ToString().Trim()))
@@ -576,7 +576,7 @@ namespace NortaBex
 
                 strCell = gmp.GroupIndicateColumnName + (nRowNum).ToString();
                 //实例化Range对象来存放判断单元格内容是否为空
-                ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
 
                 //如果为空值
                 if (ExlRange.Value2 == null || string.IsNullOrEmpty(ExlRange.Value2.ToString().Trim()))
@@ -597,7 +597,7 @@ namespace NortaBex
                         // The address is built as column letters plus row, for example "C5:C9". A
                         // one-row run gives "C5:C5", and merging it changes nothing visible.
                         strCell = strAryMergeColumnName[i] + nBeginRawNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + nEndRawNoOfNormalTestSole;
-                        ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                        ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                         ExlRange.Merge(Type.Missing);
                         //合并组号列的时候修改组号
                         //测试，输出进度
@@ -616,7 +616,7 @@ namespace NortaBex
                     //下一组记录与前一组不一样，重新记录值
                     strCell = gmp.GroupIndicateColumnName + nRowNum.ToString();
                     //实例化Range对象来存放判断单元格内容是否为空
-                    ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                    ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                     // The value is read again from the row that started the new group, so it
                     // becomes the value that later rows are compared against.
                     strPreGroupIndicateVal = ExlRange.Value2.ToString().Trim();
@@ -634,7 +634,7 @@ namespace NortaBex
             for (int i = 0; i < strAryMergeColumnName.Length; i++)
             {
                 strCell = strAryMergeColumnName[i] + nBeginRawNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + gmp.nEndRawNo;
-                ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                 ExlRange.Merge(Type.Missing);
                 //合并组号列的时候修改组号
                 //测试，输出进度
@@ -702,7 +702,7 @@ namespace NortaBex
 
             BackgroundWorkPgb.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroundWorkPgb.Value = 100
+                        () => BackgroundWorkPgb.Value = nMaxProgress
                          )
                     );
         }
@@ -815,7 +815,7 @@ namespace NortaBex
             this.DataStartNoTbx.Name = "DataStartNoTbx";
             this.DataStartNoTbx.Size = new System.Drawing.Size(289, 28);
             this.DataStartNoTbx.TabIndex = 18;
-            this.DataStartNoTbx.Validating += new System.ComponentModel.CancelEventHandler(this.TitleNoTbx_Validating);
+            this.DataStartNoTbx.Validating += new System.ComponentModel.CancelEventHandler(this.DataStartNoTbx_Validating);
             // 
             // DataEndRowTbx
             // 
