@@ -36,9 +36,9 @@ namespace NortaBex
             this.ArchiveNameColumnCbx = new System.Windows.Forms.ComboBox();
             this.label11 = new System.Windows.Forms.Label();
             this.RefreshParamBtn = new System.Windows.Forms.Button();
-            this.TempleWsCbx = new System.Windows.Forms.ComboBox();
+            this.TemplateWsCbx = new System.Windows.Forms.ComboBox();
             this.label9 = new System.Windows.Forms.Label();
-            this.TempleWbCbx = new System.Windows.Forms.ComboBox();
+            this.TemplateWbCbx = new System.Windows.Forms.ComboBox();
             this.label10 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
             this.HeadInGroupBtn = new System.Windows.Forms.RadioButton();
@@ -56,7 +56,7 @@ namespace NortaBex
             this.SourceWbCbx = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.CreateArchveSchemeDgv = new System.Windows.Forms.DataGridView();
+            this.CreateArchiveSchemeDgv = new System.Windows.Forms.DataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -64,12 +64,12 @@ namespace NortaBex
             this.Column5 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.CreateArchiveBtn = new System.Windows.Forms.Button();
-            this.AddNewNewBtn = new System.Windows.Forms.Button();
+            this.AddNewLineBtn = new System.Windows.Forms.Button();
             this.CopyLinesBtn = new System.Windows.Forms.Button();
             this.DeleteLinesBtn = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.CreateArchveSchemeDgv)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CreateArchiveSchemeDgv)).BeginInit();
             this.SuspendLayout();
             // 
             // groupBox1
@@ -80,9 +80,9 @@ namespace NortaBex
             this.groupBox1.Controls.Add(this.ArchiveNameColumnCbx);
             this.groupBox1.Controls.Add(this.label11);
             this.groupBox1.Controls.Add(this.RefreshParamBtn);
-            this.groupBox1.Controls.Add(this.TempleWsCbx);
+            this.groupBox1.Controls.Add(this.TemplateWsCbx);
             this.groupBox1.Controls.Add(this.label9);
-            this.groupBox1.Controls.Add(this.TempleWbCbx);
+            this.groupBox1.Controls.Add(this.TemplateWbCbx);
             this.groupBox1.Controls.Add(this.label10);
             this.groupBox1.Controls.Add(this.label8);
             this.groupBox1.Controls.Add(this.HeadInGroupBtn);
@@ -167,15 +167,15 @@ namespace NortaBex
             this.RefreshParamBtn.UseVisualStyleBackColor = true;
             this.RefreshParamBtn.Click += new System.EventHandler(this.RefreshParamBtn_Click);
             // 
-            // TempleWsCbx
+            // TemplateWsCbx
             // 
-            this.TempleWsCbx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.TempleWsCbx.FormattingEnabled = true;
-            this.TempleWsCbx.Location = new System.Drawing.Point(489, 131);
-            this.TempleWsCbx.Margin = new System.Windows.Forms.Padding(2);
-            this.TempleWsCbx.Name = "TempleWsCbx";
-            this.TempleWsCbx.Size = new System.Drawing.Size(264, 26);
-            this.TempleWsCbx.TabIndex = 19;
+            this.TemplateWsCbx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.TemplateWsCbx.FormattingEnabled = true;
+            this.TemplateWsCbx.Location = new System.Drawing.Point(489, 131);
+            this.TemplateWsCbx.Margin = new System.Windows.Forms.Padding(2);
+            this.TemplateWsCbx.Name = "TemplateWsCbx";
+            this.TemplateWsCbx.Size = new System.Drawing.Size(264, 26);
+            this.TemplateWsCbx.TabIndex = 19;
             // 
             // label9
             // 
@@ -187,16 +187,16 @@ namespace NortaBex
             this.label9.TabIndex = 18;
             this.label9.Text = "模板表格：";
             // 
-            // TempleWbCbx
+            // TemplateWbCbx
             // 
-            this.TempleWbCbx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.TempleWbCbx.FormattingEnabled = true;
-            this.TempleWbCbx.Location = new System.Drawing.Point(109, 130);
-            this.TempleWbCbx.Margin = new System.Windows.Forms.Padding(2);
-            this.TempleWbCbx.Name = "TempleWbCbx";
-            this.TempleWbCbx.Size = new System.Drawing.Size(264, 26);
-            this.TempleWbCbx.TabIndex = 17;
-            this.TempleWbCbx.SelectedIndexChanged += new System.EventHandler(this.TempleWbCbx_SelectedIndexChanged);
+            this.TemplateWbCbx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.TemplateWbCbx.FormattingEnabled = true;
+            this.TemplateWbCbx.Location = new System.Drawing.Point(109, 130);
+            this.TemplateWbCbx.Margin = new System.Windows.Forms.Padding(2);
+            this.TemplateWbCbx.Name = "TemplateWbCbx";
+            this.TemplateWbCbx.Size = new System.Drawing.Size(264, 26);
+            this.TemplateWbCbx.TabIndex = 17;
+            this.TemplateWbCbx.SelectedIndexChanged += new System.EventHandler(this.TemplateWbCbx_SelectedIndexChanged);
             // 
             // label10
             // 
@@ -368,7 +368,7 @@ namespace NortaBex
             // 
             // groupBox2
             // 
-            this.groupBox2.Controls.Add(this.CreateArchveSchemeDgv);
+            this.groupBox2.Controls.Add(this.CreateArchiveSchemeDgv);
             this.groupBox2.Location = new System.Drawing.Point(8, 181);
             this.groupBox2.Margin = new System.Windows.Forms.Padding(2);
             this.groupBox2.Name = "groupBox2";
@@ -378,27 +378,27 @@ namespace NortaBex
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "生成方案";
             // 
-            // CreateArchveSchemeDgv
+            // CreateArchiveSchemeDgv
             // 
-            this.CreateArchveSchemeDgv.AllowUserToAddRows = false;
-            this.CreateArchveSchemeDgv.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.CreateArchveSchemeDgv.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.CreateArchiveSchemeDgv.AllowUserToAddRows = false;
+            this.CreateArchiveSchemeDgv.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.CreateArchiveSchemeDgv.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.Column1,
             this.Column2,
             this.Column3,
             this.Column4,
             this.Column5,
             this.Column6});
-            this.CreateArchveSchemeDgv.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.CreateArchveSchemeDgv.Location = new System.Drawing.Point(2, 23);
-            this.CreateArchveSchemeDgv.Margin = new System.Windows.Forms.Padding(2);
-            this.CreateArchveSchemeDgv.Name = "CreateArchveSchemeDgv";
-            this.CreateArchveSchemeDgv.RowHeadersWidth = 92;
-            this.CreateArchveSchemeDgv.RowTemplate.Height = 40;
-            this.CreateArchveSchemeDgv.Size = new System.Drawing.Size(1016, 385);
-            this.CreateArchveSchemeDgv.TabIndex = 0;
-            this.CreateArchveSchemeDgv.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.CreateArchveSchemeDgv_CellValidating);
-            this.CreateArchveSchemeDgv.Click += new System.EventHandler(this.CreateArchveSchemeDgv_Click);
+            this.CreateArchiveSchemeDgv.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.CreateArchiveSchemeDgv.Location = new System.Drawing.Point(2, 23);
+            this.CreateArchiveSchemeDgv.Margin = new System.Windows.Forms.Padding(2);
+            this.CreateArchiveSchemeDgv.Name = "CreateArchiveSchemeDgv";
+            this.CreateArchiveSchemeDgv.RowHeadersWidth = 92;
+            this.CreateArchiveSchemeDgv.RowTemplate.Height = 40;
+            this.CreateArchiveSchemeDgv.Size = new System.Drawing.Size(1016, 385);
+            this.CreateArchiveSchemeDgv.TabIndex = 0;
+            this.CreateArchiveSchemeDgv.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.CreateArchiveSchemeDgv_CellValidating);
+            this.CreateArchiveSchemeDgv.Click += new System.EventHandler(this.CreateArchiveSchemeDgv_Click);
             // 
             // Column1
             // 
@@ -459,16 +459,16 @@ namespace NortaBex
             this.CreateArchiveBtn.UseVisualStyleBackColor = true;
             this.CreateArchiveBtn.Click += new System.EventHandler(this.CreateArchiveBtn_Click);
             // 
-            // AddNewNewBtn
+            // AddNewLineBtn
             // 
-            this.AddNewNewBtn.Location = new System.Drawing.Point(8, 604);
-            this.AddNewNewBtn.Margin = new System.Windows.Forms.Padding(2);
-            this.AddNewNewBtn.Name = "AddNewNewBtn";
-            this.AddNewNewBtn.Size = new System.Drawing.Size(134, 40);
-            this.AddNewNewBtn.TabIndex = 4;
-            this.AddNewNewBtn.Text = "新增行(&N)";
-            this.AddNewNewBtn.UseVisualStyleBackColor = true;
-            this.AddNewNewBtn.Click += new System.EventHandler(this.AddNewNewBtn_Click);
+            this.AddNewLineBtn.Location = new System.Drawing.Point(8, 604);
+            this.AddNewLineBtn.Margin = new System.Windows.Forms.Padding(2);
+            this.AddNewLineBtn.Name = "AddNewLineBtn";
+            this.AddNewLineBtn.Size = new System.Drawing.Size(134, 40);
+            this.AddNewLineBtn.TabIndex = 4;
+            this.AddNewLineBtn.Text = "新增行(&N)";
+            this.AddNewLineBtn.UseVisualStyleBackColor = true;
+            this.AddNewLineBtn.Click += new System.EventHandler(this.AddNewLineBtn_Click);
             // 
             // CopyLinesBtn
             // 
@@ -500,7 +500,7 @@ namespace NortaBex
             this.ClientSize = new System.Drawing.Size(1035, 652);
             this.Controls.Add(this.DeleteLinesBtn);
             this.Controls.Add(this.CopyLinesBtn);
-            this.Controls.Add(this.AddNewNewBtn);
+            this.Controls.Add(this.AddNewLineBtn);
             this.Controls.Add(this.CreateArchiveBtn);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
@@ -517,7 +517,7 @@ namespace NortaBex
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.CreateArchveSchemeDgv)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CreateArchiveSchemeDgv)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -539,12 +539,12 @@ namespace NortaBex
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.RadioButton HeadOutOfGroupBtn;
         private System.Windows.Forms.RadioButton HeadInGroupBtn;
-        private System.Windows.Forms.ComboBox TempleWsCbx;
+        private System.Windows.Forms.ComboBox TemplateWsCbx;
         private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.ComboBox TempleWbCbx;
+        private System.Windows.Forms.ComboBox TemplateWbCbx;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.DataGridView CreateArchveSchemeDgv;
+        private System.Windows.Forms.DataGridView CreateArchiveSchemeDgv;
         private System.Windows.Forms.Button RefreshParamBtn;
         private System.Windows.Forms.Button CreateArchiveBtn;
         private System.Windows.Forms.ComboBox ArchiveNameColumnCbx;
@@ -555,7 +555,7 @@ namespace NortaBex
         private System.Windows.Forms.DataGridViewCheckBoxColumn Column4;
         private System.Windows.Forms.DataGridViewCheckBoxColumn Column5;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column6;
-        private System.Windows.Forms.Button AddNewNewBtn;
+        private System.Windows.Forms.Button AddNewLineBtn;
         private System.Windows.Forms.Button CopyLinesBtn;
         private System.Windows.Forms.Button DeleteLinesBtn;
         private System.Windows.Forms.TextBox SourceDataEndRowTbx;

@@ -13,7 +13,7 @@ namespace NortaBex
         //用于记录一行内一个分组的归档数据情况的二维表行类型。
         const int nGrouploop = 0;       // 表示是否组内循环档案模板数据行，或者是插入数据行。
         /// <summary>
-        /// Each constant is a column index of CreateArchveSchemeDgv. They match the cases of the
+        /// Each constant is a column index of CreateArchiveSchemeDgv. They match the cases of the
         /// switch in CreateArchiveBtn_Click, so the grid columns and these values must be reordered
         /// together.
         /// </summary>
@@ -65,17 +65,17 @@ namespace NortaBex
 
             //列出工作簿名录
             SourceWbCbx.Items.Clear();
-            TempleWbCbx.Items.Clear();
+            TemplateWbCbx.Items.Clear();
             // Excel collections are 1-based, so the loop runs from 1 to Count inclusive, and the
             // item prefix equals the index that SplitGetNo later passes back to Workbooks[].
             for (int j = 1; j <= Globals.ThisAddIn.Application.Workbooks.Count; ++j)
             {
                 SourceWbCbx.Items.Add(j.ToString() + ": " + Globals.ThisAddIn.Application.Workbooks[j].Name);
-                TempleWbCbx.Items.Add(j.ToString() + ": " + Globals.ThisAddIn.Application.Workbooks[j].Name);
+                TemplateWbCbx.Items.Add(j.ToString() + ": " + Globals.ThisAddIn.Application.Workbooks[j].Name);
             }
             //默认选择第一项，避免用户每次都需要制定默认值。
             SourceWbCbx.SelectedIndex = 0;
-            TempleWbCbx.SelectedIndex = 0;
+            TemplateWbCbx.SelectedIndex = 0;
         }
 
         //窗体加载时处理。
@@ -171,15 +171,15 @@ namespace NortaBex
         }
 
         //选定目标工作簿
-        private void TempleWbCbx_SelectedIndexChanged(object sender, EventArgs e)
+        private void TemplateWbCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
-            TempleWsCbx.Items.Clear();
-            Workbook wb = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(TempleWbCbx.Text.Trim())];
+            TemplateWsCbx.Items.Clear();
+            Workbook wb = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(TemplateWbCbx.Text.Trim())];
             for (int i = 1; i <= wb.Worksheets.Count; ++i)
             {
-                TempleWsCbx.Items.Add(i + ": " + wb.Worksheets[i].Name);
+                TemplateWsCbx.Items.Add(i + ": " + wb.Worksheets[i].Name);
             }
-            TempleWsCbx.SelectedIndex = 0;
+            TemplateWsCbx.SelectedIndex = 0;
         }
 
             private bool CheckWidgetData()
@@ -197,7 +197,7 @@ namespace NortaBex
                 return;
             }
 
-            Workbook wb = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(TempleWbCbx.Text.Trim())];
+            Workbook wb = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(TemplateWbCbx.Text.Trim())];
             Worksheet ws = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(SourceWbCbx.Text.Trim())].Worksheets[SplitGetNo(SourceWsCbx.Text.Trim())];
 
             int startRow, endRow;
@@ -227,7 +227,7 @@ namespace NortaBex
                                                              endRow);
             CreateArchive.CreateNonMergeFileWithoutFormat(chooseWsList, "记录分组");
             #region 处理是否出现归档参数按钮是否合理设置判断
-            if (CreateArchveSchemeDgv.Rows.Count < 1)
+            if (CreateArchiveSchemeDgv.Rows.Count < 1)
             {
                 MessageBox.Show("必须要设置具体方案，软件才能正确运行。",
                                 NortaBex.Properties.Resources.Caption,
@@ -240,14 +240,14 @@ namespace NortaBex
             // The columns are read left to right, and this order matters. Case 0 sets
             // bGroupLoopData before case 1 uses it to decide whether a single row or a row range
             // is valid.
-            for (int i = 0; i < CreateArchveSchemeDgv.Rows.Count; ++i)
+            for (int i = 0; i < CreateArchiveSchemeDgv.Rows.Count; ++i)
             {
                 GroupArchiveData groupArchiveData = new GroupArchiveData();
-                for (int j = 0; j < CreateArchveSchemeDgv.Columns.Count; ++j)
+                for (int j = 0; j < CreateArchiveSchemeDgv.Columns.Count; ++j)
                 {
                     // A null cell becomes an empty string. A checked box reads as "True", which
                     // after ToUpper is compared with "TRUE".
-                    string tmp = Convert.ToString(CreateArchveSchemeDgv.Rows[i].Cells[j].Value).Trim().ToUpper();
+                    string tmp = Convert.ToString(CreateArchiveSchemeDgv.Rows[i].Cells[j].Value).Trim().ToUpper();
                     switch (j)
                     {
                         case 0:
@@ -369,8 +369,8 @@ namespace NortaBex
             // "N:" prefixes of the combo box items.
             CreateArchive.CreateGroupArchives(groupArchiveDatas,
                                               chooseWsList,
-                                              Convert.ToInt32(TempleWbCbx.Text.Substring(0, TempleWbCbx.Text.IndexOf(':'))),
-                                              Convert.ToInt32(TempleWsCbx.Text.Substring(0, TempleWsCbx.Text.IndexOf(':'))),
+                                              Convert.ToInt32(TemplateWbCbx.Text.Substring(0, TemplateWbCbx.Text.IndexOf(':'))),
+                                              Convert.ToInt32(TemplateWsCbx.Text.Substring(0, TemplateWsCbx.Text.IndexOf(':'))),
                                               CreateArchive.SplitGetNo(ArchiveNameColumnCbx.Text, '-'),  // 归档名列
                                               CreateArchive.SplitGetNo(GroupIndicateColumnCbx.Text.Trim(), '-'),  // 组标志列
                                               CreateArchive.SplitGetNo(StyleIndicateColumnCbx.Text.Trim(), '-'),   // 组内分类列
@@ -453,12 +453,12 @@ namespace NortaBex
 
         private void DeleteLinesBtn_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow r in CreateArchveSchemeDgv.SelectedRows)
+            foreach (DataGridViewRow r in CreateArchiveSchemeDgv.SelectedRows)
             {
-                CreateArchveSchemeDgv.Rows.Remove(r);
+                CreateArchiveSchemeDgv.Rows.Remove(r);
             }
 
-            if (CreateArchveSchemeDgv.SelectedRows.Count == 0)
+            if (CreateArchiveSchemeDgv.SelectedRows.Count == 0)
             {
                 CopyLinesBtn.Enabled = false;
                 DeleteLinesBtn.Enabled = false;
@@ -470,9 +470,9 @@ namespace NortaBex
             }
         }
 
-        private void CreateArchveSchemeDgv_Click(object sender, EventArgs e)
+        private void CreateArchiveSchemeDgv_Click(object sender, EventArgs e)
         {
-            if (CreateArchveSchemeDgv.SelectedRows.Count == 0)
+            if (CreateArchiveSchemeDgv.SelectedRows.Count == 0)
             {
                 CopyLinesBtn.Enabled = false;
                 DeleteLinesBtn.Enabled = false;
@@ -485,14 +485,14 @@ namespace NortaBex
         }
 
         //新增方案行按钮处理事件
-        private void AddNewNewBtn_Click(object sender, EventArgs e)
+        private void AddNewLineBtn_Click(object sender, EventArgs e)
         {
-            CreateArchveSchemeDgv.Rows.Add();
+            CreateArchiveSchemeDgv.Rows.Add();
         }
 
         private void CopyLinesBtn_Click(object sender, EventArgs e)
         {
-            if (CreateArchveSchemeDgv.SelectedRows.Count == 0)
+            if (CreateArchiveSchemeDgv.SelectedRows.Count == 0)
             {
                 MessageBox.Show("复制增加前需要先选定一行或多行。",
                                 NortaBex.Properties.Resources.Caption,
@@ -502,38 +502,38 @@ namespace NortaBex
             }
 
             int a;
-            foreach (DataGridViewRow r in CreateArchveSchemeDgv.SelectedRows)
+            foreach (DataGridViewRow r in CreateArchiveSchemeDgv.SelectedRows)
             {
                 // Rows.Add returns the index of the appended row, so a - 1 is the row that was
                 // last before the copy.
-                a = CreateArchveSchemeDgv.Rows.Add();
-                (CreateArchveSchemeDgv.Rows[a].Cells[0] as DataGridViewCheckBoxCell).Value = (r.Cells[0] as DataGridViewCheckBoxCell).Value;
-                (CreateArchveSchemeDgv.Rows[a].Cells[1] as DataGridViewTextBoxCell).Value = (r.Cells[1] as DataGridViewTextBoxCell).Value;
+                a = CreateArchiveSchemeDgv.Rows.Add();
+                (CreateArchiveSchemeDgv.Rows[a].Cells[0] as DataGridViewCheckBoxCell).Value = (r.Cells[0] as DataGridViewCheckBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[a].Cells[1] as DataGridViewTextBoxCell).Value = (r.Cells[1] as DataGridViewTextBoxCell).Value;
                 // The template column is not copied. It becomes the column after the one in the
                 // previous last row, so "C" gives "D" and successive copies step through adjacent
                 // columns.
-                if ((CreateArchveSchemeDgv.Rows[a - 1].Cells[2] as DataGridViewTextBoxCell).Value != null)
+                if ((CreateArchiveSchemeDgv.Rows[a - 1].Cells[2] as DataGridViewTextBoxCell).Value != null)
                 {
                     if (a >= 1)  //第一行都是在一行一行新建时生成的，序号不对，因此检查第一行时特殊判断。
                     {
-                        (CreateArchveSchemeDgv.Rows[a].Cells[2] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((CreateArchveSchemeDgv.Rows[a - 1].Cells[2] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
+                        (CreateArchiveSchemeDgv.Rows[a].Cells[2] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((CreateArchiveSchemeDgv.Rows[a - 1].Cells[2] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
                     }
                     else
                     {
-                        (CreateArchveSchemeDgv.Rows[a].Cells[2] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((r.Cells[2] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
+                        (CreateArchiveSchemeDgv.Rows[a].Cells[2] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((r.Cells[2] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
                     }
                 }
-                (CreateArchveSchemeDgv.Rows[a].Cells[3] as DataGridViewCheckBoxCell).Value = (r.Cells[3] as DataGridViewCheckBoxCell).Value;
-                (CreateArchveSchemeDgv.Rows[a].Cells[4] as DataGridViewCheckBoxCell).Value = (r.Cells[4] as DataGridViewCheckBoxCell).Value;
-                (CreateArchveSchemeDgv.Rows[a].Cells[5] as DataGridViewTextBoxCell).Value = (r.Cells[5] as DataGridViewTextBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[a].Cells[3] as DataGridViewCheckBoxCell).Value = (r.Cells[3] as DataGridViewCheckBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[a].Cells[4] as DataGridViewCheckBoxCell).Value = (r.Cells[4] as DataGridViewCheckBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[a].Cells[5] as DataGridViewTextBoxCell).Value = (r.Cells[5] as DataGridViewTextBoxCell).Value;
             }
         }
 
         //校验方案表格中输入的行序号与列序号。
-        private void CreateArchveSchemeDgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        private void CreateArchiveSchemeDgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // The placeholder new row is skipped, since its cells hold no user data.
-            if (CreateArchveSchemeDgv.Rows[e.RowIndex].IsNewRow)
+            if (CreateArchiveSchemeDgv.Rows[e.RowIndex].IsNewRow)
             {
                 return;
             }
@@ -541,7 +541,7 @@ namespace NortaBex
             // Columns 2 and 5 hold column letters and accept only ASCII letters of either case.
             // Column 1 holds row numbers or a dash range. An empty value passes here and is
             // rejected later, when the archive is created.
-            if (CreateArchveSchemeDgv.CurrentCellAddress.X == 2 || CreateArchveSchemeDgv.CurrentCellAddress.X == 5)
+            if (CreateArchiveSchemeDgv.CurrentCellAddress.X == 2 || CreateArchiveSchemeDgv.CurrentCellAddress.X == 5)
             {
                 if (e.FormattedValue != null && e.FormattedValue.ToString().Length > 0)
                 {
@@ -559,7 +559,7 @@ namespace NortaBex
                     }
                 }
             }
-            else if (CreateArchveSchemeDgv.CurrentCellAddress.X == 1 && e.FormattedValue != null && e.FormattedValue.ToString().Length > 0)
+            else if (CreateArchiveSchemeDgv.CurrentCellAddress.X == 1 && e.FormattedValue != null && e.FormattedValue.ToString().Length > 0)
             {
                 string strRowNo = e.FormattedValue.ToString();
                 // A leading or trailing dash is rejected, so "5-8" passes and "-8" or "5-" fails.

@@ -57,8 +57,8 @@ namespace NortaBex.Tests
                 var leader = f.Get<ComboBox>("GroupHeadManIndicateValueCbx");
                 Assert.Equal(new[] { "组员", "组长助理", "组长" }, leader.Items.Cast<string>());
                 leader.SelectedItem = "组长";
-                f.Get<ComboBox>("TempleWbCbx").SelectedIndex = 1;
-                Scheme(f, "CreateArchveSchemeDgv", "AddNewNewBtn",
+                f.Get<ComboBox>("TemplateWbCbx").SelectedIndex = 1;
+                Scheme(f, "CreateArchiveSchemeDgv", "AddNewLineBtn",
                     new object[] { false, "1", "B", false, true, "A" },
                     new object[] { false, "2", "B", true, false, "A" },
                     new object[] { true, "3-5", "B", false, false, "A" },
@@ -84,8 +84,8 @@ namespace NortaBex.Tests
 
                 // 刷新参数 lists the workbooks each click has added; with 是 the looped rows skip the leader.
                 f.Get<Button>("RefreshParamBtn").PerformClick();
-                Assert.Equal(xl.App.Workbooks.Count, f.Get<ComboBox>("TempleWbCbx").Items.Count);
-                f.Get<ComboBox>("TempleWbCbx").SelectedIndex = 1;
+                Assert.Equal(xl.App.Workbooks.Count, f.Get<ComboBox>("TemplateWbCbx").Items.Count);
+                f.Get<ComboBox>("TemplateWbCbx").SelectedIndex = 1;
                 f.Get<RadioButton>("HeadOutOfGroupBtn").Checked = true;
                 Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick());
                 Assert.Equal(new object[] { "档案:王五", 1, "钱八", "张三", null, "组员", "组员", null },
@@ -139,16 +139,16 @@ namespace NortaBex.Tests
                 Pick(f.Get<ComboBox>("SourceWsCbx"), 0);
                 f.Get<ComboBox>("GroupIndicateColumnCbx").SelectedIndex = 1;
                 f.Get<ComboBox>("StyleIndicateColumnCbx").SelectedIndex = 2;
-                f.Get<ComboBox>("TempleWbCbx").SelectedIndex = 1;
+                f.Get<ComboBox>("TemplateWbCbx").SelectedIndex = 1;
                 string dropped = "已剔除1条异常数据，可能导致这一问题的原因有两个：\r\n1、表格中已使用范围中存在空白行。\r\n2、分组指示列中存在为空的情况。\r\n请核对数据。";
                 Assert.Equal(new[] { dropped, "必须要设置具体方案，软件才能正确运行。" },
                     Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
                 Assert.Equal(new object[] { "张三", "王五", null }, Cells(Ws(xl.App.Workbooks[3], "记录分组"), "A1", "A2", "A3"));
 
-                Scheme(f, "CreateArchveSchemeDgv", "AddNewNewBtn", new object[] { true, "3", "A", false, false, "A" });
+                Scheme(f, "CreateArchiveSchemeDgv", "AddNewLineBtn", new object[] { true, "3", "A", false, false, "A" });
                 string rowRule = "必须要设置档案模板数据行的值，且按照Excel惯例，\r\n如果不是组内循环数据，行序号只能是数字，\r\n如果是组内数据，那么行号应该是一个范围，如5-8表示第5行-第8行。";
                 Assert.Equal(new[] { dropped, rowRule }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
-                var cells = f.Get<DataGridView>("CreateArchveSchemeDgv").Rows[0].Cells;
+                var cells = f.Get<DataGridView>("CreateArchiveSchemeDgv").Rows[0].Cells;
                 cells[0].Value = false;
                 cells[1].Value = "3-4";
                 Assert.Equal(new[] { dropped, rowRule }, Ui.Answering(() => f.Get<Button>("CreateArchiveBtn").PerformClick()));
