@@ -132,7 +132,7 @@ namespace NortaBex
 
                     // An item such as "C-Name" becomes "$C", and adding a row number gives an
                     // address like "$C5".
-                    string columName = "$" + StyleIndicateColumnCbx.Text.Substring(0, StyleIndicateColumnCbx.Text.IndexOf('-'));
+                    string columnName = "$" + StyleIndicateColumnCbx.Text.Substring(0, StyleIndicateColumnCbx.Text.IndexOf('-'));
                     GroupHeadManIndicateValueCbx.Items.Clear();
                     int start, end;
                     if(!int.TryParse(SourceDataStartRowTbx.Text.Trim(), out start))
@@ -156,7 +156,7 @@ namespace NortaBex
                     // Both bounds are inclusive. If start is greater than end, no cell is read.
                     for (int i = start; i <= end; ++i)
                     {
-                        Range analyzeCell = ws.Range[columName + i];
+                        Range analyzeCell = ws.Range[columnName + i];
                         if (System.Convert.ToString(analyzeCell.get_Value(Type.Missing)) != null
                             && GroupHeadManIndicateValueCbx.FindStringExact(System.Convert.ToString(analyzeCell.get_Value(Type.Missing))) < 0)
                         {
@@ -250,7 +250,7 @@ namespace NortaBex
                     string tmp = Convert.ToString(CreateArchiveSchemeDgv.Rows[i].Cells[j].Value).Trim().ToUpper();
                     switch (j)
                     {
-                        case 0:
+                        case nGrouploop:
                             {
                                 if (tmp == "TRUE")
                                 {
@@ -262,7 +262,7 @@ namespace NortaBex
                                 }
                                 break;
                             }
-                        case 1:
+                        case nTempletRowNo:
                             {
                                 if (tmp == "")
                                 {
@@ -298,7 +298,7 @@ namespace NortaBex
 
                                 break;
                             }
-                        case 2:
+                        case nTempletColumnNo:
                             {
                                 if (tmp == "" || !tmp.All(char.IsLetter))
                                 {
@@ -313,7 +313,7 @@ namespace NortaBex
 
                                 break;
                             }
-                        case 3:
+                        case nInsertRowNo:
                             {
                                 // A value other than "", "FALSE" or "TRUE" leaves DataIsSerialNo
                                 // at the default of GroupArchiveData.
@@ -329,7 +329,7 @@ namespace NortaBex
 
                                 break;
                             }
-                        case 4:
+                        case nDataAppend:
                             {
                                 if (tmp == "" || tmp == "FALSE")
                                 {
@@ -343,7 +343,7 @@ namespace NortaBex
 
                                 break;
                             }
-                        case 5:
+                        case nSourceColumnNo:
                             {
                                 if (tmp == "" || !tmp.All(char.IsLetter))
                                 {
@@ -501,31 +501,31 @@ namespace NortaBex
                 return;
             }
 
-            int a;
+            int nNewRowIndex;
             foreach (DataGridViewRow r in CreateArchiveSchemeDgv.SelectedRows)
             {
-                // Rows.Add returns the index of the appended row, so a - 1 is the row that was
-                // last before the copy.
-                a = CreateArchiveSchemeDgv.Rows.Add();
-                (CreateArchiveSchemeDgv.Rows[a].Cells[0] as DataGridViewCheckBoxCell).Value = (r.Cells[0] as DataGridViewCheckBoxCell).Value;
-                (CreateArchiveSchemeDgv.Rows[a].Cells[1] as DataGridViewTextBoxCell).Value = (r.Cells[1] as DataGridViewTextBoxCell).Value;
+                // Rows.Add returns the index of the appended row, so nNewRowIndex - 1 is the row
+                // that was last before the copy.
+                nNewRowIndex = CreateArchiveSchemeDgv.Rows.Add();
+                (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nGrouploop] as DataGridViewCheckBoxCell).Value = (r.Cells[nGrouploop] as DataGridViewCheckBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nTempletRowNo] as DataGridViewTextBoxCell).Value = (r.Cells[nTempletRowNo] as DataGridViewTextBoxCell).Value;
                 // The template column is not copied. It becomes the column after the one in the
                 // previous last row, so "C" gives "D" and successive copies step through adjacent
                 // columns.
-                if ((CreateArchiveSchemeDgv.Rows[a - 1].Cells[2] as DataGridViewTextBoxCell).Value != null)
+                if ((CreateArchiveSchemeDgv.Rows[nNewRowIndex - 1].Cells[nTempletColumnNo] as DataGridViewTextBoxCell).Value != null)
                 {
-                    if (a >= 1)  //第一行都是在一行一行新建时生成的，序号不对，因此检查第一行时特殊判断。
+                    if (nNewRowIndex >= 1)  //第一行都是在一行一行新建时生成的，序号不对，因此检查第一行时特殊判断。
                     {
-                        (CreateArchiveSchemeDgv.Rows[a].Cells[2] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((CreateArchiveSchemeDgv.Rows[a - 1].Cells[2] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
+                        (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nTempletColumnNo] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((CreateArchiveSchemeDgv.Rows[nNewRowIndex - 1].Cells[nTempletColumnNo] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
                     }
                     else
                     {
-                        (CreateArchiveSchemeDgv.Rows[a].Cells[2] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((r.Cells[2] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
+                        (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nTempletColumnNo] as DataGridViewTextBoxCell).Value = ETManager.GetColumnNameByNum(ETManager.GetColumnNumByName((r.Cells[nTempletColumnNo] as DataGridViewTextBoxCell).Value.ToString().Trim()) + 1, "");
                     }
                 }
-                (CreateArchiveSchemeDgv.Rows[a].Cells[3] as DataGridViewCheckBoxCell).Value = (r.Cells[3] as DataGridViewCheckBoxCell).Value;
-                (CreateArchiveSchemeDgv.Rows[a].Cells[4] as DataGridViewCheckBoxCell).Value = (r.Cells[4] as DataGridViewCheckBoxCell).Value;
-                (CreateArchiveSchemeDgv.Rows[a].Cells[5] as DataGridViewTextBoxCell).Value = (r.Cells[5] as DataGridViewTextBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nInsertRowNo] as DataGridViewCheckBoxCell).Value = (r.Cells[nInsertRowNo] as DataGridViewCheckBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nDataAppend] as DataGridViewCheckBoxCell).Value = (r.Cells[nDataAppend] as DataGridViewCheckBoxCell).Value;
+                (CreateArchiveSchemeDgv.Rows[nNewRowIndex].Cells[nSourceColumnNo] as DataGridViewTextBoxCell).Value = (r.Cells[nSourceColumnNo] as DataGridViewTextBoxCell).Value;
             }
         }
 
@@ -541,7 +541,7 @@ namespace NortaBex
             // Columns 2 and 5 hold column letters and accept only ASCII letters of either case.
             // Column 1 holds row numbers or a dash range. An empty value passes here and is
             // rejected later, when the archive is created.
-            if (CreateArchiveSchemeDgv.CurrentCellAddress.X == 2 || CreateArchiveSchemeDgv.CurrentCellAddress.X == 5)
+            if (CreateArchiveSchemeDgv.CurrentCellAddress.X == nTempletColumnNo || CreateArchiveSchemeDgv.CurrentCellAddress.X == nSourceColumnNo)
             {
                 if (e.FormattedValue != null && e.FormattedValue.ToString().Length > 0)
                 {
@@ -559,7 +559,7 @@ namespace NortaBex
                     }
                 }
             }
-            else if (CreateArchiveSchemeDgv.CurrentCellAddress.X == 1 && e.FormattedValue != null && e.FormattedValue.ToString().Length > 0)
+            else if (CreateArchiveSchemeDgv.CurrentCellAddress.X == nTempletRowNo && e.FormattedValue != null && e.FormattedValue.ToString().Length > 0)
             {
                 string strRowNo = e.FormattedValue.ToString();
                 // A leading or trailing dash is rejected, so "5-8" passes and "-8" or "5-" fails.
