@@ -10,15 +10,15 @@ namespace NortaBex
 {
     class CreateArchive
     {
-        internal static int SplitGetNo(string strComboBoxText, char spiltChar)
+        internal static int SplitGetNo(string strComboBoxText, char splitChar)
         {
             // Expects text like "A-Name": the part before the first separator is a column letter
             // turned into a number.
-            return ETManager.GetColumnNumByName(strComboBoxText.Substring(0, strComboBoxText.IndexOf(spiltChar)));
+            return ETManager.GetColumnNumByName(strComboBoxText.Substring(0, strComboBoxText.IndexOf(splitChar)));
         }
-        internal static string SplitGetName(string strComboBoxText, char spiltChar)
+        internal static string SplitGetName(string strComboBoxText, char splitChar)
         {
-            return strComboBoxText.Substring(strComboBoxText.IndexOf(spiltChar) + 1, strComboBoxText.Length - strComboBoxText.IndexOf(spiltChar) - 1).Trim();
+            return strComboBoxText.Substring(strComboBoxText.IndexOf(splitChar) + 1, strComboBoxText.Length - strComboBoxText.IndexOf(splitChar) - 1).Trim();
         }
         /// <summary>
         /// 将从用户界面得到的表示要进行归档和比较的列的字符串转换为两个数组
@@ -41,7 +41,7 @@ namespace NortaBex
             int i = 0;
             foreach (string el in objs)
             {
-                str = el.ToString().Trim();
+                str = el.Trim();
                 // Each entry must contain '-'. Otherwise IndexOf returns -1 and Substring throws.
                 ColumnNos[i] = str.Substring(0, str.IndexOf('-'));
                 ColumnNames[i] = str.Substring(str.IndexOf('-') + 1, str.Length - str.IndexOf('-') - 1);
@@ -204,7 +204,7 @@ namespace NortaBex
             }
 
             object[,] sourceData = (object[,])range.get_Value(System.Type.Missing);
-            int invalierdDataCount = 0;//插入失败记录数
+            int invalidDataCount = 0;//插入失败记录数
 
             // Value on a multi-cell range gives a 1-based array, so GetLength(0) equals the upper
             // bound here and every row is visited.
@@ -220,10 +220,10 @@ namespace NortaBex
                 //对当前行进行合并插入，若插入失败则失败计数加1
                 if (!InsertRecordWithSort(ref NewDataLink, cell_n, GroupIndicateColNo - 1, 
                     true, true, StyleIndicateColNo - 1, HeadMan, true, 0)) 
-                    invalierdDataCount++;
+                    invalidDataCount++;
             }
-            if (invalierdDataCount > 0)
-                MessageBox.Show("已剔除" + invalierdDataCount + "条异常数据，可能导致这一问题的原因有两个：\r\n1、表格中已使用范围中存在空白行。\r\n2、分组指示列中存在为空的情况。\r\n请核对数据。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (invalidDataCount > 0)
+                MessageBox.Show("已剔除" + invalidDataCount + "条异常数据，可能导致这一问题的原因有两个：\r\n1、表格中已使用范围中存在空白行。\r\n2、分组指示列中存在为空的情况。\r\n请核对数据。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return NewDataLink;
         }
         /// <summary>
@@ -250,7 +250,7 @@ namespace NortaBex
 
             //然后按照合并标题进行写入
             //首先是合并键的写入
-            int i = 2, falgIndex = 2;
+            int i = 2, flagIndex = 2;
             int groupNo = 1;
             LinkedListNode<string[]> nodes = dataLink.First;
             // Seeds the current group key from the first record, so dataLink must not be empty.
@@ -268,7 +268,7 @@ namespace NortaBex
                     groupNo++;
                     temp = nodes.Value[keyCol];
                     //填写组序号
-                    if (falgIndex != (i - 1))//只有合并了以后才进行合并操作
+                    if (flagIndex != (i - 1))//只有合并了以后才进行合并操作
                     {
                         // The extra pass at n == mergeCols.Count() merges the group-number cells
                         // in column A as well as each listed column. Columns are offset by one
@@ -277,11 +277,11 @@ namespace NortaBex
                         {
                             if (n == mergeCols.Count())
                             {
-                                addr = "$A" + falgIndex + ":$" + "A" + (i - 1);
+                                addr = "$A" + flagIndex + ":$" + "A" + (i - 1);
                             }
                             else
                             {
-                                addr = "$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + falgIndex + ":$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + (i - 1);
+                                addr = "$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + flagIndex + ":$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + (i - 1);
                             }
                             Excel.Range range = ws.get_Range(
                                 addr, System.Type.Missing
@@ -294,24 +294,24 @@ namespace NortaBex
                             Globals.ThisAddIn.Application.DisplayAlerts = true;
                         }
                     }
-                    falgIndex = i;
+                    flagIndex = i;
                 }
                 // Merging happens on a key change; the last group is merged after the loop.
                 ws.get_Range("$A" + (i)).set_Value(Type.Missing, groupNo);//每次写入组序号                             
                 i++;
             }
             //最后一组的合并，与前面各组相同
-            if (falgIndex != (i - 1))
+            if (flagIndex != (i - 1))
             {
                 for (int n = 0; n <= mergeCols.Count(); n++)
                 {
                     if (n == mergeCols.Count())
                     {
-                        addr = "$A" + falgIndex + ":$" + "A" + (i - 1);
+                        addr = "$A" + flagIndex + ":$" + "A" + (i - 1);
                     }
                     else
                     {
-                        addr = "$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + falgIndex + ":$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + (i - 1);
+                        addr = "$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + flagIndex + ":$" + ETManager.GetColumnNameByNum(mergeCols[n] + 1) + (i - 1);
                     }
                     Excel.Range range = ws.get_Range(addr, System.Type.Missing);
                     Globals.ThisAddIn.Application.DisplayAlerts = false;
@@ -345,18 +345,18 @@ namespace NortaBex
         /// </summary>
         /// <param name="ArchiveDatas">从数据库中获取的归档数据</param>
         /// <param name="listData">排序好的源数据的链表</param>
-        /// <param name="nGroupindecadeNo">组集指示列</param>
+        /// <param name="nGroupIndicateNo">组集指示列</param>
         /// <param name="nGroupHeadNo">头人指示列</param>
         /// <param name="bSkipGroupHead">是否遇组集头人跳过不填写</param>
         internal static void CreateGroupArchives(LinkedList<GroupArchiveData> ArchiveDatas,
-            LinkedList<string[]> listData, int nTempleWBNo, int nTempleWSNo, int WSNameColumnNo,
-            int nGroupindecadeNo, int nGroupHeadNo, string strGroupHead, bool bSkipGroupHead = false)
+            LinkedList<string[]> listData, int nTemplateWBNo, int nTemplateWSNo, int WSNameColumnNo,
+            int nGroupIndicateNo, int nGroupHeadNo, string strGroupHead, bool bSkipGroupHead = false)
         {
-            Excel.Workbook templewb = Globals.ThisAddIn.Application.Workbooks[nTempleWBNo];
-            Excel.Worksheet tempews = Globals.ThisAddIn.Application.Workbooks[nTempleWBNo].Worksheets[nTempleWSNo];
+            Excel.Workbook templatewb = Globals.ThisAddIn.Application.Workbooks[nTemplateWBNo];
+            Excel.Worksheet templatews = Globals.ThisAddIn.Application.Workbooks[nTemplateWBNo].Worksheets[nTemplateWSNo];
             string address;
             Excel.Range range;
-            Excel.Worksheet tempSourceWS;
+            Excel.Worksheet newWs;
             GroupArchiveData archiveData;
             //遍历整个链表的每一个条目并创建一个工作表
             int i = 0;
@@ -365,8 +365,8 @@ namespace NortaBex
                 i++;
                 // Each group gets a fresh copy of the template sheet at the end of the template
                 // workbook, and the copy is the sheet filled below.
-                tempews.Copy(After: templewb.Worksheets[templewb.Worksheets.Count]);
-                tempSourceWS = templewb.Worksheets[templewb.Worksheets.Count];
+                templatews.Copy(After: templatewb.Worksheets[templatewb.Worksheets.Count]);
+                newWs = templatewb.Worksheets[templatewb.Worksheets.Count];
                 //根据表名列设置表名
                 bool iswarn = true;
                 string txttemp = "";
@@ -378,7 +378,7 @@ namespace NortaBex
                         // The sheet name is the name-column value plus "-" plus the group key.
                         // Excel rejects duplicate and invalid names; a duplicate drives the retry
                         // below.
-                        txttemp = Convert.ToString(rowLtmp.Value[WSNameColumnNo - 1]) + "-" + rowLtmp.Value[nGroupindecadeNo - 1];
+                        txttemp = Convert.ToString(rowLtmp.Value[WSNameColumnNo - 1]) + "-" + rowLtmp.Value[nGroupIndicateNo - 1];
                         if (!iswarn)//如果出现了警告则将其转换为新的名称再来试一次
                         {
                             MessageBox.Show(
@@ -392,13 +392,13 @@ namespace NortaBex
                             txttemp += n_warn_i;
                         }
                         iswarn = true;
-                        tempSourceWS.Name = txttemp;
+                        newWs.Name = txttemp;
                     }
                     //如果设置失败且原因是有相同的名称，则将警告标识符置为假，再次尝试
                     //直到设置成功为止；名称因过长或含有“/”等字符而无效时，再试也不会成功，工作表保留复制时的名称
                     catch (Exception)
                     {
-                        iswarn = !templewb.Worksheets.Cast<Excel.Worksheet>().Any(s => string.Equals(s.Name, txttemp, StringComparison.OrdinalIgnoreCase));
+                        iswarn = !templatewb.Worksheets.Cast<Excel.Worksheet>().Any(s => string.Equals(s.Name, txttemp, StringComparison.OrdinalIgnoreCase));
                         n_warn_i++;
                     }
                 } while (!iswarn);
@@ -410,7 +410,7 @@ namespace NortaBex
                     if (!archiveData.bGroupLoopData)//单条数据归档情况下
                     {
                         address = string.Format("${0}{1}", archiveData.ArchiveTableStartColumn, archiveData.ArchiveTableStartRow);
-                        range = tempSourceWS.get_Range(address, System.Type.Missing);
+                        range = newWs.get_Range(address, System.Type.Missing);
                         if (archiveData.DataIsSerialNo)
                         {
                             // The serial number is the 1-based count of groups, and so of sheets
@@ -441,9 +441,9 @@ namespace NortaBex
                             // Stops filling when the next row belongs to another group, so one
                             // sheet never receives rows of the following group even if the
                             // template range has room for them.
-                            if (tmpRowLtmp == null || tmpRowLtmp.Value[nGroupindecadeNo - 1] != rowLtmp.Value[nGroupindecadeNo - 1]) break;
+                            if (tmpRowLtmp == null || tmpRowLtmp.Value[nGroupIndicateNo - 1] != rowLtmp.Value[nGroupIndicateNo - 1]) break;
                             address = string.Format("${0}{1}", archiveData.ArchiveTableStartColumn, j);
-                            range = tempSourceWS.get_Range(address, System.Type.Missing);
+                            range = newWs.get_Range(address, System.Type.Missing);
                             if (archiveData.DataIsSerialNo)
                             {
                                 range.set_Value(Type.Missing, i);
@@ -460,7 +460,7 @@ namespace NortaBex
                     }
                 }//写入后的值已经被更新为执行下一次循环的初始值 
                 for (LinkedListNode<string[]> templtmp = rowLtmp;
-                    rowLtmp != null && templtmp.Value[nGroupindecadeNo - 1] == rowLtmp.Value[nGroupindecadeNo - 1];
+                    rowLtmp != null && templtmp.Value[nGroupIndicateNo - 1] == rowLtmp.Value[nGroupIndicateNo - 1];
                     rowLtmp = rowLtmp.Next) ;//跳转到下一个组
             }
         }
