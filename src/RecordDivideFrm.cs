@@ -141,31 +141,31 @@ namespace NortaBex
         /// <param name="e"></param>
         private void cfAddBtn_Click(object sender, EventArgs e)
         {
-            int c;
-            bool flag = false;
+            int nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSourceColumnsForCreateFile.SelectedItems.Count - 1; i >= 0; i--)
             {
-                c = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.SelectedItems[i].ToString().Substring(0, this.lbSourceColumnsForCreateFile.SelectedItems[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.SelectedItems[i].ToString().Substring(0, this.lbSourceColumnsForCreateFile.SelectedItems[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSelectColumnsForCreateFile.Items.Count; j++)
                 {
-                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSelectColumnsForCreateFile.Items[j].ToString().IndexOf("-"))) > c)
+                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSelectColumnsForCreateFile.Items[j].ToString().IndexOf("-"))) > nSelectedItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSelectColumnsForCreateFile.Items.Insert(j, this.lbSourceColumnsForCreateFile.SelectedItems[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     // No larger column was found, so j equals Items.Count and the item is
                     // appended.
                     this.lbSelectColumnsForCreateFile.Items.Insert(j, this.lbSourceColumnsForCreateFile.SelectedItems[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 // Remove goes by value, so an item text that appears twice would remove only its
                 // first match.
                 this.lbSourceColumnsForCreateFile.Items.Remove(this.lbSourceColumnsForCreateFile.SelectedItems[i]);
@@ -178,30 +178,30 @@ namespace NortaBex
         /// <param name="e"></param>
         private void cfRemoveBtn_Click(object sender, EventArgs e)
         {
-            int c, d;
-            bool flag = false;
+            int nTargetItemColumnNum, nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSelectColumnsForCreateFile.SelectedItems.Count - 1; i >= 0; i--)
             {
-                d = ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.SelectedItems[i].ToString().Substring(0, this.lbSelectColumnsForCreateFile.SelectedItems[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.SelectedItems[i].ToString().Substring(0, this.lbSelectColumnsForCreateFile.SelectedItems[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSourceColumnsForCreateFile.Items.Count; j++)
                 {
-                    c = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSourceColumnsForCreateFile.Items[j].ToString().IndexOf("-")));
-                    if (d < c)
+                    nTargetItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSourceColumnsForCreateFile.Items[j].ToString().IndexOf("-")));
+                    if (nSelectedItemColumnNum < nTargetItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSourceColumnsForCreateFile.Items.Insert(j, this.lbSelectColumnsForCreateFile.SelectedItems[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSourceColumnsForCreateFile.Items.Insert(j, this.lbSelectColumnsForCreateFile.SelectedItems[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSelectColumnsForCreateFile.Items.Remove(this.lbSelectColumnsForCreateFile.SelectedItems[i]);
             }
         }
@@ -212,29 +212,29 @@ namespace NortaBex
         /// <param name="e"></param>
         private void cfAllAddBtn_Click(object sender, EventArgs e)
         {
-            int c;
-            bool flag = false;
+            int nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSourceColumnsForCreateFile.Items.Count - 1; i >= 0; i--)
             {
-                c = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.Items[i].ToString().Substring(0, this.lbSourceColumnsForCreateFile.Items[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.Items[i].ToString().Substring(0, this.lbSourceColumnsForCreateFile.Items[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSelectColumnsForCreateFile.Items.Count; j++)
                 {
-                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSelectColumnsForCreateFile.Items[j].ToString().IndexOf("-"))) > c)
+                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSelectColumnsForCreateFile.Items[j].ToString().IndexOf("-"))) > nSelectedItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSelectColumnsForCreateFile.Items.Insert(j, this.lbSourceColumnsForCreateFile.Items[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSelectColumnsForCreateFile.Items.Insert(j, this.lbSourceColumnsForCreateFile.Items[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSourceColumnsForCreateFile.Items.Remove(this.lbSourceColumnsForCreateFile.Items[i]);
             }
         }
@@ -245,30 +245,30 @@ namespace NortaBex
         /// <param name="e"></param>
         private void cfAllRemoveBtn_Click(object sender, EventArgs e)
         {
-            int c, d;
-            bool flag = false;
+            int nTargetItemColumnNum, nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSelectColumnsForCreateFile.Items.Count - 1; i >= 0; i--)
             {
-                d = ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.Items[i].ToString().Substring(0, this.lbSelectColumnsForCreateFile.Items[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSelectColumnsForCreateFile.Items[i].ToString().Substring(0, this.lbSelectColumnsForCreateFile.Items[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSourceColumnsForCreateFile.Items.Count; j++)
                 {
-                    c = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSourceColumnsForCreateFile.Items[j].ToString().IndexOf("-")));
-                    if (d < c)
+                    nTargetItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForCreateFile.Items[j].ToString().Substring(0, this.lbSourceColumnsForCreateFile.Items[j].ToString().IndexOf("-")));
+                    if (nSelectedItemColumnNum < nTargetItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSourceColumnsForCreateFile.Items.Insert(j, this.lbSelectColumnsForCreateFile.Items[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSourceColumnsForCreateFile.Items.Insert(j, this.lbSelectColumnsForCreateFile.Items[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSelectColumnsForCreateFile.Items.Remove(this.lbSelectColumnsForCreateFile.Items[i]);
             }
         }
@@ -282,29 +282,29 @@ namespace NortaBex
         /// <param name="e"></param>
         private void mrAddBtn_Click(object sender, EventArgs e)
         {
-            int c;
-            bool flag = false;
+            int nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSourceColumnsForMerge.SelectedItems.Count - 1; i >= 0; i--)
             {
-                c = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.SelectedItems[i].ToString().Substring(0, this.lbSourceColumnsForMerge.SelectedItems[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.SelectedItems[i].ToString().Substring(0, this.lbSourceColumnsForMerge.SelectedItems[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSelectColumnsForMerge.Items.Count; j++)
                 {
-                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.Items[j].ToString().Substring(0, this.lbSelectColumnsForMerge.Items[j].ToString().IndexOf("-"))) > c)
+                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.Items[j].ToString().Substring(0, this.lbSelectColumnsForMerge.Items[j].ToString().IndexOf("-"))) > nSelectedItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSelectColumnsForMerge.Items.Insert(j, this.lbSourceColumnsForMerge.SelectedItems[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSelectColumnsForMerge.Items.Insert(j, this.lbSourceColumnsForMerge.SelectedItems[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSourceColumnsForMerge.Items.Remove(this.lbSourceColumnsForMerge.SelectedItems[i]);
             }
         }
@@ -315,30 +315,30 @@ namespace NortaBex
         /// <param name="e"></param>
         private void mrRemoveBtn_Click(object sender, EventArgs e)
         {
-            int c, d;
-            bool flag = false;
+            int nTargetItemColumnNum, nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSelectColumnsForMerge.SelectedItems.Count - 1; i >= 0; i--)
             {
-                d = ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.SelectedItems[i].ToString().Substring(0, this.lbSelectColumnsForMerge.SelectedItems[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.SelectedItems[i].ToString().Substring(0, this.lbSelectColumnsForMerge.SelectedItems[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSourceColumnsForMerge.Items.Count; j++)
                 {
-                    c = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.Items[j].ToString().Substring(0, this.lbSourceColumnsForMerge.Items[j].ToString().IndexOf("-")));
-                    if (d < c)
+                    nTargetItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.Items[j].ToString().Substring(0, this.lbSourceColumnsForMerge.Items[j].ToString().IndexOf("-")));
+                    if (nSelectedItemColumnNum < nTargetItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSourceColumnsForMerge.Items.Insert(j, this.lbSelectColumnsForMerge.SelectedItems[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSourceColumnsForMerge.Items.Insert(j, this.lbSelectColumnsForMerge.SelectedItems[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSelectColumnsForMerge.Items.Remove(this.lbSelectColumnsForMerge.SelectedItems[i]);
             }
         }
@@ -349,29 +349,29 @@ namespace NortaBex
         /// <param name="e"></param>
         private void mrAllAddBtn_Click(object sender, EventArgs e)
         {
-            int c;
-            bool flag = false;
+            int nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSourceColumnsForMerge.Items.Count - 1; i >= 0; i--)
             {
-                c = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.Items[i].ToString().Substring(0, this.lbSourceColumnsForMerge.Items[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.Items[i].ToString().Substring(0, this.lbSourceColumnsForMerge.Items[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSelectColumnsForMerge.Items.Count; j++)
                 {
-                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.Items[j].ToString().Substring(0, this.lbSelectColumnsForMerge.Items[j].ToString().IndexOf("-"))) > c)
+                    if (ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.Items[j].ToString().Substring(0, this.lbSelectColumnsForMerge.Items[j].ToString().IndexOf("-"))) > nSelectedItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSelectColumnsForMerge.Items.Insert(j, this.lbSourceColumnsForMerge.Items[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSelectColumnsForMerge.Items.Insert(j, this.lbSourceColumnsForMerge.Items[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSourceColumnsForMerge.Items.Remove(this.lbSourceColumnsForMerge.Items[i]);
             }
         }
@@ -382,30 +382,30 @@ namespace NortaBex
         /// <param name="e"></param>
         private void mrAllRemoveBtn_Click(object sender, EventArgs e)
         {
-            int c, d;
-            bool flag = false;
+            int nTargetItemColumnNum, nSelectedItemColumnNum;
+            bool bHaveInserted = false;
 
             int i = 0;
             int j = 0;
 
             for (i = this.lbSelectColumnsForMerge.Items.Count - 1; i >= 0; i--)
             {
-                d = ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.Items[i].ToString().Substring(0, this.lbSelectColumnsForMerge.Items[i].ToString().IndexOf('-')));
+                nSelectedItemColumnNum = ETManager.GetColumnNumByName(this.lbSelectColumnsForMerge.Items[i].ToString().Substring(0, this.lbSelectColumnsForMerge.Items[i].ToString().IndexOf('-')));
                 for (j = 0; j < this.lbSourceColumnsForMerge.Items.Count; j++)
                 {
-                    c = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.Items[j].ToString().Substring(0, this.lbSourceColumnsForMerge.Items[j].ToString().IndexOf("-")));
-                    if (d < c)
+                    nTargetItemColumnNum = ETManager.GetColumnNumByName(this.lbSourceColumnsForMerge.Items[j].ToString().Substring(0, this.lbSourceColumnsForMerge.Items[j].ToString().IndexOf("-")));
+                    if (nSelectedItemColumnNum < nTargetItemColumnNum)
                     {
-                        flag = true;
+                        bHaveInserted = true;
                         this.lbSourceColumnsForMerge.Items.Insert(j, this.lbSelectColumnsForMerge.Items[i]);
                         break;
                     }
                 }
-                if (!flag)
+                if (!bHaveInserted)
                 {
                     this.lbSourceColumnsForMerge.Items.Insert(j, this.lbSelectColumnsForMerge.Items[i]);
                 }
-                flag = false;
+                bHaveInserted = false;
                 this.lbSelectColumnsForMerge.Items.Remove(this.lbSelectColumnsForMerge.Items[i]);
             }
         }
@@ -433,7 +433,7 @@ namespace NortaBex
             int iCounter = 0;
             foreach (string strObj in objs)
             {
-                str = strObj.ToString().Trim();
+                str = strObj.Trim();
                 ColumnNos[iCounter] = str.Substring(0, str.IndexOf('-'));
                 ColumnNames[iCounter] = str.Substring(str.IndexOf('-') + 1, str.Length - str.IndexOf('-') - 1);
                 iCounter++;
@@ -528,10 +528,10 @@ namespace NortaBex
             Excel.Workbook oWorkbook = Globals.ThisAddIn.Application.Workbooks.Add();
             Excel.Worksheet oWorksheet = (Excel.Worksheet)oWorkbook.Worksheets.Add();
 
-            ((Excel.Range)oWorksheet.get_Range("$A1", Type.Missing)).set_Value(Type.Missing, "组序号");
+            oWorksheet.get_Range("$A1", Type.Missing).set_Value(Type.Missing, "组序号");
             string strRange = "$B1:$" + ETManager.GetColumnNameByNum(strNames.Length + 1, string.Empty) + "1";
 
-            ((Excel.Range)oWorksheet.get_Range(strRange, Type.Missing)).Value2 = strNames;
+            oWorksheet.get_Range(strRange, Type.Missing).Value2 = strNames;
 
             // iLeftRowNo is the sheet row being written. iRightRowNoForGroup is the first row of
             // the current group. Both start at 2, just below the header.
@@ -547,7 +547,7 @@ namespace NortaBex
             for (; oNode != null; oNode = oNode.Next)
             {
                 strRange = "$B" + iLeftRowNo + ":$" + ETManager.GetColumnNameByNum(strNames.Length + 1, string.Empty) + iLeftRowNo;
-                ((Excel.Range)oWorksheet.get_Range(strRange, Type.Missing)).set_Value(Type.Missing, oNode.Value);
+                oWorksheet.get_Range(strRange, Type.Missing).set_Value(Type.Missing, oNode.Value);
                 // A key change closes the previous group, whose rows are iRightRowNoForGroup ..
                 // iLeftRowNo - 1. String != compares values, not references.
                 if (oNode.Value[keyCol] != strKeyValue)
@@ -574,7 +574,7 @@ namespace NortaBex
                                 strRange = "$" + ETManager.GetColumnNameByNum(mergeCols[i] + 1, string.Empty) + iRightRowNoForGroup + ":$" + ETManager.GetColumnNameByNum(mergeCols[i] + 1, string.Empty) + (iLeftRowNo - 1);
                             }
                             //  合并单元格
-                            Excel.Range oRange = (Excel.Range)oWorksheet.get_Range(strRange, Type.Missing);
+                            Excel.Range oRange = oWorksheet.get_Range(strRange, Type.Missing);
                             // Merging cells that hold several values makes Excel ask whether to
                             // keep only the upper-left value. Alerts are switched off around Merge
                             // so no prompt blocks the loop. They must be switched back on, because
@@ -588,7 +588,7 @@ namespace NortaBex
                     iRightRowNoForGroup = iLeftRowNo;
                 }
 
-                ((Excel.Range)oWorksheet.get_Range("$A" + iLeftRowNo, Type.Missing)).set_Value(Type.Missing, iNoOfGroup);
+                oWorksheet.get_Range("$A" + iLeftRowNo, Type.Missing).set_Value(Type.Missing, iNoOfGroup);
                 iLeftRowNo++;
             }
             //  合并最后一组的目标列，与前面各组相同
@@ -604,7 +604,7 @@ namespace NortaBex
                     {
                         strRange = "$" + ETManager.GetColumnNameByNum(mergeCols[i] + 1, string.Empty) + iRightRowNoForGroup + ":$" + ETManager.GetColumnNameByNum(mergeCols[i] + 1, string.Empty) + (iLeftRowNo - 1);
                     }
-                    Excel.Range oRange = (Excel.Range)oWorksheet.get_Range(strRange, Type.Missing);
+                    Excel.Range oRange = oWorksheet.get_Range(strRange, Type.Missing);
                     Globals.ThisAddIn.Application.DisplayAlerts = false;
                     oRange.Merge(Type.Missing);
                     Globals.ThisAddIn.Application.DisplayAlerts = true;
