@@ -36,18 +36,17 @@ namespace NortaBex
             InitWorkbookInfo();
         }
 
-        private void DataSourceCbx_TextChanged(object sender, EventArgs e)
+        private void DataSourceCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             SourceWsCbx.Items.Clear();
             Microsoft.Office.Interop.Excel.Workbook workbook = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(DataSourceCbx.Text.Trim())];
             for (int i = 1; i <= workbook.Worksheets.Count; i++)
             {
-                dynamic ele = i.ToString() + ": " + workbook.Worksheets[i].Name;
-                SourceWsCbx.Items.Add(ele);
+                SourceWsCbx.Items.Add(i.ToString() + ": " + workbook.Worksheets[i].Name);
             }
         }
 
-        private void SourceWSCbx_SelectedIndexChanged(object sender, EventArgs e)
+        private void SourceWsCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             foreach (ETManager singleEtm in Globals.ThisAddIn.etm)
             {
@@ -79,8 +78,7 @@ namespace NortaBex
                     {
                         // Items are written as "column letter-title", for example "A-Name" for the
                         // first title. CreateArchives splits them on the first '-'.
-                        dynamic ele = ETManager.GetColumnNameByNum(j+1) + "-" + titles[j];
-                        ArchiveWsNameCbx.Items.Add(ele);
+                        ArchiveWsNameCbx.Items.Add(ETManager.GetColumnNameByNum(j+1) + "-" + titles[j]);
                     }
                     // The first column is selected by default as the sheet-name column.
                     ArchiveWsNameCbx.SelectedIndex = 0;
@@ -103,7 +101,7 @@ namespace NortaBex
             {
                 dynamic ele1 = wbi.ToString() + ": " + Globals.ThisAddIn.Application.Workbooks[wbi].Name;
                 // Each combo box gets its own item object, so the two lists are filled separately.
-                dynamic ele2 = (object)(wbi.ToString() + ": " + Globals.ThisAddIn.Application.Workbooks[wbi].Name);
+                dynamic ele2 = wbi.ToString() + ": " + Globals.ThisAddIn.Application.Workbooks[wbi].Name;
                 DataSourceCbx.Items.Add(ele1);
                 TempletCbx.Items.Add(ele2);
             }
@@ -118,26 +116,23 @@ namespace NortaBex
         /// </summary>
         private int SplitGetNo(string strComboBoxText)
         {
-            int nBuf = int.Parse(strComboBoxText.Substring(0,strComboBoxText.IndexOf(':')).Trim());
-            return nBuf;
+            return int.Parse(strComboBoxText.Substring(0,strComboBoxText.IndexOf(':')).Trim());
         }
         /// <summary>
         /// Returns the trimmed text after the first colon, for example "12: Data" gives "Data".
         /// </summary>
         private string SplitGetName(string strComboBoxText)
         {
-            string strBuf = strComboBoxText.Substring(strComboBoxText.IndexOf(':')+1, strComboBoxText.Length-strComboBoxText.IndexOf(':')-1).Trim();
-            return strBuf;
+            return strComboBoxText.Substring(strComboBoxText.IndexOf(':')+1, strComboBoxText.Length-strComboBoxText.IndexOf(':')-1).Trim();
         }
 
-        private void TempletCbx_TextChanged(object sender, EventArgs e)
+        private void TempletCbx_SelectedIndexChanged(object sender, EventArgs e)
         {
             TempletWSCmb.Items.Clear();
             Microsoft.Office.Interop.Excel.Workbook workbook = Globals.ThisAddIn.Application.Workbooks[SplitGetNo(TempletCbx.Text.Trim())];
             for (int i = 1; i <= workbook.Worksheets.Count; i++)
             {
-                dynamic ele = i.ToString() + ": " + workbook.Worksheets[i].Name;
-                TempletWSCmb.Items.Add(ele);
+                TempletWSCmb.Items.Add(i.ToString() + ": " + workbook.Worksheets[i].Name);
             }
         }
         /// <summary>
@@ -267,7 +262,7 @@ namespace NortaBex
             Microsoft.Office.Interop.Excel.Worksheet templetWs = Globals.ThisAddIn.Application.Workbooks[nTemplateWbNo].Worksheets[nTemplateWsNo];
 
             string strBuf;
-            Microsoft.Office.Interop.Excel.Range b1,b2;
+            Microsoft.Office.Interop.Excel.Range archiveCell,sourceCell;
             Microsoft.Office.Interop.Excel.Worksheet newWs;
             RowArchiveData rowArchiveBuf;
             int number = 0;
@@ -302,30 +297,30 @@ namespace NortaBex
                     rowArchiveBuf = ItrRAD.Value;
                     //设置模板单元格位置
                     strBuf = string.Format("${0}{1}", rowArchiveBuf.ArchiveTableColumn, rowArchiveBuf.ArchiveTableRow);
-                    b1 = newWs.Range[strBuf];
+                    archiveCell = newWs.Range[strBuf];
                     // A running-number entry writes only the number; its append flag and source
                     // column are not read.
                     if (rowArchiveBuf.DataIsSerialNo)
                     {
-                        b1.Value = number;
+                        archiveCell.Value = number;
                     }
                     else
                     {
                         //设置来源值单元格位置
                         strBuf = string.Format("${0}{1}", rowArchiveBuf.SourceDataColumn, i);
-                        b2 = sourceWs.Range[strBuf];
+                        sourceCell = sourceWs.Range[strBuf];
                         //写值
                         if (rowArchiveBuf.DataIsAppend)
                         {
                             // Appending joins the text the template cell already holds with the
                             // source text. For example "No." and "17" give "No.17".
-                            b1.Value = Convert.ToString(b1.Value) + Convert.ToString(b2.Value);
+                            archiveCell.Value = Convert.ToString(archiveCell.Value) + Convert.ToString(sourceCell.Value);
                         }
                         else
                         {
                             // Without append, the source value overwrites the template cell as
                             // text.
-                            b1.Value = Convert.ToString(b2.Value);
+                            archiveCell.Value = Convert.ToString(sourceCell.Value);
                         }
                     }
                 }
@@ -413,7 +408,7 @@ namespace NortaBex
 
             // The validation check uses the current cell's column. Columns 1 and 4 accept only
             // ASCII letters, and column 0 accepts only ASCII digits.
-            if ((InsertArchiveDgv.CurrentCellAddress.X == 1) || InsertArchiveDgv.CurrentCellAddress.X == 4)
+            if ((InsertArchiveDgv.CurrentCellAddress.X == nTempletColumnNo) || InsertArchiveDgv.CurrentCellAddress.X == nSourceColumnNo)
             {
                 // Empty text passes here. CreateFileBtn_Click rejects empty row and column cells
                 // later.
@@ -432,7 +427,7 @@ namespace NortaBex
                     }
                 }
             }
-            if (InsertArchiveDgv.CurrentCellAddress.X == 0)
+            if (InsertArchiveDgv.CurrentCellAddress.X == nTempletRowNo)
             {
                 if ((e.FormattedValue != null) && (e.FormattedValue.ToString().Length > 0))
                 {
@@ -585,7 +580,7 @@ namespace NortaBex
             this.TempletCbx.Name = "TempletCbx";
             this.TempletCbx.Size = new System.Drawing.Size(468, 35);
             this.TempletCbx.TabIndex = 12;
-            this.TempletCbx.SelectedIndexChanged += new System.EventHandler(this.TempletCbx_TextChanged);
+            this.TempletCbx.SelectedIndexChanged += new System.EventHandler(this.TempletCbx_SelectedIndexChanged);
             // 
             // label4
             // 
@@ -626,7 +621,7 @@ namespace NortaBex
             this.DataSourceCbx.Name = "DataSourceCbx";
             this.DataSourceCbx.Size = new System.Drawing.Size(468, 35);
             this.DataSourceCbx.TabIndex = 8;
-            this.DataSourceCbx.SelectedIndexChanged += new System.EventHandler(this.DataSourceCbx_TextChanged);
+            this.DataSourceCbx.SelectedIndexChanged += new System.EventHandler(this.DataSourceCbx_SelectedIndexChanged);
             // 
             // label3
             // 
@@ -656,7 +651,7 @@ namespace NortaBex
             this.SourceWsCbx.Name = "SourceWsCbx";
             this.SourceWsCbx.Size = new System.Drawing.Size(468, 35);
             this.SourceWsCbx.TabIndex = 4;
-            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWSCbx_SelectedIndexChanged);
+            this.SourceWsCbx.SelectedIndexChanged += new System.EventHandler(this.SourceWsCbx_SelectedIndexChanged);
             // 
             // label1
             // 
