@@ -103,7 +103,7 @@ namespace NortaBex
             
             string strCol;
             string strInsertKey;
-            string strTabName;
+            string strProgressInfo;
             // Progress per row, so that the (i - start + 1)-th row maps to a 0..100 percentage;
             // e.g. start 2 and end 51 give a step of 2.0, and row 26 reports 50.
             double dStep = (double)CancelMergeFrm.nMaxProgress / (arg.nDataEndNo - arg.nDataStartNo + 1);
@@ -116,8 +116,8 @@ namespace NortaBex
                 // finishes before a cancel takes effect.
                 if (CancelMergeBGWork.CancellationPending)
                 {
-                    strTabName = "正在取消循环操作...";
-                    CancelMergeBGWork.ReportProgress(CancelMergeFrm.nMaxProgress, strTabName);
+                    strProgressInfo = "正在取消循环操作...";
+                    CancelMergeBGWork.ReportProgress(CancelMergeFrm.nMaxProgress, strProgressInfo);
                     // Setting Cancel makes RunWorkerCompleted see e.Cancelled and show the
                     // cancelled text.
                     e.Cancel = true;
@@ -125,8 +125,8 @@ namespace NortaBex
                 }
                 else
                 {
-                    strTabName = "正在执行第" + (i - arg.nDataStartNo + 1).ToString() + "/" + (arg.nDataEndNo - arg.nDataStartNo + 1).ToString() + "次循环操作...";
-                    CancelMergeBGWork.ReportProgress((int)((i - arg.nDataStartNo + 1) * dStep), strTabName);
+                    strProgressInfo = "正在执行第" + (i - arg.nDataStartNo + 1).ToString() + "/" + (arg.nDataEndNo - arg.nDataStartNo + 1).ToString() + "次循环操作...";
+                    CancelMergeBGWork.ReportProgress((int)((i - arg.nDataStartNo + 1) * dStep), strProgressInfo);
                 }
 
                 for (int j = 0; j < arg.strDeMergeColumns.Length; j++)
