@@ -487,7 +487,7 @@ namespace NortaBex
             // Percent added per scanned row, spread over the row span. Example: rows 2..202 give
             // 100/200 = 0.5, so the 100th row reports 50. If start equals end the divisor is zero,
             // so the double result is infinity rather than an exception.
-            double dblPecPerVal = 100 / (double)(gmp.nEndRawNo - gmp.nStartRawNo);         //心跳信号中每次增加的值。
+            double dblPecPerVal = nMaxProgress / (double)(gmp.nEndRawNo - gmp.nStartRawNo);         //心跳信号中每次增加的值。
 
             string strCell;
             string strTmp;
