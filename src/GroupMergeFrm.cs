@@ -357,8 +357,8 @@ namespace NortaBex
             gmp.GroupNoColumnName = GroupNoColumnCbx.Text.Substring(0, GroupNoColumnCbx.Text.IndexOf(':')).Trim();
             try
             {
-                gmp.nStartRawNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
-                gmp.nEndRawNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
+                gmp.nStartRowNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
+                gmp.nEndRowNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
@@ -487,12 +487,12 @@ namespace NortaBex
             // Percent added per scanned row, spread over the row span. Example: rows 2..202 give
             // 100/200 = 0.5, so the 100th row reports 50. If start equals end the divisor is zero,
             // so the double result is infinity rather than an exception.
-            double dblPecPerVal = nMaxProgress / (double)(gmp.nEndRawNo - gmp.nStartRawNo);         //心跳信号中每次增加的值。
+            double dblPecPerVal = nMaxProgress / (double)(gmp.nEndRowNo - gmp.nStartRowNo);         //心跳信号中每次增加的值。
 
             string strCell;
             string strTmp;
-            int nBeginRawNoOfNormalTestSole = gmp.nStartRawNo;
-            int nEndRawNoOfNormalTestSole = gmp.nStartRawNo;
+            int nBeginRowNoOfNormalTestSole = gmp.nStartRowNo;
+            int nEndRowNoOfNormalTestSole = gmp.nStartRowNo;
             int nGroupNo = 1;
             //合并单元格范围
             Excel.Range ExlRange;
@@ -531,14 +531,14 @@ namespace NortaBex
                     return;
                 }
                 //如果已经检测到最后一行还是没有找到非空值，则发送提示并退出
-                if (gmp.nStartRawNo + nTestedNum > gmp.nEndRawNo) 
+                if (gmp.nStartRowNo + nTestedNum > gmp.nEndRowNo) 
                 {
                     strTmp = "组判别列中的内容全为空，处理中止";
                     BGWorker.ReportProgress(nMaxProgress, strTmp);
                     return;
                 }
 
-                strCell = gmp.GroupIndicateColumnName + (gmp.nStartRawNo + nTestedNum).ToString();
+                strCell = gmp.GroupIndicateColumnName + (gmp.nStartRowNo + nTestedNum).ToString();
                 //实例化Range对象来存放判断单元格内容是否为空
                 ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
 
@@ -560,10 +560,10 @@ namespace NortaBex
 
             // The main scan starts again at the first non-blank row, so that row opens the first
             // group and is compared against its own value.
-            nBeginRawNoOfNormalTestSole = gmp.nStartRawNo + nTestedNum;
+            nBeginRowNoOfNormalTestSole = gmp.nStartRowNo + nTestedNum;
             // A change in value closes the previous run at the row before it. Blank rows never
             // close a run, so a blank row inside or after a run is merged into the run around it.
-            for (int nRowNum = gmp.nStartRawNo + nTestedNum; nRowNum <= gmp.nEndRawNo; nRowNum++)
+            for (int nRowNum = gmp.nStartRowNo + nTestedNum; nRowNum <= gmp.nEndRowNo; nRowNum++)
             { 
                 if (BGWorker.CancellationPending)
                 {
@@ -581,29 +581,29 @@ namespace NortaBex
                 //如果为空值
                 if (ExlRange.Value2 == null || string.IsNullOrEmpty(ExlRange.Value2.ToString().Trim()))
                 {
-                    strTmp = "已完成第" + (nRowNum - gmp.nStartRawNo +1) + "条记录的检测";
-                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRawNo + 1) * dblPecPerVal), strTmp);
+                    strTmp = "已完成第" + (nRowNum - gmp.nStartRowNo +1) + "条记录的检测";
+                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRowNo + 1) * dblPecPerVal), strTmp);
                     continue;
                 }
                 //与前一行本组判别列的记录比较是否相同
                 else if (strPreGroupIndicateVal != ExlRange.Value2.ToString().Trim())
                 {
                     //如果不相同则上一组记录差不多检测工作结束了，开始合并上一组的单元格
-                    nEndRawNoOfNormalTestSole = nRowNum - 1;
+                    nEndRowNoOfNormalTestSole = nRowNum - 1;
 
                     //合并组号列:
                     for (int i = 0; i < strAryMergeColumnName.Length; i++)
                     {
                         // The address is built as column letters plus row, for example "C5:C9". A
                         // one-row run gives "C5:C5", and merging it changes nothing visible.
-                        strCell = strAryMergeColumnName[i] + nBeginRawNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + nEndRawNoOfNormalTestSole;
+                        strCell = strAryMergeColumnName[i] + nBeginRowNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + nEndRowNoOfNormalTestSole;
                         ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                         ExlRange.Merge(Type.Missing);
                         //合并组号列的时候修改组号
                         //测试，输出进度
                         if(gmp.GroupNoColumnName == strAryMergeColumnName[i]) 
                         {
-                            strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRawNoOfNormalTestSole + "," + nEndRawNoOfNormalTestSole +")";
+                            strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRowNoOfNormalTestSole + "," + nEndRowNoOfNormalTestSole +")";
                             BGWorker.ReportProgress(nSendMessageToSidebarCode, strTmp);
 
                             ExlRange.Value2 = nGroupNo.ToString();
@@ -611,7 +611,7 @@ namespace NortaBex
                         }
                     }                               
                     //修改起始标记
-                    nBeginRawNoOfNormalTestSole = nRowNum;
+                    nBeginRowNoOfNormalTestSole = nRowNum;
 
                     //下一组记录与前一组不一样，重新记录值
                     strCell = gmp.GroupIndicateColumnName + nRowNum.ToString();
@@ -625,22 +625,22 @@ namespace NortaBex
                 else
                 {
                     //将所有内容更新至sidebar
-                    strTmp = "已完成第" + (nRowNum - gmp.nStartRawNo+1) + "条记录的检测";
-                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRawNo + 1) * dblPecPerVal), strTmp);
+                    strTmp = "已完成第" + (nRowNum - gmp.nStartRowNo+1) + "条记录的检测";
+                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRowNo + 1) * dblPecPerVal), strTmp);
                 }
             }
 
             //最后一组数据的合并
             for (int i = 0; i < strAryMergeColumnName.Length; i++)
             {
-                strCell = strAryMergeColumnName[i] + nBeginRawNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + gmp.nEndRawNo;
+                strCell = strAryMergeColumnName[i] + nBeginRowNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + gmp.nEndRowNo;
                 ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                 ExlRange.Merge(Type.Missing);
                 //合并组号列的时候修改组号
                 //测试，输出进度
                 if (gmp.GroupNoColumnName == strAryMergeColumnName[i])
                 {
-                    strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRawNoOfNormalTestSole + "," + gmp.nEndRawNo +")";
+                    strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRowNoOfNormalTestSole + "," + gmp.nEndRowNo +")";
                     BGWorker.ReportProgress(nSendMessageToSidebarCode, strTmp);
 
                     ExlRange.Value2 = nGroupNo.ToString();
@@ -1112,8 +1112,8 @@ namespace NortaBex
             public Excel.Worksheet ws;
             public string GroupIndicateColumnName;
             public string GroupNoColumnName;
-            public int nStartRawNo;
-            public int nEndRawNo;
+            public int nStartRowNo;
+            public int nEndRowNo;
             public string strMergeColumnName;
 
             public GroupMergeParam()
@@ -1121,8 +1121,8 @@ namespace NortaBex
                 ws = null;
                 GroupIndicateColumnName = "";
                 GroupNoColumnName = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                nStartRowNo = 0;
+                nEndRowNo = 0;
                 strMergeColumnName = ""; 
             }
         }
