@@ -309,7 +309,7 @@ namespace NortaBex
                 // Selected items are walked from the end so that removing one does not shift the
                 // indexes still to be visited.
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[i].ToString().Substring(0,lbSourceColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 // The item is inserted in front of the first target item with a larger column
                 // number, keeping the target list ordered by column; if none is larger, j equals
                 // Count and it is appended.
@@ -336,7 +336,7 @@ namespace NortaBex
             for (int i = lbSourceColumnsForMerge.SelectedItems.Count - 1; i >= 0; i--)
             {
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[i].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSelectColumnsForMerge.Items.Count; j++)
                 {
                     if (ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[j].ToString().Substring(0, lbSelectColumnsForMerge.Items[j].ToString().IndexOf(":"))) > nSelectedItemColumnNum)
@@ -362,7 +362,7 @@ namespace NortaBex
                 // Moves items back to the source list, keeping it ordered by column number the
                 // same way.
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[i].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSourceColumnsForMerge.Items.Count; j++)
                 {
                     nTargetItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[j].ToString().Substring(0, lbSourceColumnsForMerge.Items[j].ToString().IndexOf(":")));
@@ -389,7 +389,7 @@ namespace NortaBex
                 // All items are moved, walking from the end so removal does not disturb the
                 // remaining indexes.
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[i].ToString().Substring(0, lbSourceColumnsForMerge.Items[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSelectColumnsForMerge.Items.Count; j++)
                 {
                     if (ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[j].ToString().Substring(0, lbSelectColumnsForMerge.Items[j].ToString().IndexOf(":"))) > nSelectedItemColumnNum)
@@ -413,7 +413,7 @@ namespace NortaBex
             for (int i = lbSelectColumnsForMerge.Items.Count - 1; i >= 0; i--)
             {
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[i].ToString().Substring(0, lbSelectColumnsForMerge.Items[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSourceColumnsForMerge.Items.Count; j++)
                 {
                     nTargetItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[j].ToString().Substring(0, lbSourceColumnsForMerge.Items[j].ToString().IndexOf(":")));
@@ -438,7 +438,7 @@ namespace NortaBex
             for (int i = lbSelectColumnsForMerge.SelectedItems.Count - 1; i >= 0; i--)
             {
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[i].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSourceColumnsForMerge.Items.Count; j++)
                 {
                     nTargetItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[j].ToString().Substring(0, lbSourceColumnsForMerge.Items[j].ToString().IndexOf(":")));

@@ -240,7 +240,7 @@ namespace NortaBex
         {
 
             Excel.Workbook wb = Globals.ThisAddIn.Application.Workbooks.Add();
-            Excel.Worksheet ws = wb.Worksheets.Add(); ;
+            Excel.Worksheet ws = wb.Worksheets.Add();
             ws.Name = strWSName;
             ws.get_Range("A1").set_Value(Type.Missing, "组序号");
 
@@ -330,7 +330,7 @@ namespace NortaBex
         {
 
             Excel.Workbook wb = Globals.ThisAddIn.Application.Workbooks.Add();
-            Excel.Worksheet ws = wb.Worksheets.Add(); ;
+            Excel.Worksheet ws = wb.Worksheets.Add();
             ws.Name = strWSName;
             int i = 1;
             for (LinkedListNode<string[]> ltmp = dataLink.First; ltmp != null; ltmp = ltmp.Next)
