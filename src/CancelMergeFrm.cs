@@ -103,7 +103,7 @@ namespace NortaBex
             
             string strCol;
             string strInsertKey;
-            string strTabName;
+            string strProgressInfo;
             // Progress per row, so that the (i - start + 1)-th row maps to a 0..100 percentage;
             // e.g. start 2 and end 51 give a step of 2.0, and row 26 reports 50.
             double dStep = (double)CancelMergeFrm.nMaxProgress / (arg.nDataEndNo - arg.nDataStartNo + 1);
@@ -116,8 +116,8 @@ namespace NortaBex
                 // finishes before a cancel takes effect.
                 if (CancelMergeBGWork.CancellationPending)
                 {
-                    strTabName = "正在取消循环操作...";
-                    CancelMergeBGWork.ReportProgress(CancelMergeFrm.nMaxProgress, strTabName);
+                    strProgressInfo = "正在取消循环操作...";
+                    CancelMergeBGWork.ReportProgress(CancelMergeFrm.nMaxProgress, strProgressInfo);
                     // Setting Cancel makes RunWorkerCompleted see e.Cancelled and show the
                     // cancelled text.
                     e.Cancel = true;
@@ -125,8 +125,8 @@ namespace NortaBex
                 }
                 else
                 {
-                    strTabName = "正在执行第" + (i - arg.nDataStartNo + 1).ToString() + "/" + (arg.nDataEndNo - arg.nDataStartNo + 1).ToString() + "次循环操作...";
-                    CancelMergeBGWork.ReportProgress((int)((i - arg.nDataStartNo + 1) * dStep), strTabName);
+                    strProgressInfo = "正在执行第" + (i - arg.nDataStartNo + 1).ToString() + "/" + (arg.nDataEndNo - arg.nDataStartNo + 1).ToString() + "次循环操作...";
+                    CancelMergeBGWork.ReportProgress((int)((i - arg.nDataStartNo + 1) * dStep), strProgressInfo);
                 }
 
                 for (int j = 0; j < arg.strDeMergeColumns.Length; j++)
@@ -309,7 +309,7 @@ namespace NortaBex
                 // Selected items are walked from the end so that removing one does not shift the
                 // indexes still to be visited.
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[i].ToString().Substring(0,lbSourceColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 // The item is inserted in front of the first target item with a larger column
                 // number, keeping the target list ordered by column; if none is larger, j equals
                 // Count and it is appended.
@@ -336,7 +336,7 @@ namespace NortaBex
             for (int i = lbSourceColumnsForMerge.SelectedItems.Count - 1; i >= 0; i--)
             {
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[i].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSelectColumnsForMerge.Items.Count; j++)
                 {
                     if (ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[j].ToString().Substring(0, lbSelectColumnsForMerge.Items[j].ToString().IndexOf(":"))) > nSelectedItemColumnNum)
@@ -362,7 +362,7 @@ namespace NortaBex
                 // Moves items back to the source list, keeping it ordered by column number the
                 // same way.
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[i].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSourceColumnsForMerge.Items.Count; j++)
                 {
                     nTargetItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[j].ToString().Substring(0, lbSourceColumnsForMerge.Items[j].ToString().IndexOf(":")));
@@ -389,7 +389,7 @@ namespace NortaBex
                 // All items are moved, walking from the end so removal does not disturb the
                 // remaining indexes.
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[i].ToString().Substring(0, lbSourceColumnsForMerge.Items[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSelectColumnsForMerge.Items.Count; j++)
                 {
                     if (ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[j].ToString().Substring(0, lbSelectColumnsForMerge.Items[j].ToString().IndexOf(":"))) > nSelectedItemColumnNum)
@@ -413,7 +413,7 @@ namespace NortaBex
             for (int i = lbSelectColumnsForMerge.Items.Count - 1; i >= 0; i--)
             {
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[i].ToString().Substring(0, lbSelectColumnsForMerge.Items[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSourceColumnsForMerge.Items.Count; j++)
                 {
                     nTargetItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[j].ToString().Substring(0, lbSourceColumnsForMerge.Items[j].ToString().IndexOf(":")));
@@ -438,7 +438,7 @@ namespace NortaBex
             for (int i = lbSelectColumnsForMerge.SelectedItems.Count - 1; i >= 0; i--)
             {
                 nSelectedItemColumnNum = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[i].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[i].ToString().IndexOf(':')));
-                int j; ;
+                int j;
                 for (j = 0; j < lbSourceColumnsForMerge.Items.Count; j++)
                 {
                     nTargetItemColumnNum = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[j].ToString().Substring(0, lbSourceColumnsForMerge.Items[j].ToString().IndexOf(":")));

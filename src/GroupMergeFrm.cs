@@ -22,14 +22,14 @@ namespace NortaBex
         {
             // The text before the first colon is the 1-based number shown in the list, for example
             // "3: Book.xlsx" gives 3. Text without a colon makes Substring throw.
-            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf((char)':')).Trim());
+            return int.Parse(strComboBoxText.Substring(0, strComboBoxText.IndexOf(':')).Trim());
         }
 
 
         string SplitGetName(string strComboBoxText)
         {
             // Returns the trimmed text after the first colon.
-            return strComboBoxText.Substring(strComboBoxText.IndexOf((char)':') + 1, strComboBoxText.Length - strComboBoxText.IndexOf((char)':') - 1).Trim();
+            return strComboBoxText.Substring(strComboBoxText.IndexOf(':') + 1, strComboBoxText.Length - strComboBoxText.IndexOf(':') - 1).Trim();
         }
 
         void SetParam()
@@ -39,7 +39,7 @@ namespace NortaBex
             // Workbooks[] through SplitGetNo.
             for (int i = 1; i <= Globals.ThisAddIn.Application.Workbooks.Count; i++)
             {
-                WorkbookPathNameCbx.Items.Add(i + ": " + "" + Globals.ThisAddIn.Application.Workbooks[i].Name);
+                WorkbookPathNameCbx.Items.Add(i + ": " + Globals.ThisAddIn.Application.Workbooks[i].Name);
             }
 
             // Setting the index raises SelectedIndexChanged, which fills the worksheet list. This
@@ -50,7 +50,7 @@ namespace NortaBex
         private void GroupMergeFrm_Load(object sender, EventArgs e)
         {
             SetParam();
-            BackgroupWorkPgb.Maximum = nMaxProgress;
+            BackgroundWorkPgb.Maximum = nMaxProgress;
         }
 
         private void RefreshParamBtn_Click(object sender, EventArgs e)
@@ -127,9 +127,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由lbSourceColumnsForMerge对象得到的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSourceColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSourceColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSelectColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -163,9 +163,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由lbSourceColumnsForMerge对象得到的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSourceColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSourceColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSourceColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSelectColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -199,9 +199,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由未选出列的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSelectColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSelectColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSourceColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -236,9 +236,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由lbSourceColumnsForMerge对象得到的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSourceIndex = (Int32)(lbSourceColumnsForMerge.Items.Count - 1); nSourceIndex >= 0; nSourceIndex--)
+            for (nSourceIndex = lbSourceColumnsForMerge.Items.Count - 1; nSourceIndex >= 0; nSourceIndex--)
             {
-                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[nSourceIndex].ToString().Substring(0, lbSourceColumnsForMerge.Items[nSourceIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSource = ETManager.GetColumnNumByName(lbSourceColumnsForMerge.Items[nSourceIndex].ToString().Substring(0, lbSourceColumnsForMerge.Items[nSourceIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSelectColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -272,9 +272,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由未选出列的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSelectColumnsForMerge.Items.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSelectColumnsForMerge.Items.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.Items[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSourceColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -309,9 +309,9 @@ namespace NortaBex
             //要注意，由SelectedItems数组得到的下标和由未选出列的下标不一样！
 
             //如果删除不是由遍历而结束，而是直接退出，将会发生严重错误。
-            for (nSelectedIndex = (Int32)(lbSelectColumnsForMerge.SelectedItems.Count - 1); nSelectedIndex >= 0; nSelectedIndex--)
+            for (nSelectedIndex = lbSelectColumnsForMerge.SelectedItems.Count - 1; nSelectedIndex >= 0; nSelectedIndex--)
             {
-                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf((char)':')));
+                nColNumFrmLbSelected = ETManager.GetColumnNumByName(lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().Substring(0, lbSelectColumnsForMerge.SelectedItems[nSelectedIndex].ToString().IndexOf(':')));
                 //此处寻找插入点，要么找到该号码比之大的，要么就不存在了，批量从一边添加时将会出现这种情况。
                 for (nInsertIndex = 0; nInsertIndex < lbSourceColumnsForMerge.Items.Count; nInsertIndex++)
                 {
@@ -357,8 +357,8 @@ namespace NortaBex
             gmp.GroupNoColumnName = GroupNoColumnCbx.Text.Substring(0, GroupNoColumnCbx.Text.IndexOf(':')).Trim();
             try
             {
-                gmp.nStartRawNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
-                gmp.nEndRawNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
+                gmp.nStartRowNo = Convert.ToInt32(DataStartNoTbx.Text.Trim());
+                gmp.nEndRowNo = Convert.ToInt32(DataEndRowTbx.Text.Trim());
             }
             catch (Exception)
             {
@@ -387,7 +387,7 @@ namespace NortaBex
             BGWorker.RunWorkerAsync(gmp);
         }
 
-        private void TitleNoTbx_Validating(object sender, CancelEventArgs e)
+        private void DataStartNoTbx_Validating(object sender, CancelEventArgs e)
         {
             string strTmp = DataStartNoTbx.Text.Trim();
             foreach (char chTmp in strTmp)
@@ -487,12 +487,12 @@ namespace NortaBex
             // Percent added per scanned row, spread over the row span. Example: rows 2..202 give
             // 100/200 = 0.5, so the 100th row reports 50. If start equals end the divisor is zero,
             // so the double result is infinity rather than an exception.
-            double dblPecPerVal = 100 / (double)(gmp.nEndRawNo - gmp.nStartRawNo);         //心跳信号中每次增加的值。
+            double dblPecPerVal = nMaxProgress / (double)(gmp.nEndRowNo - gmp.nStartRowNo);         //心跳信号中每次增加的值。
 
             string strCell;
             string strTmp;
-            int nBeginRawNoOfNormalTestSole = gmp.nStartRawNo;
-            int nEndRawNoOfNormalTestSole = gmp.nStartRawNo;
+            int nBeginRowNoOfNormalTestSole = gmp.nStartRowNo;
+            int nEndRowNoOfNormalTestSole = gmp.nStartRowNo;
             int nGroupNo = 1;
             //合并单元格范围
             Excel.Range ExlRange;
@@ -531,16 +531,16 @@ namespace NortaBex
                     return;
                 }
                 //如果已经检测到最后一行还是没有找到非空值，则发送提示并退出
-                if (gmp.nStartRawNo + nTestedNum > gmp.nEndRawNo) 
+                if (gmp.nStartRowNo + nTestedNum > gmp.nEndRowNo) 
                 {
                     strTmp = "组判别列中的内容全为空，处理中止";
                     BGWorker.ReportProgress(nMaxProgress, strTmp);
                     return;
                 }
 
-                strCell = gmp.GroupIndicateColumnName + (gmp.nStartRawNo + nTestedNum).ToString();
+                strCell = gmp.GroupIndicateColumnName + (gmp.nStartRowNo + nTestedNum).ToString();
                 //实例化Range对象来存放判断单元格内容是否为空
-                ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
 
                 //判断，直到找到组判别列中的第一个非空行
                 if (ExlRange.Value2 == null || string.IsNullOrEmpty(ExlRange.Value2.ToString().Trim()))
@@ -560,10 +560,10 @@ namespace NortaBex
 
             // The main scan starts again at the first non-blank row, so that row opens the first
             // group and is compared against its own value.
-            nBeginRawNoOfNormalTestSole = gmp.nStartRawNo + nTestedNum;
+            nBeginRowNoOfNormalTestSole = gmp.nStartRowNo + nTestedNum;
             // A change in value closes the previous run at the row before it. Blank rows never
             // close a run, so a blank row inside or after a run is merged into the run around it.
-            for (int nRowNum = gmp.nStartRawNo + nTestedNum; nRowNum <= gmp.nEndRawNo; nRowNum++)
+            for (int nRowNum = gmp.nStartRowNo + nTestedNum; nRowNum <= gmp.nEndRowNo; nRowNum++)
             { 
                 if (BGWorker.CancellationPending)
                 {
@@ -576,34 +576,34 @@ namespace NortaBex
 
                 strCell = gmp.GroupIndicateColumnName + (nRowNum).ToString();
                 //实例化Range对象来存放判断单元格内容是否为空
-                ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
 
                 //如果为空值
                 if (ExlRange.Value2 == null || string.IsNullOrEmpty(ExlRange.Value2.ToString().Trim()))
                 {
-                    strTmp = "已完成第" + (nRowNum - gmp.nStartRawNo +1) + "条记录的检测";
-                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRawNo + 1) * dblPecPerVal), strTmp);
+                    strTmp = "已完成第" + (nRowNum - gmp.nStartRowNo +1) + "条记录的检测";
+                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRowNo + 1) * dblPecPerVal), strTmp);
                     continue;
                 }
                 //与前一行本组判别列的记录比较是否相同
                 else if (strPreGroupIndicateVal != ExlRange.Value2.ToString().Trim())
                 {
                     //如果不相同则上一组记录差不多检测工作结束了，开始合并上一组的单元格
-                    nEndRawNoOfNormalTestSole = nRowNum - 1;
+                    nEndRowNoOfNormalTestSole = nRowNum - 1;
 
                     //合并组号列:
                     for (int i = 0; i < strAryMergeColumnName.Length; i++)
                     {
                         // The address is built as column letters plus row, for example "C5:C9". A
                         // one-row run gives "C5:C5", and merging it changes nothing visible.
-                        strCell = strAryMergeColumnName[i] + nBeginRawNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + nEndRawNoOfNormalTestSole;
-                        ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                        strCell = strAryMergeColumnName[i] + nBeginRowNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + nEndRowNoOfNormalTestSole;
+                        ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                         ExlRange.Merge(Type.Missing);
                         //合并组号列的时候修改组号
                         //测试，输出进度
                         if(gmp.GroupNoColumnName == strAryMergeColumnName[i]) 
                         {
-                            strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRawNoOfNormalTestSole + "," + nEndRawNoOfNormalTestSole +")";
+                            strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRowNoOfNormalTestSole + "," + nEndRowNoOfNormalTestSole +")";
                             BGWorker.ReportProgress(nSendMessageToSidebarCode, strTmp);
 
                             ExlRange.Value2 = nGroupNo.ToString();
@@ -611,12 +611,12 @@ namespace NortaBex
                         }
                     }                               
                     //修改起始标记
-                    nBeginRawNoOfNormalTestSole = nRowNum;
+                    nBeginRowNoOfNormalTestSole = nRowNum;
 
                     //下一组记录与前一组不一样，重新记录值
                     strCell = gmp.GroupIndicateColumnName + nRowNum.ToString();
                     //实例化Range对象来存放判断单元格内容是否为空
-                    ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                    ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                     // The value is read again from the row that started the new group, so it
                     // becomes the value that later rows are compared against.
                     strPreGroupIndicateVal = ExlRange.Value2.ToString().Trim();
@@ -625,22 +625,22 @@ namespace NortaBex
                 else
                 {
                     //将所有内容更新至sidebar
-                    strTmp = "已完成第" + (nRowNum - gmp.nStartRawNo+1) + "条记录的检测";
-                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRawNo + 1) * dblPecPerVal), strTmp);
+                    strTmp = "已完成第" + (nRowNum - gmp.nStartRowNo+1) + "条记录的检测";
+                    BGWorker.ReportProgress((int)((nRowNum - gmp.nStartRowNo + 1) * dblPecPerVal), strTmp);
                 }
             }
 
             //最后一组数据的合并
             for (int i = 0; i < strAryMergeColumnName.Length; i++)
             {
-                strCell = strAryMergeColumnName[i] + nBeginRawNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + gmp.nEndRawNo;
-                ExlRange = ((Excel.Worksheet)gmp.ws).get_Range(strCell, Type.Missing);
+                strCell = strAryMergeColumnName[i] + nBeginRowNoOfNormalTestSole + ":" + strAryMergeColumnName[i] + gmp.nEndRowNo;
+                ExlRange = gmp.ws.get_Range(strCell, Type.Missing);
                 ExlRange.Merge(Type.Missing);
                 //合并组号列的时候修改组号
                 //测试，输出进度
                 if (gmp.GroupNoColumnName == strAryMergeColumnName[i])
                 {
-                    strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRawNoOfNormalTestSole + "," + gmp.nEndRawNo +")";
+                    strTmp = "正在合并第" + nGroupNo + "组数据，数据起始行和结束行分别是(" + nBeginRowNoOfNormalTestSole + "," + gmp.nEndRowNo +")";
                     BGWorker.ReportProgress(nSendMessageToSidebarCode, strTmp);
 
                     ExlRange.Value2 = nGroupNo.ToString();
@@ -658,14 +658,14 @@ namespace NortaBex
                 // ReportProgress already raises this event on the thread that started the worker.
                 // Invoke is kept anyway so the update is marshalled to the controls' thread either
                 // way.
-                BackgroupWorkInfoLab.Invoke(
+                BackgroundWorkInfoLab.Invoke(
                     new MethodInvoker(
-                       () => BackgroupWorkInfoLab.Text = e.UserState.ToString()
+                       () => BackgroundWorkInfoLab.Text = e.UserState.ToString()
                            )
                     );
-                BackgroupWorkPgb.Invoke(
+                BackgroundWorkPgb.Invoke(
                     new MethodInvoker(
-                        () => BackgroupWorkPgb.Value = e.ProgressPercentage
+                        () => BackgroundWorkPgb.Value = e.ProgressPercentage
                            )
                     );
             }
@@ -675,34 +675,34 @@ namespace NortaBex
         {
             if (e.Error != null)
             {
-                BackgroupWorkInfoLab.BeginInvoke(
+                BackgroundWorkInfoLab.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkInfoLab.Text = "检测出错：" + e.Error.Message
+                        () => BackgroundWorkInfoLab.Text = "检测出错：" + e.Error.Message
                          )
                     );
                 return;
             }
             if (e.Cancelled)
             {
-                BackgroupWorkInfoLab.BeginInvoke(
+                BackgroundWorkInfoLab.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkInfoLab.Text = "后台线程已取消"
+                        () => BackgroundWorkInfoLab.Text = "后台线程已取消"
                          )
                     );
             }
             else
             {
                 //正常结束，无需disable按钮这一项
-                BackgroupWorkInfoLab.BeginInvoke(
+                BackgroundWorkInfoLab.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkInfoLab.Text = "检测已完成"
+                        () => BackgroundWorkInfoLab.Text = "检测已完成"
                          )
                     );
             }
 
-            BackgroupWorkPgb.BeginInvoke(
+            BackgroundWorkPgb.BeginInvoke(
                     new MethodInvoker(
-                        () => BackgroupWorkPgb.Value = 100
+                        () => BackgroundWorkPgb.Value = nMaxProgress
                          )
                     );
         }
@@ -755,8 +755,8 @@ namespace NortaBex
             this.lbSourceColumnsForMerge = new System.Windows.Forms.ListBox();
             this.RefreshParamBtn = new System.Windows.Forms.Button();
             this.TryCreateFileBtn = new System.Windows.Forms.Button();
-            this.BackgroupWorkPgb = new System.Windows.Forms.ProgressBar();
-            this.BackgroupWorkInfoLab = new System.Windows.Forms.Label();
+            this.BackgroundWorkPgb = new System.Windows.Forms.ProgressBar();
+            this.BackgroundWorkInfoLab = new System.Windows.Forms.Label();
             this.BGWorker = new System.ComponentModel.BackgroundWorker();
             this.TP = new System.Windows.Forms.ToolTip(this.components);
             this.groupBox1.SuspendLayout();
@@ -815,7 +815,7 @@ namespace NortaBex
             this.DataStartNoTbx.Name = "DataStartNoTbx";
             this.DataStartNoTbx.Size = new System.Drawing.Size(289, 28);
             this.DataStartNoTbx.TabIndex = 18;
-            this.DataStartNoTbx.Validating += new System.ComponentModel.CancelEventHandler(this.TitleNoTbx_Validating);
+            this.DataStartNoTbx.Validating += new System.ComponentModel.CancelEventHandler(this.DataStartNoTbx_Validating);
             // 
             // DataEndRowTbx
             // 
@@ -1020,19 +1020,19 @@ namespace NortaBex
             this.TryCreateFileBtn.UseVisualStyleBackColor = true;
             this.TryCreateFileBtn.Click += new System.EventHandler(this.TryCreateFileBtn_Click);
             // 
-            // BackgroupWorkPgb
+            // BackgroundWorkPgb
             // 
-            this.BackgroupWorkPgb.Location = new System.Drawing.Point(8, 410);
-            this.BackgroupWorkPgb.Name = "BackgroupWorkPgb";
-            this.BackgroupWorkPgb.Size = new System.Drawing.Size(815, 23);
-            this.BackgroupWorkPgb.TabIndex = 18;
+            this.BackgroundWorkPgb.Location = new System.Drawing.Point(8, 410);
+            this.BackgroundWorkPgb.Name = "BackgroundWorkPgb";
+            this.BackgroundWorkPgb.Size = new System.Drawing.Size(815, 23);
+            this.BackgroundWorkPgb.TabIndex = 18;
             // 
-            // BackgroupWorkInfoLab
+            // BackgroundWorkInfoLab
             // 
-            this.BackgroupWorkInfoLab.Location = new System.Drawing.Point(5, 382);
-            this.BackgroupWorkInfoLab.Name = "BackgroupWorkInfoLab";
-            this.BackgroupWorkInfoLab.Size = new System.Drawing.Size(476, 23);
-            this.BackgroupWorkInfoLab.TabIndex = 19;
+            this.BackgroundWorkInfoLab.Location = new System.Drawing.Point(5, 382);
+            this.BackgroundWorkInfoLab.Name = "BackgroundWorkInfoLab";
+            this.BackgroundWorkInfoLab.Size = new System.Drawing.Size(476, 23);
+            this.BackgroundWorkInfoLab.TabIndex = 19;
             // 
             // BGWorker
             // 
@@ -1054,8 +1054,8 @@ namespace NortaBex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(830, 441);
-            this.Controls.Add(this.BackgroupWorkInfoLab);
-            this.Controls.Add(this.BackgroupWorkPgb);
+            this.Controls.Add(this.BackgroundWorkInfoLab);
+            this.Controls.Add(this.BackgroundWorkPgb);
             this.Controls.Add(this.TryCreateFileBtn);
             this.Controls.Add(this.RefreshParamBtn);
             this.Controls.Add(this.groupBox1);
@@ -1097,8 +1097,8 @@ namespace NortaBex
         private System.Windows.Forms.TextBox DataStartNoTbx;
         private System.Windows.Forms.ComboBox GroupNoColumnCbx;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.ProgressBar BackgroupWorkPgb;
-        private System.Windows.Forms.Label BackgroupWorkInfoLab;
+        private System.Windows.Forms.ProgressBar BackgroundWorkPgb;
+        private System.Windows.Forms.Label BackgroundWorkInfoLab;
         private System.ComponentModel.BackgroundWorker BGWorker;
         private System.Windows.Forms.ToolTip TP;
 
@@ -1112,8 +1112,8 @@ namespace NortaBex
             public Excel.Worksheet ws;
             public string GroupIndicateColumnName;
             public string GroupNoColumnName;
-            public int nStartRawNo;
-            public int nEndRawNo;
+            public int nStartRowNo;
+            public int nEndRowNo;
             public string strMergeColumnName;
 
             public GroupMergeParam()
@@ -1121,8 +1121,8 @@ namespace NortaBex
                 ws = null;
                 GroupIndicateColumnName = "";
                 GroupNoColumnName = "";
-                nStartRawNo = 0;
-                nEndRawNo = 0;
+                nStartRowNo = 0;
+                nEndRowNo = 0;
                 strMergeColumnName = ""; 
             }
         }
