@@ -627,7 +627,7 @@ namespace NortaBex
 
         private void AddTagsFrm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            //BackgroupWorker 正在运行，需要取消后台操作
+            //BackgroundWorker 正在运行，需要取消后台操作
             if (BGWorker.IsBusy)
             {
                 /* 向后台对象请求cancelPending */
