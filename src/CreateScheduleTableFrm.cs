@@ -1,14 +1,5 @@
 using System;
-using System.Data.OleDb;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Office.Tools.Ribbon;
-using Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Core;
-using Microsoft.VisualBasic;
-using System.Data.SQLite;
-using NortaBex.Properties;
-using System.Management;
 
 
 namespace NortaBex

@@ -1,6 +1,5 @@
 using System;
 using Excel = Microsoft.Office.Interop.Excel;
-using System.Windows.Forms;
 
 namespace NortaBex
 {
