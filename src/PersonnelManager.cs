@@ -604,8 +604,8 @@ namespace NortaBex
                             }
                             else
                             {
-                                strPersonnelTags[index] += SplitStr.ToString() + Convert.ToInt32(SQLReader["tagid"]).ToString();   //将数字转换为对应的字符串
-                                strDetail[index] += SplitStr.ToString() + Convert.ToString(SQLReader["tagdetail"]);
+                                strPersonnelTags[index] += SplitStr + Convert.ToInt32(SQLReader["tagid"]).ToString();   //将数字转换为对应的字符串
+                                strDetail[index] += SplitStr + Convert.ToString(SQLReader["tagdetail"]);
                             }
                         }
                     }
