@@ -266,10 +266,10 @@ namespace NortaBex
             int sheetRowCount = ws.UsedRange.Rows.Count;//工作表总行数
             int sheetColCount = ws.UsedRange.Columns.Count;//工作表总列数
 
-            int argnIdentRowCount = nIdentRowCount > sheetRowCount ? sheetRowCount : nIdentRowCount;
+            int nLastIdentRow = nIdentRowCount > sheetRowCount ? sheetRowCount : nIdentRowCount;
             int nRow, nCol;
             bool rst = true;
-            for (nRow = 1; nRow <= argnIdentRowCount; nRow++)
+            for (nRow = 1; nRow <= nLastIdentRow; nRow++)
             {
                 for (nCol = 1; nCol < sheetColCount; nCol++)
                 {
