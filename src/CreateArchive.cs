@@ -254,7 +254,7 @@ namespace NortaBex
             int groupNo = 1;
             LinkedListNode<string[]> nodes = dataLink.First;
             // Seeds the current group key from the first record, so dataLink must not be empty.
-            string temp = nodes.Value[keyCol];
+            string strKeyValue = nodes.Value[keyCol];
             for (; nodes != null; nodes = nodes.Next)
             {
                 addr = "$B" + i + ":$" + ETManager.GetColumnNameByNum(strNames.Length + 1) + i;
@@ -263,10 +263,10 @@ namespace NortaBex
                 ws.get_Range(addr).set_Value(Type.Missing, strNos.Select(no => nodes.Value[ETManager.GetColumnNumByName(no) - 1]).ToArray());
                 // Strings are compared with != here. In C# that compares their values, not their
                 // references.
-                if (nodes.Value[keyCol] != temp)//发生关键字变化
+                if (nodes.Value[keyCol] != strKeyValue)//发生关键字变化
                 {
                     groupNo++;
-                    temp = nodes.Value[keyCol];
+                    strKeyValue = nodes.Value[keyCol];
                     //填写组序号
                     if (flagIndex != (i - 1))//只有合并了以后才进行合并操作
                     {
