@@ -763,7 +763,7 @@ namespace NortaBex
             // Value2 of a multi-cell range is a 1-based object[rows, cols] array, and empty cells
             // come back as null.
             object[,] obj = r.Value2; //这个变量就是实际获取的所需要修改的值
-            int tempCounter = 0;
+            int nMergeKeyIndex = 0;
             for (int i = 1; i <= obj.GetLength(0); i++)
             {
                 string[] recordString = new string[arrStrs.Length];
@@ -772,15 +772,15 @@ namespace NortaBex
                     // Empty cells become "" rather than null, so StringCompare never sees null
                     // from here and "" sorts before any non-empty key.
                     recordString[j] = obj[i, ETManager.GetColumnNumByName(arrStrs[j])] == null ? "" : obj[i, ETManager.GetColumnNumByName(arrStrs[j])].ToString();
-                    // tempCounter becomes the position of the key column among the selected
+                    // nMergeKeyIndex becomes the position of the key column among the selected
                     // columns. If the key column is not selected, it keeps its previous value (0
                     // at first).
                     if (ETManager.GetColumnNumByName(arrStrs[j]) == nMergeKeyNo)
                     {
-                        tempCounter = j;
+                        nMergeKeyIndex = j;
                     }
                 }
-                if (!InsertRecordWithSort(ref oNewDataList, recordString, tempCounter))
+                if (!InsertRecordWithSort(ref oNewDataList, recordString, nMergeKeyIndex))
                 {
                     MessageBox.Show(new WinWrap(Handle.ToInt32()), "数据插入失败，信息：CopyET-1", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
