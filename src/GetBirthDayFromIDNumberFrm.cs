@@ -321,7 +321,7 @@ namespace NortaBex
             String strRangeName;
             String strDateValue;
             String strCurIDCardNumber;
-            object[,] strAddRetValues;
+            object[,] resultValues;
             // Scales row offset to 0..100 for ReportProgress. With rows 2..102 the span is 100, so
             // each row adds 1.0; the last row reaches (102-2)*1.0 = 100. When start equals end the
             // divisor is zero, and the double division yields infinity rather than throwing.
@@ -334,12 +334,12 @@ namespace NortaBex
             // Result array is 0-based and sized to the full row span so it can be assigned to the
             // target range in one write; it starts with what the target range holds, so rows
             // skipped in the loop keep their contents.
-            strAddRetValues = new object[(param.nEndRowNo - param.nStartRowNo + 1), 1];
+            resultValues = new object[(param.nEndRowNo - param.nStartRowNo + 1), 1];
             object[,] oOldValues = ETManager.GetRangeValues(param.ws.get_Range(param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
                 ':' + param.BirthdayResultColumnName + param.nEndRowNo.ToString(), Type.Missing));
-            for (int i = 0; i < strAddRetValues.GetLength(0); i++)
+            for (int i = 0; i < resultValues.GetLength(0); i++)
             {
-                strAddRetValues[i, 0] = oOldValues[i + 1, 1];
+                resultValues[i, 0] = oOldValues[i + 1, 1];
             }
             for (int nRowNo = param.nStartRowNo; nRowNo <= param.nEndRowNo; nRowNo++)
             {
@@ -433,7 +433,7 @@ namespace NortaBex
                     
                     // nRowIndex is 1-based for the Value2 array, so subtract 1 for this 0-based
                     // array.
-                    strAddRetValues[nRowIndex - 1, 0] = strDateValue;
+                    resultValues[nRowIndex - 1, 0] = strDateValue;
                     
                     /* 更新进度条 */
                     strCurIDCardNumber = "已完成第" + nRowIndex + "组数据(" + strCurIDCardNumber + ")的检测";
@@ -455,7 +455,7 @@ namespace NortaBex
             // height.
             strRangeName = param.BirthdayResultColumnName + param.nStartRowNo.ToString() +
                 ':' + param.BirthdayResultColumnName + param.nEndRowNo.ToString();
-            param.ws.get_Range(strRangeName, Type.Missing).Value2 = strAddRetValues;
+            param.ws.get_Range(strRangeName, Type.Missing).Value2 = resultValues;
         }
 
         private void BGWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
