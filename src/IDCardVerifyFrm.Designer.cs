@@ -177,7 +177,7 @@ namespace NortaBex
             this.SelectedExceptionColorBtn.TabIndex = 7;
             this.toolTip1.SetToolTip(this.SelectedExceptionColorBtn, "选择无法通过验证的单元格底色，点击选择颜色。\r\n如果验证通过，单元格底色会默认无填充底色。");
             this.SelectedExceptionColorBtn.UseVisualStyleBackColor = false;
-            this.SelectedExceptionColorBtn.Click += new System.EventHandler(this.SelectedColorBtn_Click);
+            this.SelectedExceptionColorBtn.Click += new System.EventHandler(this.SelectedExceptionColorBtn_Click);
             // 
             // label3
             // 

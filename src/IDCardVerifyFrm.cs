@@ -47,7 +47,7 @@ namespace NortaBex
             InitializeComponent();
         }
 
-        private void SelectedColorBtn_Click(object sender, EventArgs e)
+        private void SelectedExceptionColorBtn_Click(object sender, EventArgs e)
         {
             if (DialogResult.OK == ErrorIDCodeCDlg.ShowDialog())
             {
