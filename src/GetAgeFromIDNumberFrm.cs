@@ -121,8 +121,8 @@ namespace NortaBex
         // 限定数据起始行只能输入
         private void SourceDataStartRowTbx_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            string strValidatStr = this.SourceDataStartRowTbx.Text.Trim();
-            foreach (char c in strValidatStr)
+            string strValidateStr = this.SourceDataStartRowTbx.Text.Trim();
+            foreach (char c in strValidateStr)
             {
                 // Only the ASCII digits 0–9 are accepted, so signs, spaces inside the text, and
                 // full-width digits are rejected.
@@ -137,7 +137,7 @@ namespace NortaBex
             // (FormatException) or a number larger than Int32 (OverflowException).
             try
             {
-                if (Convert.ToInt32(strValidatStr) == 0)
+                if (Convert.ToInt32(strValidateStr) == 0)
                 {
                     e.Cancel = true;
                     MessageBox.Show("Excel表格行序号不能小于1。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -152,8 +152,8 @@ namespace NortaBex
         // 限定数据终止行只能输入
         private void SourceDataEndRowTbx_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            string strValidatStr = this.SourceDataEndRowTbx.Text.Trim();
-            foreach (char c in strValidatStr)
+            string strValidateStr = this.SourceDataEndRowTbx.Text.Trim();
+            foreach (char c in strValidateStr)
             {
                 if (c < '0' || c > '9')
                 {
@@ -164,7 +164,7 @@ namespace NortaBex
             }
             try
             {
-                if (Convert.ToInt32(strValidatStr) == 0)
+                if (Convert.ToInt32(strValidateStr) == 0)
                 {
                     e.Cancel = true;
                     MessageBox.Show("Excel表格行序号不能小于1。", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
