@@ -22,27 +22,27 @@ namespace NortaBex
                 return;
             }
 
-            var num = 1;
+            var nStartNo = 1;
             if (range != null)
                 try
                 {
                     // The first cell is the top-left of the selection. Convert.ToString turns an
                     // empty cell (null) into an empty string, which is why the empty-string branch
                     // handles blank cells.
-                    string text = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
-                    if (!string.IsNullOrEmpty(text))
+                    string strFirstCell = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
+                    if (!string.IsNullOrEmpty(strFirstCell))
                     {
                         // Throws for text like "3.5" or "abc" and for values outside the int
                         // range, which sends control to the catch below. For example, a first cell
                         // holding 7 gives 7, 8, 9... down the column.
-                        num = Convert.ToInt32(text);
+                        nStartNo = Convert.ToInt32(strFirstCell);
                     }
                     else if (DialogResult.Yes == System.Windows.Forms.MessageBox.Show(
                                  "第一个单元格中的文字为空，您是否同意从1开始依次填入序号？", Resources.Caption,
                                  MessageBoxButtons.YesNo,
                                  MessageBoxIcon.Question))
                     {
-                        num = 1;
+                        nStartNo = 1;
                     }
                     else
                     {
@@ -58,7 +58,7 @@ namespace NortaBex
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question))
                     {
-                        num = 1;
+                        nStartNo = 1;
                     }
                     else
                     {
@@ -74,7 +74,7 @@ namespace NortaBex
                 {
                     // The first cell is overwritten with its own value, so a cell that held "007"
                     // becomes the number 7.
-                    worksheet.Cells[range.Row + i, range.Column].Value = num + i;
+                    worksheet.Cells[range.Row + i, range.Column].Value = nStartNo + i;
                     // The check runs after the write, so at most 2001 rows (i = 0..2000) are
                     // filled however large the selection is.
                     if (i >= 2000)
@@ -85,7 +85,7 @@ namespace NortaBex
             {
                 for (var j = 0; j < range.Columns.Count; j++)
                 {
-                    worksheet.Cells[range.Row, range.Column + j].Value = num + j;
+                    worksheet.Cells[range.Row, range.Column + j].Value = nStartNo + j;
                     // Likewise, at most 256 columns (j = 0..255) are filled.
                     if (j >= 255)
                         break;
@@ -111,15 +111,15 @@ namespace NortaBex
                 return;
             }
 
-            var num = 1;
+            var nStartNo = 1;
             var isAllLetters = true;
             if (range != null)
                 try
                 {
-                    string text = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
-                    if (!string.IsNullOrEmpty(text))
+                    string strFirstCell = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
+                    if (!string.IsNullOrEmpty(strFirstCell))
                     {
-                        foreach (var c in text)
+                        foreach (var c in strFirstCell)
                         {
                             // char.IsLetter also accepts non-Latin letters such as CJK characters.
                             // Those pass this check and are handed to ETManager.GetColumnNumByName
@@ -133,13 +133,13 @@ namespace NortaBex
 
                         if (isAllLetters)
                         {
-                            num = ETManager.GetColumnNumByName(text);
+                            nStartNo = ETManager.GetColumnNumByName(strFirstCell);
                         }
                         else if (DialogResult.Yes == System.Windows.Forms.MessageBox.Show(
                                      "第一个单元格中的文字包含非字母符号，您是否同意从A开始依次填入序号？", Resources.Caption,
                                      MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
-                            num = 1;
+                            nStartNo = 1;
                         }
                         else
                         {
@@ -149,7 +149,7 @@ namespace NortaBex
                     else if (DialogResult.Yes == System.Windows.Forms.MessageBox.Show("第一个单元格中的文字为空，您是否同意从A开始依次填入序号？",
                                  Resources.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
-                        num = 1;
+                        nStartNo = 1;
                     }
                     else
                     {
@@ -165,7 +165,7 @@ namespace NortaBex
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question))
                     {
-                        num = 1;
+                        nStartNo = 1;
                     }
                     else
                     {
@@ -177,9 +177,9 @@ namespace NortaBex
             {
                 for (var j = 0; j < range.Rows.Count; j++)
                 {
-                    // Each written value is the label for num + j. For example, if the first cell
+                    // Each written value is the label for nStartNo + j. For example, if the first cell
                     // is "Z", the following cells continue from the label after Z.
-                    worksheet.Cells[range.Row + j, range.Column].Value = ETManager.GetColumnNameByNum(num + j, "");
+                    worksheet.Cells[range.Row + j, range.Column].Value = ETManager.GetColumnNameByNum(nStartNo + j, "");
                     if (j >= 2000)
                         break;
                 }
@@ -188,7 +188,7 @@ namespace NortaBex
             {
                 for (var k = 0; k < range.Columns.Count; k++)
                 {
-                    worksheet.Cells[range.Row, range.Column + k].Value = ETManager.GetColumnNameByNum(num + k, "");
+                    worksheet.Cells[range.Row, range.Column + k].Value = ETManager.GetColumnNameByNum(nStartNo + k, "");
                     if (k >= 255)
                         break;
                 }
@@ -214,15 +214,15 @@ namespace NortaBex
                 return;
             }
 
-            var num = 1;
+            var nStartNo = 1;
             var isAllLetters = true;
             if (range != null)
                 try
                 {
-                    string text = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
-                    if (!string.IsNullOrEmpty(text))
+                    string strFirstCell = Convert.ToString(worksheet.Cells[range.Row, range.Column].Value);
+                    if (!string.IsNullOrEmpty(strFirstCell))
                     {
-                        foreach (var c in text)
+                        foreach (var c in strFirstCell)
                         {
                             // Only the check for letters is done here. Whether the letters form a
                             // valid Roman numeral is left to GetNumberFormRoma; if it throws,
@@ -234,13 +234,13 @@ namespace NortaBex
 
                         if (isAllLetters)
                         {
-                            num = ETManager.GetNumberFormRoma(text);
+                            nStartNo = ETManager.GetNumberFormRoma(strFirstCell);
                         }
                         else if (DialogResult.Yes == System.Windows.Forms.MessageBox.Show(
                                      "第一个单元格中的文字包含非字母符号，您是否同意从I开始依次填入序号？", Resources.Caption,
                                      MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
-                            num = 1;
+                            nStartNo = 1;
                         }
                         else
                         {
@@ -250,7 +250,7 @@ namespace NortaBex
                     else if (DialogResult.Yes == System.Windows.Forms.MessageBox.Show("第一个单元格中的文字为空，您是否同意从I开始依次填入序号？",
                                  Resources.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
-                        num = 1;
+                        nStartNo = 1;
                     }
                     else
                     {
@@ -264,7 +264,7 @@ namespace NortaBex
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question))
                     {
-                        num = 1;
+                        nStartNo = 1;
                     }
                     else
                     {
@@ -276,9 +276,9 @@ namespace NortaBex
             {
                 for (var j = 0; j < range.Rows.Count; j++)
                 {
-                    // Each cell receives the Roman numeral for num + j. For example, starting from
+                    // Each cell receives the Roman numeral for nStartNo + j. For example, starting from
                     // "IV" produces IV, V, VI...
-                    worksheet.Cells[range.Row + j, range.Column].Value = ETManager.GetRomaFormNumber(num + j);
+                    worksheet.Cells[range.Row + j, range.Column].Value = ETManager.GetRomaFormNumber(nStartNo + j);
                     if (j >= 2000)
                         break;
                 }
@@ -287,7 +287,7 @@ namespace NortaBex
             {
                 for (var k = 0; k < range.Columns.Count; k++)
                 {
-                    worksheet.Cells[range.Row, range.Column + k].Value = ETManager.GetRomaFormNumber(num + k);
+                    worksheet.Cells[range.Row, range.Column + k].Value = ETManager.GetRomaFormNumber(nStartNo + k);
                     if (k >= 255)
                         break;
                 }
