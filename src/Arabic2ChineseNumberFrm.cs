@@ -49,9 +49,9 @@ namespace NortaBex
             // 指向当前工作表
             Microsoft.Office.Interop.Excel.Worksheet wsActive = (Microsoft.Office.Interop.Excel.Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
             // 当前工作表中被选中的单元区域
-            Microsoft.Office.Interop.Excel.Range rangSelected = Globals.ThisAddIn.Application.ActiveWindow.Selection;
+            Microsoft.Office.Interop.Excel.Range rangeSelected = Globals.ThisAddIn.Application.ActiveWindow.Selection;
             // 检查调用者是否选中了有效的单元格
-            if (rangSelected.Cells.Count == 0)
+            if (rangeSelected.Cells.Count == 0)
             {
                 MessageBox.Show("您需要首先选中待转换单元格，转换操作才能正常执行。", Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -65,7 +65,7 @@ namespace NortaBex
             // 保存转换后的结果
             decimal dec;
             // 对选中单元格的每个单元进行处理
-            foreach (Microsoft.Office.Interop.Excel.Range c in rangSelected.Cells)
+            foreach (Microsoft.Office.Interop.Excel.Range c in rangeSelected.Cells)
             {
                 // Empty cells are skipped and left unchanged.
                 if (c.get_Value(Type.Missing) != null)
